@@ -1,0 +1,130 @@
+using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
+using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
+using System;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Automation.Peers;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using QuaneniaSoftware;
+
+namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
+	/// <summary>
+	/// Represents a button that can perform an action when clicked and is supported by the Ribbon framework.
+	/// </summary>
+	public class Button : Primitives.ButtonBase {
+
+		private object checkableCommandParameter;
+		
+		[SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline")]
+		static Button() {
+
+			// Override the default style key property
+			DefaultStyleKeyProperty.OverrideMetadata(typeof(QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Button), new FrameworkPropertyMetadata(typeof(QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Button)));
+			
+			// Override CanCloneToQuickAccessToolBar
+			UI.CloneService.CanCloneToQuickAccessToolBarProperty.OverrideMetadata(typeof(QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Button), new FrameworkPropertyMetadata(true));
+
+		}
+		
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Button"/> class.
+		/// </summary>
+		public Button() {}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Button"/> class with the specified <see cref="ICommand"/>.
+		/// </summary>
+		/// <param name="command">An <see cref="ICommand"/> to execute when clicked.</param>
+		public Button(ICommand command) : this() { this.Command = command; }
+		
+		/// <summary>
+		/// Updates the style.
+		/// </summary>
+		private void UpdateStyle() {
+			// Styles are only applied at design-time
+			if (!DesignerProperties.GetIsInDesignMode(this))
+				return;
+
+			switch (Context) {
+				case ControlContext.MenuItem:
+					// Bind style to size
+					UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), 
+						(this.VariantSize == VariantSize.Large ? "PopupMenuItemButtonStyle" : "PopupMenuItemButtonStyle"))));
+					break;
+				case ControlContext.StatusBarItem:
+					UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "StatusBarButtonStyle")));
+					break;
+				default:
+					// Bind style to size
+					switch (this.VariantSize) {
+						case VariantSize.Large:
+							UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "LargeButtonStyle")));
+							break;
+						case VariantSize.Small:
+							UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "SmallButtonStyle")));
+							break;
+						default:
+							// Clear the binding
+							BindingOperations.ClearBinding(this, FrameworkElement.StyleProperty);
+							break;
+					}
+					break;
+			}
+		}
+		
+		/// <summary>
+		/// When overridden, coerces the specified command parameter into a value that is valid for the <see cref="ICommand"/>.
+		/// </summary>
+		/// <param name="obj">The object on which the property resides.</param>
+		/// <param name="value">The value to coerce.</param>
+		protected override object CoerceCommandParameter(DependencyObject obj, object value) {
+			if ((value == null) && (this.Command != null)) {
+				if (checkableCommandParameter == null)
+					checkableCommandParameter = new CheckableCommandParameter();
+				return checkableCommandParameter;
+			}
+			return value;
+		}
+
+		/// <summary>
+		/// Occurs when the control context changes.
+		/// </summary>
+		/// <param name="oldContext">The control's associated <see cref="ControlContext"/> prior to the change.</param>
+		/// <param name="newContext">The control's associated <see cref="ControlContext"/> following the change.</param>
+		protected override void OnContextChanged(ControlContext oldContext, ControlContext newContext) {
+			base.OnContextChanged(oldContext, newContext);
+			this.UpdateStyle();
+		}
+
+		/// <summary>
+		/// Handles when the object is accessed by a key tip.
+		/// </summary>
+		/// <param name="keyTipAccessText">The key tip access text.</param>
+		/// <returns>
+		/// A <see cref="Boolean"/> value indicating whether the metadata has been updated and the focus should be returned
+		/// within an existing key tip access context.
+		/// </returns>
+		protected override bool OnKeyTipAccessed(string keyTipAccessText) {
+			this.RaiseClickEvent(new ExecuteRoutedEventArgs(ExecuteReason.KeyTip));
+			return true;
+		}
+
+		/// <summary>
+		/// Occurs when the variant size changes.
+		/// </summary>
+		/// <param name="oldVariantSize">The control's associated <see cref="VariantSize"/> prior to the change.</param>
+		/// <param name="newVariantSize">The control's associated <see cref="VariantSize"/> following the change.</param>
+		protected override void OnVariantSizeChanged(VariantSize oldVariantSize, VariantSize newVariantSize) {
+			base.OnVariantSizeChanged(oldVariantSize, newVariantSize);
+			this.UpdateStyle();
+		}
+
+	}
+
+}

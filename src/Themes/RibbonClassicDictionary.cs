@@ -1,0 +1,69 @@
+using System;
+using System.Windows;
+using QuaneniaSoftware.Windows.Media;
+using QuaneniaSoftware.Windows.Themes;
+using Color = System.Windows.Media.Color;
+
+namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
+{
+	/// <summary>
+	/// Defines an Classic color dictionary.
+	/// </summary>
+	public sealed class RibbonClassicDictionary: RibbonCommonDictionary
+	{
+
+		// Fields
+		private static RibbonClassicDictionary instance;
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="RibbonClassicDictionary"/> class.
+		/// </summary>
+		public RibbonClassicDictionary(): base()
+		{
+			// Setup the color tints
+			var tintColor = UIColor.FromColor(SystemColors.ControlColor);
+			tintColor.HlsLightness *= 0.75f;
+
+			// Create a tinted dictionary
+			var resourceDictionary = new TintedResourceDictionary(this, tintColor.ToColor(), SystemThemeUntintedGroups);
+
+			// Merge the tinted dictionary
+			MergedDictionaries.Clear();
+			MergedDictionaries.Add(resourceDictionary);
+		}
+
+		public static RibbonClassicDictionary Instance
+		{
+			get
+			{
+				if (instance == null)
+					instance = new RibbonClassicDictionary();
+				return instance;
+			}
+		}
+
+		/// <summary>
+		/// Gets the URI for the location of this <see cref="ResourceDictionary"/> instance.
+		/// </summary>
+		public override Uri LocationUri
+		{
+			get
+			{
+				return ThemedResourceDictionary.GetLocationUri(System.Reflection.Assembly.GetExecutingAssembly(), "Classic");
+			}
+		}
+
+		/// <summary>
+		/// Returns the theme name of this <see cref="ThemedResourceDictionary"/> instance.
+		/// </summary>
+		public override string Theme
+		{
+			get
+			{
+				return CommonThemeName.Classic.ToString();
+			}
+		}
+
+	}
+
+}
