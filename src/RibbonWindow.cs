@@ -20,6 +20,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Threading;
+using StackPanel = System.Windows.Controls.StackPanel;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 	

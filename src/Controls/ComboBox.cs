@@ -9,7 +9,6 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	using Input;
 	using Primitives;
 	using UI;
-	using Utility;
 
 	/// <summary>
 	/// Represents a combo box ribbon control.

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 

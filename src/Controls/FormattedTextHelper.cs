@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Media;
-using QuaneniaSoftware.Windows.Support;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	/// <summary>

@@ -11,7 +11,6 @@ using QuaneniaSoftware.Windows.Controls.Ribbon.Automation.Peers;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Collections;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 using QuaneniaSoftware.Windows.Media;
-using QuaneniaSoftware.Properties;
 using System.Windows.Controls;
 using System.ComponentModel;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives;

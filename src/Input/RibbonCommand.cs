@@ -1,5 +1,4 @@
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
-  using QuaneniaSoftware.Windows.Controls.Ribbon.Serialization;
   using System;
   using System.ComponentModel;
   using System.Windows;

@@ -387,10 +387,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 								else {
 									switch (stackPanel.Children.Count) {
 										case 1:
-											row = (stackPanel.RowAlignment == VerticalAlignment.Top) ? 'A' : 'B';
+											row = (stackPanel.RowAlignment == StackPanelRowAlignment.Top) ? 'A' : 'B';
 											break;
 										case 2:
-											if (stackPanel.RowAlignment == VerticalAlignment.Top)
+											if (stackPanel.RowAlignment == StackPanelRowAlignment.Top)
 												row = (stackPanel.Children.IndexOf(element) == 0) ? 'A' : 'B';
 											else
 												row = (stackPanel.Children.IndexOf(element) == 0) ? 'A' : 'C';

@@ -286,7 +286,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 				// Group Handling
 				Group group = obj as Group;
-				if ((group != null) && (group.VariantSize != GroupVariantSize.Collapsed))
+				if ((group != null) && (group.VariantSize != VariantSize.Collapsed))
 					continue;
 
 				// Ribbon Handling

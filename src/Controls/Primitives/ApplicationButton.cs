@@ -10,6 +10,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
     using System.Windows.Threading;
     using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
     using QuaneniaSoftware.Windows.Media;
+    using QuaneniaSoftware.Products.Ribbon;
 
 	#region ApplicationButton
 

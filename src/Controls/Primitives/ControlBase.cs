@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Automation.Peers;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
-using QuaneniaSoftware.Windows.Input;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
     /// <summary>

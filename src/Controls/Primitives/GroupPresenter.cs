@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.ComponentModel;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Media;
 using System.Collections.Specialized;
 
 
@@ -106,7 +105,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
         {
             this.UpdateVariants(arrangeBounds.Width);
             double num = 0.0;
-            IEnumerator enumerator = this.Items.GetEnumerator();
+            IEnumerator enumerator = ((IEnumerable)this.Items).GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())

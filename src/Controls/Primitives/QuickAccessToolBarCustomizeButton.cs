@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Automation.Peers;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Peers;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives

@@ -2,8 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Automation.Peers;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Peers;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Extensions;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 {

@@ -20,7 +20,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		static ScrollViewerItemsPresenter() {
 			// The presenter can receive focus but is left out of the Tab order, so arrow keys
 			// rather than Tab move focus among its items.
-			IsTabStopProperty.OverrideMetadata(typeof(ScrollViewerItemsPresenter), new FrameworkPropertyMetadata(false));
+			Control.IsTabStopProperty.OverrideMetadata(typeof(ScrollViewerItemsPresenter), new FrameworkPropertyMetadata(false));
 			FocusableProperty.OverrideMetadata(typeof(ScrollViewerItemsPresenter), new FrameworkPropertyMetadata(true));
 		}
 

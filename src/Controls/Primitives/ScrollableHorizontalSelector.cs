@@ -7,8 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
 using QuaneniaSoftware.Windows;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Peers;
-using QuaneniaSoftware.Windows.Controls.Ribbon.Extensions;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
