@@ -1,0 +1,14 @@
+namespace QuaneniaSoftware.Windows.Controls.Ribbon {
+
+	/// <summary>
+	/// Provides the resource identifiers of the <see cref="System.Windows.ComponentResourceKey"/> instances that the ribbon looks up.
+	/// </summary>
+	public static class ResourceKeyNames {
+
+		/// <summary>
+		/// The resource identifier of the <see cref="System.Windows.Style"/> applied to the status bar of a <see cref="RibbonWindow"/>.
+		/// </summary>
+		public const string StatusBarTemplate = "StatusBarTemplate";
+
+	}
+}
