@@ -324,7 +324,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		{
 			if (!BrowserInteropHelper.IsBrowserHosted)
 			{
-				string resourceLocation = @"/" + Assembly.GetExecutingAssembly().GetName().Name.PadRight(19, '-').Substring(0, 19) + ";" + (this.ThemeName + "Theme" + ";component/Themes").TrimStart('/');
+				string resourceLocation = @"/" + Assembly.GetExecutingAssembly().GetName().Name.PadRight(19, '-').Substring(0, 19) + ";" + (this.Theme + "Theme" + ";component/Themes").TrimStart('/');
 				Uri locationUri = QuaneniaSoftware.Windows.Themes.ThemedResourceDictionary.GetLocationUri(Assembly.GetExecutingAssembly(), resourceLocation);
 				var childDictionary = new ResourceDictionary() { Source = locationUri };
 				// Only merge if there is something
