@@ -128,7 +128,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 			KeyTipService.CustomKeyTipPlacementCallbackProperty.OverrideMetadata(typeof(Tab), new FrameworkPropertyMetadata((CustomKeyTipPlacementCallback)GetKeyTipPlacementPoint));
 			KeyTipService.IsKeyTipScopeProperty.OverrideMetadata(typeof(Tab), new FrameworkPropertyMetadata(true));
 			UIElement.VisibilityProperty.OverrideMetadata(typeof(Tab), new FrameworkPropertyMetadata(Visibility.Visible, OnVisibilityChanged));
-			EventManager.RegisterClassHandler(typeof(Tab), AccessKeyManager.AccessKeyPressedEvent, new AccessKeyPressedEventHandler(RibbonControlService.OnAccessKeyPressed));
+			EventManager.RegisterClassHandler(typeof(Tab), AccessKeyManager.AccessKeyPressedEvent, new AccessKeyPressedEventHandler(RibbonControlService.HandleAccessKeyPressed));
 		}
 
 		/// <summary>

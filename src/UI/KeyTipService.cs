@@ -240,7 +240,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 					IRibbonControl ribbonControl = currentElement as IRibbonControl;
 
 					if (ribbonControl != null)
-						exitKeyTipMode = ribbonControl.ProcessKeyTip(elementAccessText);
+						exitKeyTipMode = ribbonControl.OnKeyTipAccessed(elementAccessText);
 					else {
 						System.Windows.Controls.Primitives.ButtonBase button = currentElement as System.Windows.Controls.Primitives.ButtonBase;
 
@@ -248,7 +248,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 							IRibbonControl templatedParentControl = button.TemplatedParent as IRibbonControl;
 
 							if (templatedParentControl != null)
-								exitKeyTipMode = templatedParentControl.ProcessKeyTip(elementAccessText);
+								exitKeyTipMode = templatedParentControl.OnKeyTipAccessed(elementAccessText);
 						}
 					}
 

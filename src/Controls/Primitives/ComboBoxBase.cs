@@ -84,8 +84,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 
 			// Class handlers run before instance handlers, so the shared service sees context menu
 			// opening and closing before any handler added to a single instance.
-			EventManager.RegisterClassHandler(typeof(ComboBoxBase), ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuClosingEvent));
-			EventManager.RegisterClassHandler(typeof(ComboBoxBase), ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuOpeningEvent));
+			EventManager.RegisterClassHandler(typeof(ComboBoxBase), ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuClosingEvent));
+			EventManager.RegisterClassHandler(typeof(ComboBoxBase), ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuOpeningEvent));
 			// The screen tip handlers forward to the virtual OnScreenTipClosing and
 			// OnScreenTipOpening methods, so subclasses react by overriding rather than by
 			// subscribing.
@@ -455,7 +455,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 			// Passing Command as both old and new value lets the service update its tracking after
 			// a visibility change without the command itself changing.
 			if (e.Property == UIElement.IsVisibleProperty) {
-				RibbonControlService.OnIsVisibleChanged(this, Command, Command);
+				RibbonControlService.CoerceRibbonControlCommandValues(this, Command, Command);
 			}
 
 			base.OnPropertyChanged(e);
@@ -464,7 +464,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 		/// <summary>
 		/// Occurs when a command changes can-execute status without a requery being performed.
 		/// </summary>
-		void IRibbonControl.OnRefreshCommandCanExecute(object sender, EventArgs e) {
+		void IRibbonControl.OnCommandCanExecuteChanged(object sender, EventArgs e) {
 			// Both the refresh and the update path end in UpdateCanExecute, which does nothing
 			// here; a subclass must override it to reflect can-execute state.
 			UpdateCanExecute();
@@ -473,15 +473,15 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 		/// <summary>
 		/// Called when the command source decides whether it can raise the command.
 		/// </summary>
-		void IRibbonControl.OnUpdateCommandCanExecute() {
+		void IRibbonControl.UpdateCanExecute() {
 			UpdateCanExecute();
 		}
 
 		/// <summary>
-		/// Occurs when the executing state of the command needs to be updated.
+		/// Occurs when a property of the command's user interface provider changes.
 		/// </summary>
-		void IRibbonControl.OnUpdateIsExecutingCommand(object sender, PropertyChangedEventArgs e) {
-			RibbonControlService.OnUpdateIsExecutingCommand(this);
+		void IRibbonControl.OnProvidingSourcePropertyChanged(object sender, PropertyChangedEventArgs e) {
+			RibbonControlService.UpdateFromCommand(this);
 		}
 
 		/// <summary>

@@ -529,7 +529,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			this.UpdateCanExecute();
 		}
 
-		void IRibbonControl.OnCommandPropertyChanged(object sender, PropertyChangedEventArgs e) {
+		void IRibbonControl.OnProvidingSourcePropertyChanged(object sender, PropertyChangedEventArgs e) {
 			RibbonControlService.UpdateFromCommand(this);
 		}
 

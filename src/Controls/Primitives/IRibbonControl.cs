@@ -83,18 +83,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		string Label { get; set; }
 
 		/// <summary>
-		/// Called when the command states need updating.
-		/// </summary>
-		/// <param name="propertyName">The name of the property that changed.</param>
-		/// <returns><c>true</c> if the command should be updated; otherwise, <c>false</c>.</returns>
-		bool OnCommandUpdateRequested(string propertyName);
-
-		/// <summary>
-		/// Is called when the command has been successfully executed.
+		/// Called when the command raises its CanExecuteChanged event.
 		/// </summary>
 		/// <param name="sender">The sender of the event.</param>
 		/// <param name="e">The event arguments.</param>
-		void OnExecuted(object sender, EventArgs e);
+		void OnCommandCanExecuteChanged(object sender, EventArgs e);
 
 		/// <summary>
 		/// Called when the command has changed.
@@ -102,6 +95,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="oldCommand">The old command.</param>
 		/// <param name="newCommand">The new command.</param>
 		void OnCommandChanged(ICommand oldCommand, ICommand newCommand);
+
+		/// <summary>
+		/// Called when a key tip of the control is accessed.
+		/// </summary>
+		/// <param name="keyTipAccessText">The key tip access text.</param>
+		/// <returns><c>true</c> if key tip mode is to be left; otherwise, <c>false</c>.</returns>
+		bool OnKeyTipAccessed(string keyTipAccessText);
 
 		/// <summary>
 		/// Called when a property of the providing source has changed.

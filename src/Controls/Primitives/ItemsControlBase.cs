@@ -114,10 +114,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			ContextMenuService.ShowOnDisabledProperty.OverrideMetadata(typeof(ItemsControlBase), new FrameworkPropertyMetadata(true));
 
 			// Register event handlers
-			EventManager.RegisterClassHandler(typeof(ItemsControlBase), ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuClosing));
+			EventManager.RegisterClassHandler(typeof(ItemsControlBase), ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuClosingEvent));
 			// These class handlers run before instance handlers, so the service's context menu
 			// logic applies to every derived control.
-			EventManager.RegisterClassHandler(typeof(ItemsControlBase), ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuOpening));
+			EventManager.RegisterClassHandler(typeof(ItemsControlBase), ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuOpeningEvent));
 			// Screen tip open and close events are routed to virtual hooks so subclasses can react
 			// without attaching instance handlers.
 			EventManager.RegisterClassHandler(typeof(ItemsControlBase), ScreenTipClosingEvent, new RoutedEventHandler(OnScreenTipClosingEvent));
@@ -513,7 +513,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 				// wiring whenever visibility flips. This lets can-execute state be refreshed when
 				// a hidden control becomes visible, which pairs with
 				// CanUpdateCanExecuteWhenHidden.
-				RibbonControlService.OnCommandPropertyChanged(this, Command, Command);
+				RibbonControlService.CoerceRibbonControlCommandValues(this, Command, Command);
 			}
 
 			base.OnPropertyChanged(e);
@@ -644,8 +644,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			return this.OnKeyTipAccessed(keyTipAccessText);
 		}
 
-		void IRibbonControl.OnIsMouseOverChanged(object sender, EventArgs e) {
-			// Mouse-over changes trigger a can-execute refresh, which by default does nothing;
+		void IRibbonControl.OnCommandCanExecuteChanged(object sender, EventArgs e) {
+			// Can-execute changes of the command trigger a refresh, which by default does nothing;
 			// subclasses override UpdateCanExecute to act on it.
 			this.UpdateCanExecute();
 		}
@@ -654,10 +654,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			this.OnCommandChanged(oldCommand, newCommand);
 		}
 
-		void IRibbonControl.OnCommandPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
+		void IRibbonControl.OnProvidingSourcePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
 			// Command property changes are routed through the service rather than handled locally,
 			// so the service's shared logic stays in one place.
-			RibbonControlService.OnCommandPropertyChanged(this);
+			RibbonControlService.UpdateFromCommand(this);
 		}
 
 		void IRibbonControl.UpdateCanExecute() {

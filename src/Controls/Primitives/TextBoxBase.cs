@@ -179,8 +179,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			ContextMenuService.ShowOnDisabledProperty.OverrideMetadata(typeof(TextBoxBase), new FrameworkPropertyMetadata(true));
 
 			// Register event handlers
-			EventManager.RegisterClassHandler(typeof(TextBoxBase), FrameworkElement.ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuClosing));
-			EventManager.RegisterClassHandler(typeof(TextBoxBase), FrameworkElement.ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.OnContextMenuOpening));
+			EventManager.RegisterClassHandler(typeof(TextBoxBase), FrameworkElement.ContextMenuClosingEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuClosingEvent));
+			EventManager.RegisterClassHandler(typeof(TextBoxBase), FrameworkElement.ContextMenuOpeningEvent, new ContextMenuEventHandler(RibbonControlService.RibbonControl_ContextMenuOpeningEvent));
 			// The class handlers route screen tip events into the protected virtual
 			// OnScreenTipClosing and OnScreenTipOpening methods, so subclasses override those
 			// methods instead of subscribing to the events.
@@ -298,18 +298,18 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		}
 
 		/// <summary>
-		/// Called when the control's command parameter changes.
+		/// Called when a property of the command's user interface provider changes.
 		/// </summary>
 		/// <param name="sender">The object that sent the notification.</param>
 		/// <param name="e">Event arguments.</param>
-		void IRibbonControl.OnCommandParameterChanged(object sender, PropertyChangedEventArgs e) {
-			RibbonControlService.OnCommandParameterChanged(this);
+		void IRibbonControl.OnProvidingSourcePropertyChanged(object sender, PropertyChangedEventArgs e) {
+			RibbonControlService.UpdateFromCommand(this);
 		}
 
 		/// <summary>
-		/// Called when the control's unwrapped parent changes.
+		/// Updates the control's state based on whether its command can execute.
 		/// </summary>
-		void IRibbonControl.OnUnwrappedParentChanged() {
+		void IRibbonControl.UpdateCanExecute() {
 			this.UpdateCanExecute();
 		}
 
@@ -538,7 +538,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			// When visibility changes, the current command is passed as both the old and new value
 			// so the service re-evaluates its hookup; this pairs with
 			// CanUpdateCanExecuteWhenHidden.
-			if (e.Property == UIElement.IsVisibleProperty) RibbonControlService.OnCommandChanged(this, Command, Command);
+			if (e.Property == UIElement.IsVisibleProperty) RibbonControlService.CoerceRibbonControlCommandValues(this, Command, Command);
 			base.OnPropertyChanged(e);
 		}
 
