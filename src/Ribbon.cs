@@ -309,13 +309,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			set { fPopupUsedToClose = value; }
 		}
 
-		void QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.ClosePopup() {
+		void QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.OnPopupClosed() {
 		}
 
-		void QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.CloseSubPopups() {
+		void QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.OnPopupOpened() {
 		}
 				
-		bool QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.HandleClosedState() {
+		bool QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.OnPopupOpening() {
 			return true;
 		}
 

@@ -797,7 +797,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				return;
 			}
 
-			if (!popupAnchor.RaisePopupOpening()) {
+			if (!popupAnchor.OnPopupOpening()) {
 				SetIsPopupOpen(sender, false);
 				return;
 			}
