@@ -137,7 +137,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		protected override void OnKeyDown(KeyEventArgs e) {
 			if (!e.Handled) {
 				Key key = e.Key;
-				MenuItem currentSelection = this.CurrentSelection;
+				UIElement currentSelection = this.CurrentSelection;
 				if (currentSelection != null) {
 					int currentIndex = this.ItemContainerGenerator.IndexFromContainer(currentSelection);
 					if ((currentIndex > -1)) {
