@@ -10,13 +10,14 @@ using QuaneniaSoftware.Windows;
 using QuaneniaSoftware.Windows.Controls;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
+using ButtonBase = System.Windows.Controls.Primitives.ButtonBase;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	
 	/// <summary>
 	/// Represents an item in a gallery within the ribbon control.
 	/// </summary>
-	public class GalleryItem : Button {
+	public class GalleryItem : System.Windows.Controls.Button {
 
 		/// <summary>Identifies the <see cref="ScreenTipClosing"/> routed event.</summary>
 		public static readonly RoutedEvent ScreenTipClosingEvent = ScreenTipService.ScreenTipClosingEvent.AddOwner(typeof(GalleryItem));

@@ -15,6 +15,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
+using ButtonBase = System.Windows.Controls.Primitives.ButtonBase;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	/// <summary>

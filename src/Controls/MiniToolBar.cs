@@ -10,6 +10,7 @@ using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 using QuaneniaSoftware.Windows.Data;
 using QuaneniaSoftware.Windows.Media;
+using ButtonBase = QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.ButtonBase;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
