@@ -21,13 +21,15 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		}
 
 		/// <summary>
-		/// Opens the popup if it is closed, or closes it if it is open, and then raises the <see cref="ControlBase.Click"/> event.
+		/// Raises the <see cref="ControlBase.PreviewClick"/> event, and then opens the popup if it was closed or closes it if it was open.
 		/// </summary>
 		/// <param name="e">An <see cref="ExecuteRoutedEventArgs"/> that contains the event data.</param>
-		protected override void OnClick(ExecuteRoutedEventArgs e) {
+		protected override void OnPreviewClick(ExecuteRoutedEventArgs e) {
+			// Decided before the event, whose handlers may close the popup
+			bool isPopupOpen = !this.IsPopupOpen;
+			base.OnPreviewClick(e);
 			((IPopupAnchor)this).PopupOpenedWithMouse = (e.Reason == ExecuteReason.Mouse);
-			this.IsPopupOpen = !this.IsPopupOpen;
-			base.OnClick(e);
+			this.IsPopupOpen = isPopupOpen;
 		}
 
 		/// <summary>
