@@ -1713,7 +1713,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 							GroupPresenter groupPresenter = ItemsControl.ItemsControlFromItemContainer(selectedTab.Items[0]) as GroupPresenter;
 							if (groupPresenter != null) {
 								groupPresenter.UpdateLayout();
-								groupPresenter.SetScrollOffset(selectedTab.GroupScrollOffset);
+								groupPresenter.ScrollToOffset(selectedTab.GroupScrollOffset);
 							}
 						}
 						return null;
@@ -1883,7 +1883,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 					}
 				}
 				foreach (Group group in tab.Items) {
-					group.AttachVariants(loadTabItems);
+					group.ResetVariants(loadTabItems);
 				}
 			}
 		}

@@ -88,15 +88,15 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
         {
             if (this.variants == null)
             {
-                // The table is built lazily on first use and kept until a(...) clears it, so item
-                // or priority changes must go through a(...) to take effect.
+                // The table is built lazily on first use and kept until InvalidateVariants clears it, so item
+                // or priority changes must go through InvalidateVariants to take effect.
                 this.CalculateVariants();
             }
         }
-        internal void a(bool A_0)
+        internal void InvalidateVariants(bool forceUpdate)
         {
             this.variants = null;
-            if (A_0)
+            if (forceUpdate)
             {
                 this.InvalidateMeasure();
                 this.UpdateLayout();
@@ -126,7 +126,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
             // The sum of the groups' desired widths is rounded up, for example 120.2 + 80.5 =
             // 200.7 gives 201.
             this.MinContentWidth = Math.Ceiling(num);
-            this.f(arrangeBounds.Width);
+            this.UpdateCanScrollValues(arrangeBounds.Width);
             this.IsMinContentWidth = (arrangeBounds.Width <= this.MinContentWidth);
             return base.ArrangeOverride(arrangeBounds);
         }
@@ -141,7 +141,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
         {
             base.OnItemsChanged(e);
-            this.a(false);
+            this.InvalidateVariants(false);
             this.InvalidateArrange();
         }
 private void UpdateVariants(double availableWidth)
@@ -190,7 +190,7 @@ private void UpdateVariants(double availableWidth)
             Group group = (Group)this.Items[i];
             // Groups past the expanded row are flagged so they stop showing their larger steps,
             // matching the width sum that forces step 0 for Large sizes.
-            group.a((VariantSize)this.variants[this.variantIndex, 2 + i], this.variants[this.variantIndex, 1], this.variantIndex > expandedVariantIndex);
+            group.SetVariantSize((VariantSize)this.variants[this.variantIndex, 2 + i], this.variants[this.variantIndex, 1], this.variantIndex > expandedVariantIndex);
             group.UpdateLayout();
         }
     }
@@ -229,7 +229,7 @@ private void CalculateVariants()
         bool hasNoPriorities = priorities.Count == 0;
         foreach (Group group in this.Items)
         {
-            group.c(hasNoPriorities);
+            group.ResetVariants(hasNoPriorities);
         }
 
         int[] sizes = new int[this.Items.Count];
@@ -237,7 +237,7 @@ private void CalculateVariants()
         for (int i = 0; i < sizes.Length; i++)
         {
             sizes[i] = (int)VariantSize.Large;
-            largeStepCount = Math.Max(largeStepCount, ((Group)this.Items[i]).a(VariantSize.Large));
+            largeStepCount = Math.Max(largeStepCount, ((Group)this.Items[i]).GetVariantInnerLength(VariantSize.Large));
         }
 
         int row = 0;
@@ -253,7 +253,7 @@ private void CalculateVariants()
                 stepCounts[p] = 1;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
-                    GroupVariant variant = ((Group)this.Items[i]).a(priority);
+                    GroupVariant variant = ((Group)this.Items[i]).GetVariantAtPriorityLevel(priority);
                     // Extra steps are counted only where a group drops from Large to Medium, since
                     // only that change can be staged over several steps.
                     if (variant.Size == VariantSize.Medium && sizes[i] == (int)VariantSize.Large)
@@ -287,7 +287,7 @@ private void CalculateVariants()
                     this.variants[row, 1] = step;
                     for (int i = 0; i < this.Items.Count; i++)
                     {
-                        GroupVariant variant = ((Group)this.Items[i]).a(priority);
+                        GroupVariant variant = ((Group)this.Items[i]).GetVariantAtPriorityLevel(priority);
                         this.variants[row, 2 + i] = (int)variant.Size;
                     }
                     row++;
@@ -319,7 +319,7 @@ private void CalculateVariants()
                         VariantSize groupSize = (VariantSize)((int)size - (i > lastUnreduced ? 1 : 0));
                         if (groupSize == VariantSize.Medium && sizes[i] == (int)VariantSize.Large)
                         {
-                            stepCounts[index] = Math.Max(stepCounts[index], ((Group)this.Items[i]).a(groupSize));
+                            stepCounts[index] = Math.Max(stepCounts[index], ((Group)this.Items[i]).GetVariantInnerLength(groupSize));
                         }
                         sizes[i] = (int)groupSize;
                     }
@@ -381,7 +381,7 @@ private void CalculateVariants()
                 {
                     step = 0;
                 }
-                width += group.a(size, step);
+                width += group.GetVariantInnerWidth(size, step);
             }
             // Widths are rounded up to whole units so that comparing with the available width
             // never lets a row that is slightly too wide pass.

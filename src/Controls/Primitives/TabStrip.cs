@@ -403,7 +403,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 				}
 			}
 
-			UpdateScrollOffset(availableSpace);
+			UpdateCanScrollValues(availableSpace);
 			IsMinContentWidth = availableSpace <= MinContentWidth;
 		}
 		#endregion
