@@ -515,6 +515,21 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			}
 			else Keyboard.Focus(null);
 		}
+
+		/// <summary>
+		/// Moves the keyboard focus to the specified element.
+		/// </summary>
+		/// <param name="element">The element to focus.</param>
+		/// <param name="delay">Whether the focus is moved later on the element's dispatcher.</param>
+		internal static void SetFocusTo(UIElement element, bool delay) {
+			if (delay) {
+				element.Dispatcher.BeginInvoke(DispatcherPriority.Send, new DispatcherOperationCallback(delegate(object arg) {
+					Keyboard.Focus(element);
+					return null;
+				}), null);
+			}
+			else Keyboard.Focus(element);
+		}
 		#endregion
 
 		/// <summary>
@@ -1911,7 +1926,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <summary>
 		/// Updates the state related to hosting in a parent RibbonWindow and offsets the application button and the Quick Access Tool Bar accordingly.
 		/// </summary>
-		private void UpdateRibbonWindowState() {
+		internal void UpdateRibbonWindowState() {
 			RibbonWindow window = (RibbonWindow)VisualTreeHelperExtended.GetAncestor(this, typeof(RibbonWindow));
 			if (window != null) {
 				window.Ribbon = this;

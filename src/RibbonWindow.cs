@@ -765,7 +765,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			InvalidateArrange();
 			InvalidateVisual();
 			UpdateLayout();
-			theRibbon.UpdateGlassState();
+			theRibbon.UpdateRibbonWindowState();
 		}
 
 		/// <summary>

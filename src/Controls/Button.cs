@@ -54,20 +54,20 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			switch (Context) {
 				case ControlContext.MenuItem:
 					// Bind style to size
-					UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), 
+					Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(Ribbon), 
 						(this.VariantSize == VariantSize.Large ? "PopupMenuItemButtonStyle" : "PopupMenuItemButtonStyle"))));
 					break;
 				case ControlContext.StatusBarItem:
-					UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "StatusBarButtonStyle")));
+					Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(Ribbon), "StatusBarButtonStyle")));
 					break;
 				default:
 					// Bind style to size
 					switch (this.VariantSize) {
 						case VariantSize.Large:
-							UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "LargeButtonStyle")));
+							Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(Ribbon), "LargeButtonStyle")));
 							break;
 						case VariantSize.Small:
-							UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), "SmallButtonStyle")));
+							Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(Ribbon), "SmallButtonStyle")));
 							break;
 						default:
 							// Clear the binding

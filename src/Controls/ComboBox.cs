@@ -234,7 +234,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			UpdateCommandParameter(ValueCommandParameterAction.Commit);
 			base.OnClick(e);
 
-			if (IsKeyboardFocusWithin) Ribbon.UpdateFocus(this, false);
+			if (IsKeyboardFocusWithin) Ribbon.ClearKeyboardFocus(this, false);
 		}
 
 		/// <summary>

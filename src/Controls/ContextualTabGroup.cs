@@ -145,7 +145,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
         tabStrip.InvalidateMeasure();
         tabStrip.UpdateLayout();
       }
-      ribbon.UpdateTabStripLayout(true);
+      ribbon.UpdateTabsAndElementsSize(true);
     }
     
     /// <summary>
@@ -154,7 +154,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
     
     private void OnIsActiveChangedInternal() {
       Ribbon ribbon = Ribbon.GetAncestorRibbon(this);
-      if (ribbon != null) ribbon.InvalidateTabGroups();
+      if (ribbon != null) ribbon.UpdateActiveTabs();
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			switch (Context) {
 				case ControlContext.MenuItem:
 					// Bind style to size
-					UI.Ribbon.ApplyObjectValueToDependencyProperty(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(UI.Ribbon), 
+					Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, this.FindResource(new ComponentResourceKey(typeof(Ribbon), 
 						(this.VariantSize == VariantSize.Large ? "PopupMenuItemButtonStyle" : "PopupMenuItemButtonStyle"))));
 					break;
 				default:

@@ -69,7 +69,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 								// Find the ApplicationMenu, close it if it has keyboard focus, and execute the Open command
 								ApplicationMenu menu = VisualTreeHelperExtended.GetAncestor(this, typeof(ApplicationMenu)) as ApplicationMenu;
 								if ((menu != null) && (menu.IsKeyboardFocusWithin))
-									Ribbon.OnCloseApplicationMenuClosed(this, false);
+									Ribbon.ClearKeyboardFocus(this, false);
 								ApplicationCommands.Open.Execute(document, null);
 							}
 							return true;

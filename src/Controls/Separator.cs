@@ -51,13 +51,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			// Set the style based on the context
 			ControlContext context = this.Context;
 			if (context == ControlContext.None)
-				Ribbon.SetValueIfLocal(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), (this.VariantSize == VariantSize.Large ? "InCoreSeparatorListItem_Large" : "InCoreSeparatorListItem_Small"))));
+				Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), (this.VariantSize == VariantSize.Large ? "InCoreSeparatorListItem_Large" : "InCoreSeparatorListItem_Small"))));
 			else if (context == ControlContext.MenuItem)
-				Ribbon.SetValueIfLocal(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), (this.VariantSize == VariantSize.Large ? "InCoreSeparatorMenuItem_Large" : "InCoreSeparatorMenuItem_Small"))));
+				Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), (this.VariantSize == VariantSize.Large ? "InCoreSeparatorMenuItem_Large" : "InCoreSeparatorMenuItem_Small"))));
 			else {
 				// Don't force a style
 				if (this.VariantSize == VariantSize.Large)
-					Ribbon.SetValueIfLocal(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), "InCoreSeparatorDefault_Large")));
+					Ribbon.BindToAncestorUIElement(this, FrameworkElement.StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), "InCoreSeparatorDefault_Large")));
 				else
 					BindingOperations.ClearBinding(this, FrameworkElement.StyleProperty);
 			}

@@ -137,20 +137,20 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			switch (this.Context) {
 				case ControlContext.MenuItem:
 					if (this.VariantSize == Controls.VariantSize.Large)
-						Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextMenuLarge")));
+						Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextMenuLarge")));
 					else
-						Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
+						Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
 					return;
 
 				case ControlContext.StatusBarItem:
-					Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextStatusBarLarge")));
+					Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextStatusBarLarge")));
 					return;
 			}
 
 			if (this.VariantSize == Controls.VariantSize.Large)
-				Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Large")));
+				Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Large")));
 			else if (this.VariantSize == Controls.VariantSize.Collapsed)
-				Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
+				Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
 			else
 				BindingOperations.ClearBinding(this, FrameworkElement.StyleProperty);
 		}

@@ -255,7 +255,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 						tabStrip.InvalidateMeasure();
 						tabStrip.UpdateLayout();
 					}
-					ribbon.UpdateTabsScroll(true);
+					ribbon.UpdateTabsAndElementsSize(true);
 				}
 			}
 		}
@@ -308,7 +308,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		private static void OnVisibilityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
 			Ribbon ribbon = ((Tab)d).GetRibbon();
 			if (ribbon != null) {
-				ribbon.UpdateVisibleGroups();
+				ribbon.UpdateActiveTabs();
 			}
 		}
 

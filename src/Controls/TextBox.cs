@@ -86,7 +86,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			// Menus are closed only when focus is still inside this box, so a click raised from
 			// elsewhere leaves them open.
 			if (this.IsKeyboardFocusWithin)
-				Ribbon.CloseRibbonMenus(this, false);
+				Ribbon.ClearKeyboardFocus(this, false);
 		}
 
 		/// <summary>

@@ -77,13 +77,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 				DateTime now = DateTime.Now;
 				TimeSpan pendingTime = now.Subtract(lastUpTime);
 				bool isDoubleClick = (pendingTime.TotalMilliseconds < 500);
-				if ((isDoubleClick) && (!Ribbon.GetDoubleClickBounds(lastPoint).Contains(lastMouseDownPoint)))
+				if ((isDoubleClick) && (!Ribbon.GetRectangleFromPoint(lastPoint).Contains(lastMouseDownPoint)))
 					isDoubleClick = false;
 
 				if (isDoubleClick) {
 					// Close the window
 					Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
-					if ((ribbon != null) && (!ribbon.IsWindowCloseSuppressed())) {
+					if ((ribbon != null) && (!ribbon.RaiseApplicationButtonMouseDoubleClick())) {
 						Window window = (Window)VisualTreeHelperExtended.GetAncestor(ribbon, typeof(Window));
 						if (window != null) {
 							window.Close();

@@ -244,7 +244,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 				if ((popupAnchor != null) && (popupAnchor == Keyboard.FocusedElement as IPopupAnchor)) isKeyboardFocusWithin = true;
 			}
 
-			if (isKeyboardFocusWithin) Ribbon.ResetFocus(this, false);
+			if (isKeyboardFocusWithin) Ribbon.ClearKeyboardFocus(this, false);
 		}
 
 		/// <summary>

@@ -215,7 +215,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 
 			var ribbon = TemplatedParent as Ribbon;
 			if (ribbon != null) {
-				ribbon.MarkRenderInvalid(false);
+				ribbon.UpdateTabsAndElementsSize(false);
 			}
 		}
 		#endregion
