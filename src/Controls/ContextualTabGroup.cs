@@ -333,7 +333,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
     protected override void UpdateCanExecute() {
       base.UpdateCanExecute();
-      if (this.Command != null) RibbonCommand.OnEnabledChanged(this);
+      if (this.Command != null) this.IsEnabled = RibbonCommand.CanExecuteCommandSource(this);
     }
 
   }

@@ -120,7 +120,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="stayOpen"><see langword="true"/> if the popup is opened with the mouse.</param>
 		private void ShowPopup(bool stayOpen) {
-			RibbonCommand.Execute(this, this.PopupCommand);
+			RibbonCommand.ExecuteCommand(this, this.PopupCommand);
 			((IPopupAnchor)this).PopupOpenedWithMouse = stayOpen;
 			this.IsPopupOpen = true;
 		}
@@ -461,7 +461,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// Updates the command execution status.
 		/// </summary>
 		protected override void UpdateCanExecute() {
-			bool canExecute = ((this.PopupCommand != null) && (this.PopupCommand != ApplicationCommands.NotACommand)) ? RibbonCommand.CanExecute(this, this.PopupCommand) : true;
+			bool canExecute = ((this.PopupCommand != null) && (this.PopupCommand != ApplicationCommands.NotACommand)) ? RibbonCommand.CanExecuteCommand(this, this.PopupCommand) : true;
 			this.IsPopupButtonEnabled = ((canExecute) && ((!this.AutoDisableWhenPopupContentIsDisabled) || (PopupControlService.HasChildrenEnabled(this))));
 			base.UpdateCanExecute();
 		}

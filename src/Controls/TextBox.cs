@@ -159,7 +159,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		protected override void UpdateCanExecute() {
 			if (Command != null)
-				IsEnabled = RibbonCommand.UpdateCanExecute(this);
+				IsEnabled = RibbonCommand.CanExecuteCommandSource(this);
 
 			IValueCommandParameter commandParameter = CommandParameter as IValueCommandParameter;
 			if ((commandParameter != null) && (commandParameter.Handled)) {

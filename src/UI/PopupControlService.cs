@@ -350,7 +350,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			PopupGallery popupGallery = element as PopupGallery;
 			if (popupGallery != null) {
 				if (popupGallery.Command != null)
-					isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)popupGallery);
+					isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)popupGallery);
 				else
 					isEnabled = popupGallery.IsEnabled;
 				hasControl = true;
@@ -372,9 +372,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 						if (ribbonControl.Command == null)
 							isEnabled = item.IsEnabled;
 						else if (VisualTreeHelper.GetParent(item) != null)
-							isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl);
+							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
 						else
-							isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl, element);
+							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl, element);
 						hasControl = true;
 						if (isEnabled)
 							return true;
@@ -390,7 +390,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = childElement as IRibbonControl;
 				if ((ribbonControl != null) && (!(ribbonControl is QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Separator))) {
 					if (ribbonControl.Command != null)
-						isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl);
+						isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
 					else
 						isEnabled = childElement.IsEnabled;
 					hasControl = true;

@@ -354,8 +354,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 			e.RoutedEvent = ClickEvent;
 			e.Source = this;
 			this.RaiseEvent(e);
-			// The recent execute time is recorded only after Click handlers have run.
-			RibbonCommand.UpdateRecentExecuteTime(this);
+			// The command is executed only after Click handlers have run.
+			RibbonCommand.ExecuteCommandSource(this);
 		}
 		
 		/// <summary>

@@ -341,7 +341,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			e.RoutedEvent = ControlBase.ClickEvent;
 			e.Source = this;
 			this.RaiseEvent(e);
-			RibbonCommand.OnCommandSourceExecuted(this);
+			RibbonCommand.ExecuteCommandSource(this);
 		}
 
 		/// <summary>

@@ -314,7 +314,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// Updates the effective state of the commanding target.
 		/// </summary>
 		protected override void UpdateCanExecute() {
-			if (this.Command != null) this.IsEnabled = RibbonCommand.GetCanExecute(this);
+			if (this.Command != null) this.IsEnabled = RibbonCommand.CanExecuteCommandSource(this);
 
 			if (this.IsKeyboardFocusWithin) return;
 
@@ -460,7 +460,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			}
 			else if (this.IsPreviewEnabled) {
 				// Execute the command
-				RibbonCommand.Execute(this);
+				RibbonCommand.ExecuteCommandSource(this);
 			}
 		}
 

@@ -429,7 +429,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			RaiseEvent(e);
 
 			// Execute command
-			RibbonCommand.ExecuteCommand(this);
+			RibbonCommand.ExecuteCommandSource(this);
 
 		}
 

@@ -503,7 +503,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			
 			// The command runs only after the Click event has been raised, so Click handlers see
 			// the event before the command executes.
-			RibbonCommand.ExecuteRibbonCommand(this as ICommandSource);
+			RibbonCommand.ExecuteCommandSource(this as ICommandSource);
 		}
 
 		/// <summary>
