@@ -694,7 +694,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			List<Exception> exceptionList = new List<Exception>();
 
 			RibbonControlPathList pathList = new RibbonControlPathList();
-			pathList.Deserialize(xml);
+			pathList.LoadFromString(xml);
 
 			this.QuickAccessToolBarItems.BeginUpdate();
 			try {
@@ -720,7 +720,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 						UIElement element = path.GetControl(this) as UIElement;
 						if (element != null) {
 							if (path.IsPathToCloneSource) {
-								if (CloneService.IsCloneable(element)) {
+								if (CloneService.CanCloneToQuickAccessToolBarSafe(element)) {
 									UIElement clone = CloneService.CreateClone(element) as UIElement;
 									if (clone != null) this.QuickAccessToolBarItems.Add(clone);
 								}
@@ -1222,7 +1222,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				}
 			}
 			
-			return pathList.Serialize();
+			return pathList.SaveToString();
 		}
 
 		/// <summary>
@@ -1415,7 +1415,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			UIElement element = e.Parameter as UIElement;
 			if (element == null) return;
 
-			e.CanExecute = (this.QuickAccessToolBarCommonItems.Contains(element) || (CloneService.GetClone(this, element) == null));
+			e.CanExecute = (this.QuickAccessToolBarCommonItems.Contains(element) || (CloneService.FindCloneForQuickAccessBar(this, element) == null));
 			e.Handled = true;
 		}
 
@@ -1551,7 +1551,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 						// Set Glass properties
 						if (!BrowserInteropHelper.IsBrowserHosted)
-							group.SetIsGlassActiveAndIsRibbonWindowMaximized((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
+							group.UpdateVisualData((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
 					}
 				}
 				finally {
@@ -1793,7 +1793,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (BrowserInteropHelper.IsBrowserHosted) return;
 
 			foreach (ContextualTabGroup group in this.ContextualTabGroups) {
-				group.SetIsGlassActiveAndIsRibbonWindowMaximized((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
+				group.UpdateVisualData((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
 			}
 		}
 		
@@ -1966,7 +1966,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 					foreach (UIElement child in this.QuickAccessToolBarCommonItems) {
 						// Get the fixed element
-						UIElement fixedElement = CloneService.GetClone(this, child);
+						UIElement fixedElement = CloneService.FindCloneForQuickAccessBar(this, child);
 						RibbonCommand command = (fixedElement != null ? RibbonCommands.RemoveFromQuickAccessToolBar : RibbonCommands.AddToQuickAccessToolBar);
 						Button addRemoveQATMenuItem = new Button(command);
 						addRemoveQATMenuItem.IsChecked = (fixedElement != null);
@@ -2012,7 +2012,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 					addRemoveQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemRemoveFromQatText);
 					retval.Add(addRemoveQATMenuItem);
 				}
-				else if (CloneService.IsCloneable(element)) {
+				else if (CloneService.CanCloneToQuickAccessToolBarSafe(element)) {
 					if (retval.Count > 0) retval.Add(new Separator());
 
 					Button addRemoveQATMenuItem = new Button(RibbonCommands.AddToQuickAccessToolBar);

@@ -211,7 +211,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				// Check for a recent document menu
 				RecentDocumentMenu recentDocumentMenu = this.AdditionalContent as RecentDocumentMenu;
 				if (recentDocumentMenu != null)
-					e.Handled = recentDocumentMenu.PerformKeyTipAccess(e.Text);
+					e.Handled = recentDocumentMenu.AttemptOpenDocumentByNumberInput(e.Text);
 			}
 		}
 		

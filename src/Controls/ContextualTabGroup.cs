@@ -237,7 +237,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
       String label = this.Label;
       if (label == null) label = String.Empty;
-      FormattedText formattedText = FormattedTextHelper.BuildFormattedText(this, label, CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
+      FormattedText formattedText = FormattedTextHelper.Create(this, label, CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
       this.idealSize = new Size(8 + formattedText.WidthIncludingTrailingWhitespace + 8, this.idealSize.Height);
 
       Double totalMaxWidth = 0;

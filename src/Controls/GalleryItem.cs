@@ -110,7 +110,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				// Execute the gallery
 				GalleryBase gallery = galleryItem.Gallery;
 				if (gallery != null) {
-					gallery.ExecuteGalleryItem(galleryItem, ExecuteReason.Unknown);
+					gallery.SetSelectedItemFromGalleryItem(galleryItem, ExecuteReason.Unknown);
 		
 					// Don't allow the event to execute against parents
 					e.Handled = true;
@@ -211,7 +211,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			GalleryBase gallery = this.Gallery;
 			if (gallery != null) {
 				// Process the expansion over logic
-				gallery.OnGalleryItemMouseOver(this);
+				gallery.SyncActiveItemFromGalleryItem(this);
 			}
 				
 			// Check for mouse over states

@@ -71,8 +71,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		protected override Size MeasureOverride(Size constraint) {
 			Typeface typeface = new Typeface(TextElement.GetFontFamily(this), FontStyles.Normal, FontWeights.Normal, FontStretches.Normal);
 			double fontSize = RibbonMeasurements.UIFontSize;
-			FormattedText referenceText = FormattedTextHelper.CreateFormattedText(this, "WWWW", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, Brushes.Black);
-			FormattedText accessText = FormattedTextHelper.CreateFormattedText(this, this.AccessText, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, Brushes.Black);
+			FormattedText referenceText = FormattedTextHelper.Create(this, "WWWW", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, Brushes.Black);
+			FormattedText accessText = FormattedTextHelper.Create(this, this.AccessText, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, Brushes.Black);
 			
 			return new Size(Math.Round(Math.Max(referenceText.Width, accessText.Width) + 6), Math.Round(accessText.Height));
 		}
@@ -113,7 +113,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			double fontSize = RibbonMeasurements.UIFontSize;
 			
 			// Draw the text
-			FormattedText accessText = FormattedTextHelper.CreateFormattedText(this, this.AccessText, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, (Brush)this.FindResource(RibbonCommonDictionary.KeyTipForegroundBrushKey));
+			FormattedText accessText = FormattedTextHelper.Create(this, this.AccessText, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, fontSize, (Brush)this.FindResource(RibbonCommonDictionary.KeyTipForegroundBrushKey));
 			RibbonControlService.DrawFormattedText(drawingContext, this.FlowDirection, accessText, new Point(location.Left + (location.Width - accessText.Width) / 2, location.Top + (location.Height - accessText.Height) / 2));
 
 			if (!isContentEnabled)

@@ -424,7 +424,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			if (IsPopupOpenProperty == e.Property) {
 				RibbonControlAutomationPeer peer = UIElementAutomationPeer.FromElement(this) as RibbonControlAutomationPeer;
 				if (peer != null)
-					peer.RaiseExpandPattern((bool)e.OldValue, (bool)e.NewValue);
+					peer.RaiseExpandCollapseChange((bool)e.OldValue, (bool)e.NewValue);
 			}
 		}
 

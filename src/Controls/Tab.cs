@@ -407,12 +407,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 				TextBlock textBlock = this.LabelControl;
 				if (textBlock != null) {
 					Typeface typeface = new Typeface(textBlock.FontFamily, textBlock.FontStyle, textBlock.FontWeight, textBlock.FontStretch);
-					FormattedText formattedText = FormattedTextHelper.CreateFormattedText(textBlock, this.Label, System.Globalization.CultureInfo.CurrentCulture, textBlock.FlowDirection, typeface, textBlock.FontSize, Brushes.Black);
+					FormattedText formattedText = FormattedTextHelper.Create(textBlock, this.Label, System.Globalization.CultureInfo.CurrentCulture, textBlock.FlowDirection, typeface, textBlock.FontSize, Brushes.Black);
 					this.tabLabelActualWidth = formattedText.Width;
 				}
 				else {
 					Typeface typeface = new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch);
-					FormattedText formattedText = FormattedTextHelper.CreateFormattedText(this, this.Label, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
+					FormattedText formattedText = FormattedTextHelper.Create(this, this.Label, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
 					this.tabLabelActualWidth = formattedText.Width;
 				}
 			}

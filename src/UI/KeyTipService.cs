@@ -98,7 +98,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			IRibbonControl ribbonControl = d as IRibbonControl;
 			string baseValue2 = baseValue as string;
 			if ((baseValue2 == null) && (ribbonControl != null) && (ribbonControl.Command != null)) {
-				IRibbonCommandUIProvider provider = RibbonCommandUIManager.GetProfile(ribbonControl.Command);
+				IRibbonCommandUIProvider provider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 				if (provider != null)
 					baseValue2 = provider.KeyTipAccessText;
 			}

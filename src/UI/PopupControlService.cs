@@ -808,7 +808,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			double popupMinWidth = 0;
 
 			if ((popupButton != null) && (popupButtonApplicationMenu != null) && (popupButtonApplicationMenu.Items.Contains(popupButton))) {
-				System.Windows.Rect popupFormat = popupButtonApplicationMenu.GetItemPopupBounds(popupButton);
+				System.Windows.Rect popupFormat = popupButtonApplicationMenu.GetAdditionalContentBounds(popupButton);
 				if (popupAnchor.Popup != null) {
 					popupAnchor.Popup.Width = popupFormat.Width;
 					popupAnchor.Popup.Height = popupFormat.Height;

@@ -154,7 +154,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = sender as IRibbonControl;
 				if (ribbonControl != null) {
 					if (ribbonControl.Command != null) {
-						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProvider(ribbonControl.Command);
+						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 						if (commandUIProvider != null)
 							return commandUIProvider.ScreenTipDescription;
 					}
@@ -204,7 +204,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = sender as IRibbonControl;
 				if (ribbonControl != null) {
 					if (ribbonControl.Command != null) {
-						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProvider(ribbonControl.Command);
+						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 						if (commandUIProvider != null)
 							return commandUIProvider.ScreenTipFooter;
 					}
@@ -254,7 +254,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = sender as IRibbonControl;
 				if (ribbonControl != null) {
 					if (ribbonControl.Command != null) {
-						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProvider(ribbonControl.Command);
+						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 						if (commandUIProvider != null)
 							return commandUIProvider.ScreenTipHeader;
 					}
@@ -304,7 +304,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = sender as IRibbonControl;
 				if (ribbonControl != null) {
 					if (ribbonControl.Command != null) {
-						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProvider(ribbonControl.Command);
+						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 						if (commandUIProvider != null)
 							return commandUIProvider.ScreenTipHelpUri;
 					}
@@ -354,7 +354,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = sender as IRibbonControl;
 				if (ribbonControl != null) {
 					if (ribbonControl.Command != null) {
-						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProvider(ribbonControl.Command);
+						IRibbonCommandUIProvider commandUIProvider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 						if (commandUIProvider != null)
 							return commandUIProvider.ScreenTipImageSource;
 					}

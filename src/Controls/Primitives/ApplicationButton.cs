@@ -154,7 +154,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 			if ((ribbon != null) && (ribbon.ApplicationMenu != null))
 				Dispatcher.BeginInvoke(DispatcherPriority.Send, (DispatcherOperationCallback)delegate(object param) {
-					ribbon.ApplicationMenu.ProcessPopupOpened(this);
+					ribbon.ApplicationMenu.ProcessApplicationButton(this);
 					return null;
 				}, this);
 		}
