@@ -504,7 +504,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 		internal static void ClearKeyboardFocus(UIElement element, bool delay) {
 			// Text and combo boxes within a mini toolbar keep their focus
-			if (MiniToolBarService.IsInMiniToolBar(element, true) && ((element is TextBoxBase) || (element is ComboBoxBase)))
+			if (MiniToolBarService.IsChildOfActivePopup(element, true) && ((element is TextBoxBase) || (element is ComboBoxBase)))
 				return;
 			
 			if (delay) {
@@ -1027,7 +1027,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			base.OnIsKeyboardFocusWithinChanged(e);
 
 			// Be sure that the KeyTips are hidden when focus is lost
-			if (e.NewValue.Equals(false)) KeyTipService.Current.HideKeyTips(false);
+			if (e.NewValue.Equals(false)) KeyTipService.Current.DeactivateKeyTipMode(false);
 		}
 
 		/// <summary>
@@ -1103,7 +1103,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			base.OnRenderSizeChanged(sizeInfo);
 
 			// Hide KeyTips when the size has changed
-			KeyTipService.Current.HideKeyTips(true);
+			KeyTipService.Current.DeactivateKeyTipMode(true);
 				
 			// Update the layout
 			UpdateTabsAndElementsSize(true);
@@ -1312,7 +1312,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.KeyEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewKeyDown(KeyEventArgs e) {
-			PopupControlService.OnContainerPreviewKeyDown(e);
+			PopupControlService.ProcessKeyDown(e);
 		}
 
 		/// <summary>
@@ -1320,7 +1320,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.KeyEventArgs"/> that contains the event data.</param>
 		private void NotifyContainerPreviewKeyUp(KeyEventArgs e) {
-			PopupControlService.OnContainerPreviewKeyUp(this, e);
+			PopupControlService.ProcessKeyDown(this, e);
 		}
 
 		/// <summary>
@@ -1328,7 +1328,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.MouseButtonEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewMouseDown(MouseButtonEventArgs e) {
-			PopupControlService.OnContainerPreviewMouseDown(e);
+			PopupControlService.ProcessMouseDown(e);
 		}
 
 		/// <summary>
@@ -1336,14 +1336,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.MouseEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewMouseMove(MouseEventArgs e) {
-			PopupControlService.OnContainerPreviewMouseMove(e);
+			PopupControlService.ProcessMouseMove(e);
 		}
 
 		/// <summary>
 		/// Notifies the underlying container that a mouse button was released on a popup.
 		/// </summary>
 		private static void NotifyContainerPreviewMouseUp() {
-			PopupControlService.OnContainerPreviewMouseUp();
+			PopupControlService.ProcessMouseMove();
 		}
 		
 		/// <summary>
@@ -1352,7 +1352,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <param name="sender">The sender of the event.</param>
 		/// <param name="e">Event arguments.</param>
 		private void hostContainer_Deactivated(object sender, EventArgs e) {
-			PopupControlService.CloseAllPopups();
+			PopupControlService.CloseAllPopups(PopupCloseReason.LostKeyboardFocusWithin);
 				
 			// Be sure that keyboard focus is lost
 			if (this.IsKeyboardFocusWithin) Keyboard.Focus(null);

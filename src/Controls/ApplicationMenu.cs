@@ -47,7 +47,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			DefaultStyleKeyProperty.OverrideMetadata(typeof(ApplicationMenu), new FrameworkPropertyMetadata(typeof(ApplicationMenu)));	// Required to inherit the ItemsControl style
 
 			// Cannot define KeyTipAccessText metadata because we need the KeyStringProxy (which causes cache corruption errors if defined at the DependencyProperty declaration level)
-			KeyTipAccessTextProperty.OverrideMetadata(typeof(ApplicationMenu), new FrameworkPropertyMetadata(UIConstants.KeyTipAccessMenu, null, new CoerceValueCallback(KeyTipService.CoerceMenuKeyTipAccessText)));
+			KeyTipAccessTextProperty.OverrideMetadata(typeof(ApplicationMenu), new FrameworkPropertyMetadata(UIConstants.KeyTipAccessMenu, null, new CoerceValueCallback(KeyTipService.CoerceKeyTipAccessText)));
 			KeyTipService.IsKeyTipScopeProperty.OverrideMetadata(typeof(ApplicationMenu), new FrameworkPropertyMetadata(true));
 			
 			FocusableProperty.OverrideMetadata(typeof(ApplicationMenu), new FrameworkPropertyMetadata(false));

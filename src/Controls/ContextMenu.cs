@@ -94,7 +94,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
             base.OnOpened(e);
 
             // Handle the mini-toolbar
-            MiniToolBarService.LayoutMiniToolbar(this);
+            MiniToolBarService.AddMiniToolBarToContextMenu(this);
         }
 
 		/// <summary>

@@ -190,7 +190,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 					bool isCollapsed = (group.VariantSize == VariantSize.Collapsed);
 					if ((!isCollapsed) && (BrowserInteropHelper.IsBrowserHosted))
 						isCollapsed = group.IsOnMinimizedRibbonPopup;
-					point.Y = KeyTipService.GetKeyTipScreenLocationY(ownerRect, renderSize, isCollapsed, 'D');
+					point.Y = KeyTipService.GetPopupTopOffsetFromTarget(ownerRect, renderSize, isCollapsed, 'D');
 				}
 			}
 			return point;
@@ -267,7 +267,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		internal bool IsOnMinimizedRibbonPopup {
 			get {
-				Ribbon ribbon = PopupControlService.GetOwner(this) as Ribbon;
+				Ribbon ribbon = PopupControlService.GetRibbonPopupAnchor(this) as Ribbon;
 				return ((ribbon != null) ? ribbon.IsMinimized : false);
 			}
 		}

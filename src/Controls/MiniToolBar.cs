@@ -48,11 +48,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		}
 		
 		private static void OnChildButtonClick(object sender, RoutedEventArgs e) {
-			MiniToolBarService.Current.OnClose();
+			MiniToolBarService.Hide();
 		}
 		
 		private static void OnChildControlPreviewClick(object sender, RoutedEventArgs e) {
-			MiniToolBarService.Current.OnClose();
+			MiniToolBarService.Hide();
 		}
 
 		private static void OnItemVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
@@ -134,7 +134,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			
 			ContextMenu contextMenu = (ContextMenu)VisualTreeHelperExtended.GetAncestor(this, typeof(ContextMenu));
 			if (contextMenu != null)
-				MiniToolBarService.Current.OnPreviewMouseDownInContextMenu(contextMenu);
+				MiniToolBarService.Current.ProcessContextMenuOpen(contextMenu);
 		}
 
 		/// <summary>Verifies that the items are valid as items for the control.</summary>

@@ -462,7 +462,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		protected override void UpdateCanExecute() {
 			bool canExecute = ((this.PopupCommand != null) && (this.PopupCommand != ApplicationCommands.NotACommand)) ? RibbonCommand.CanExecuteCommand(this, this.PopupCommand) : true;
-			this.IsPopupButtonEnabled = ((canExecute) && ((!this.AutoDisableWhenPopupContentIsDisabled) || (PopupControlService.HasChildrenEnabled(this))));
+			this.IsPopupButtonEnabled = ((canExecute) && ((!this.AutoDisableWhenPopupContentIsDisabled) || (PopupControlService.IsPopupContentEnabled(this))));
 			base.UpdateCanExecute();
 		}
 

@@ -438,7 +438,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 				this.SelectTab();
 				Ribbon ribbon = (Ribbon)QuaneniaSoftware.Windows.Media.VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 				if (ribbon != null)
-					KeyTipService.Current.DoWhenIdle(ribbon, (UIElement)this);
+					KeyTipService.Current.ActivateKeyTipMode(ribbon, (UIElement)this);
 			}
 		}
 

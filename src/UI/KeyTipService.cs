@@ -348,7 +348,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 					Group group = VisualTreeHelperExtended.GetCurrentOrAncestor(element, typeof(Group)) as Group;
 
 					if (group == null)
-						group = PopupControlService.GetPopupAnchor(element) as Group;
+						group = PopupControlService.GetRibbonPopupAnchor(element) as Group;
 
 					if (group == null)
 						break;

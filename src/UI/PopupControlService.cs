@@ -109,13 +109,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private void OnInputManagerPostProcessInput(object sender, ProcessInputEventArgs e) {
 			if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseDownEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseButtonEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseLeftButtonDown((MouseButtonEventArgs)e.StagingItem.Input);
 				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseMoveEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseEventArgs)e.StagingItem.Input);
-				ScreenTipService.Current.ProcessScreenTip((MouseEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseMove((MouseEventArgs)e.StagingItem.Input);
+				ScreenTipService.Current.OnMouseMove((MouseEventArgs)e.StagingItem.Input);
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseUpEvent) {
@@ -123,27 +123,27 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.MouseWheelEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseWheelEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseWheel((MouseWheelEventArgs)e.StagingItem.Input);
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Keyboard.PreviewKeyDownEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((KeyEventArgs)e.StagingItem.Input);
-				ScreenTipService.Current.ProcessScreenTip((KeyEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerKeyPress((KeyEventArgs)e.StagingItem.Input);
+				ScreenTipService.Current.OnKeyDown((KeyEventArgs)e.StagingItem.Input);
 			}
 		}
 
 		internal static void ProcessKeyDown(KeyEventArgs input) {
 			KeyTipService.Current.ProcessKeyDown(input);
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.ProcessScreenTip(input);
+				ScreenTipService.Current.OnKeyDown(input);
 		}
 
 		internal static void ProcessKeyDown(Ribbon ribbon, KeyEventArgs input) {
-			KeyTipService.Current.ProcessApplicationKeyDown(ribbon, input);
+			KeyTipService.Current.ToggleKeyTipMode(ribbon, input);
 		}
 
 		internal static void ProcessMouseDown(MouseButtonEventArgs e) {
-			KeyTipService.Current.ProcessMouseDown();
+			KeyTipService.Current.DeactivateKeyTipModeAndClearFocus();
 			if (BrowserInteropHelper.IsBrowserHosted)
 				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
 
@@ -161,7 +161,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		internal static void ProcessMouseMove(System.Windows.Input.MouseEventArgs input) {
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.ProcessScreenTip(input);
+				ScreenTipService.Current.OnMouseMove(input);
 		}
 		internal static void ProcessMouseMove() {
 			if (BrowserInteropHelper.IsBrowserHosted)
@@ -169,7 +169,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		internal static void ProcessMouseWheel() {
-			KeyTipService.Current.ProcessMouseWheel();
+			KeyTipService.Current.DeactivateKeyTipMode();
 		}
 
 		/// <summary>

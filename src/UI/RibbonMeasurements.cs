@@ -272,17 +272,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
 
         #region Methods
 
-        #region GetControlPopupMinWidth
+        #region GetTitleBarButtonsWidth
 
         /// <summary>
-        /// Gets the popup control's minimum width.
+        /// Gets the width of the window's title bar buttons.
         /// </summary>
-        /// <param name="containerAnchored">Whether the container is anchored horizontally.</param>
-        /// <param name="resizeMode">The resize mode.</param>
-        /// <returns>The popup control's minimum width.</returns>
-        internal static double GetControlPopupMinWidth(bool containerAnchored, ResizeMode resizeMode)
+        /// <param name="isGlassActive">Whether glass is active, so the system draws the buttons.</param>
+        /// <param name="resizeMode">The resize mode of the window, which decides the buttons shown.</param>
+        /// <returns>The width of the title bar buttons.</returns>
+        internal static double GetTitleBarButtonsWidth(bool isGlassActive, ResizeMode resizeMode)
         {
-            if (containerAnchored)
+            if (isGlassActive)
                 return ((7.75 * RibbonMeasurements.CaptionFontSize) + 3) * (resizeMode == ResizeMode.NoResize ? 0.5 : 1);
             else
                 return 25 * (resizeMode == ResizeMode.NoResize ? 1 : 3);

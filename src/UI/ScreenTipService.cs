@@ -446,7 +446,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
         
         internal static ScreenTip GetScreenTip(DependencyObject sender) {
             ScreenTip screenTip = new ScreenTip();
-            Group group = (PopupControlService.GetPopupOwner(sender) as Group);
+            Group group = (PopupControlService.GetRibbonPopupAnchor(sender) as Group);
             if (group == null)
                 group = (Group)VisualTreeHelperExtended.GetCurrentOrAncestor(sender, typeof(Group));
 
@@ -640,7 +640,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			DependencyObject element = dependencyObject;
 
 			// Close when over a context menu, the mini toolbar or an element without a ScreenTip source
-			if ((IsInContextMenu(dependencyObject)) || (MiniToolBarService.IsInMiniToolBar(dependencyObject, false)) ||
+			if ((IsInContextMenu(dependencyObject)) || (MiniToolBarService.IsChildOfActivePopup(dependencyObject, false)) ||
 				(!ScreenTipService.CaptureAcceptableSourceFromEventRoute(ref dependencyObject))) {
 				this.CloseScreenTip(true);
 				this.LastMouseOverWithScreenTip = null;
@@ -723,6 +723,22 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 
 			this.OnToolTipControllerMouseMove(directlyOver);
+		}
+
+		/// <summary>
+		/// Closes the ScreenTip when a mouse button is pressed, unless the mouse is over the ScreenTip itself.
+		/// </summary>
+		internal void ClearIgnorePreviewMouseDownOver() {
+			if (!this.IsMouseOverScreenTip(Mouse.PrimaryDevice.DirectlyOver as DependencyObject))
+				this.CloseScreenTip(true);
+		}
+
+		/// <summary>
+		/// Closes the ScreenTip when a mouse button is released over the ScreenTip itself, which a press there left open.
+		/// </summary>
+		internal void DoPreviewMouseUpOver() {
+			if (this.IsMouseOverScreenTip(Mouse.PrimaryDevice.DirectlyOver as DependencyObject))
+				this.CloseScreenTip(true);
 		}
 
 		private void CreateScreenTip() {

@@ -123,7 +123,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 					Dispatcher.BeginInvoke(DispatcherPriority.Render, (DispatcherOperationCallback)delegate(object param) {
 						Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 						if (ribbon != null)
-							KeyTipService.Current.ShowApplicationButtonKeyTips(ribbon, this);
+							KeyTipService.Current.ActivateKeyTipMode(ribbon, this);
 						return null;
 					}, true);
 

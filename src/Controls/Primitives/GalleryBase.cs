@@ -240,7 +240,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 
 			bool isKeyboardFocusWithin = IsKeyboardFocusWithin;
 			if (!isKeyboardFocusWithin) {
-				IPopupAnchor popupAnchor = PopupControlService.FindContainingPopup(this);
+				IPopupAnchor popupAnchor = PopupControlService.GetRibbonPopupAnchor(this);
 				if ((popupAnchor != null) && (popupAnchor == Keyboard.FocusedElement as IPopupAnchor)) isKeyboardFocusWithin = true;
 			}
 
