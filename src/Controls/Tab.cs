@@ -437,8 +437,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 
 				this.SelectTab();
 				Ribbon ribbon = (Ribbon)QuaneniaSoftware.Windows.Media.VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
+				// Show the key tips of the tab once the dispatcher is idle, after the layout of its groups
 				if (ribbon != null)
-					KeyTipService.Current.ActivateKeyTipMode(ribbon, (UIElement)this);
+					this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, (System.Windows.Threading.DispatcherOperationCallback)delegate(object param) {
+						KeyTipService.Current.ActivateKeyTipMode(ribbon, (UIElement)this);
+						return null;
+					}, null);
 			}
 		}
 
