@@ -504,7 +504,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 		internal static void ClearKeyboardFocus(UIElement element, bool delay) {
 			// Text and combo boxes within a mini toolbar keep their focus
-			if (MiniToolBarService.IsInMiniToolBar(element, true) && ((element is TextBoxBase) || (element is ComboBoxBase)))
+			if (MiniToolBarService.IsChildOfActivePopup(element, true) && ((element is TextBoxBase) || (element is ComboBoxBase)))
 				return;
 			
 			if (delay) {
@@ -514,6 +514,21 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				}), null);
 			}
 			else Keyboard.Focus(null);
+		}
+
+		/// <summary>
+		/// Moves the keyboard focus to the specified element.
+		/// </summary>
+		/// <param name="element">The element to focus.</param>
+		/// <param name="delay">Whether the focus is moved later on the element's dispatcher.</param>
+		internal static void SetFocusTo(UIElement element, bool delay) {
+			if (delay) {
+				element.Dispatcher.BeginInvoke(DispatcherPriority.Send, new DispatcherOperationCallback(delegate(object arg) {
+					Keyboard.Focus(element);
+					return null;
+				}), null);
+			}
+			else Keyboard.Focus(element);
 		}
 		#endregion
 
@@ -679,7 +694,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			List<Exception> exceptionList = new List<Exception>();
 
 			RibbonControlPathList pathList = new RibbonControlPathList();
-			pathList.Deserialize(xml);
+			pathList.LoadFromString(xml);
 
 			this.QuickAccessToolBarItems.BeginUpdate();
 			try {
@@ -705,7 +720,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 						UIElement element = path.GetControl(this) as UIElement;
 						if (element != null) {
 							if (path.IsPathToCloneSource) {
-								if (CloneService.IsCloneable(element)) {
+								if (CloneService.CanCloneToQuickAccessToolBarSafe(element)) {
 									UIElement clone = CloneService.CreateClone(element) as UIElement;
 									if (clone != null) this.QuickAccessToolBarItems.Add(clone);
 								}
@@ -1012,7 +1027,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			base.OnIsKeyboardFocusWithinChanged(e);
 
 			// Be sure that the KeyTips are hidden when focus is lost
-			if (e.NewValue.Equals(false)) KeyTipService.Current.HideKeyTips(false);
+			if (e.NewValue.Equals(false)) KeyTipService.Current.DeactivateKeyTipMode(false);
 		}
 
 		/// <summary>
@@ -1088,7 +1103,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			base.OnRenderSizeChanged(sizeInfo);
 
 			// Hide KeyTips when the size has changed
-			KeyTipService.Current.HideKeyTips(true);
+			KeyTipService.Current.DeactivateKeyTipMode(true);
 				
 			// Update the layout
 			UpdateTabsAndElementsSize(true);
@@ -1207,7 +1222,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				}
 			}
 			
-			return pathList.Serialize();
+			return pathList.SaveToString();
 		}
 
 		/// <summary>
@@ -1297,7 +1312,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.KeyEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewKeyDown(KeyEventArgs e) {
-			PopupControlService.OnContainerPreviewKeyDown(e);
+			PopupControlService.ProcessKeyDown(e);
 		}
 
 		/// <summary>
@@ -1305,7 +1320,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.KeyEventArgs"/> that contains the event data.</param>
 		private void NotifyContainerPreviewKeyUp(KeyEventArgs e) {
-			PopupControlService.OnContainerPreviewKeyUp(this, e);
+			PopupControlService.ProcessKeyDown(this, e);
 		}
 
 		/// <summary>
@@ -1313,7 +1328,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.MouseButtonEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewMouseDown(MouseButtonEventArgs e) {
-			PopupControlService.OnContainerPreviewMouseDown(e);
+			PopupControlService.ProcessMouseDown(e);
 		}
 
 		/// <summary>
@@ -1321,14 +1336,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.MouseEventArgs"/> that contains the event data.</param>
 		private static void NotifyContainerPreviewMouseMove(MouseEventArgs e) {
-			PopupControlService.OnContainerPreviewMouseMove(e);
+			PopupControlService.ProcessMouseMove(e);
 		}
 
 		/// <summary>
 		/// Notifies the underlying container that a mouse button was released on a popup.
 		/// </summary>
 		private static void NotifyContainerPreviewMouseUp() {
-			PopupControlService.OnContainerPreviewMouseUp();
+			PopupControlService.ProcessMouseMove();
 		}
 		
 		/// <summary>
@@ -1337,7 +1352,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <param name="sender">The sender of the event.</param>
 		/// <param name="e">Event arguments.</param>
 		private void hostContainer_Deactivated(object sender, EventArgs e) {
-			PopupControlService.CloseAllPopups();
+			PopupControlService.CloseAllPopups(PopupCloseReason.LostKeyboardFocusWithin);
 				
 			// Be sure that keyboard focus is lost
 			if (this.IsKeyboardFocusWithin) Keyboard.Focus(null);
@@ -1400,7 +1415,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			UIElement element = e.Parameter as UIElement;
 			if (element == null) return;
 
-			e.CanExecute = (this.QuickAccessToolBarCommonItems.Contains(element) || (CloneService.GetClone(this, element) == null));
+			e.CanExecute = (this.QuickAccessToolBarCommonItems.Contains(element) || (CloneService.FindCloneForQuickAccessBar(this, element) == null));
 			e.Handled = true;
 		}
 
@@ -1536,7 +1551,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 						// Set Glass properties
 						if (!BrowserInteropHelper.IsBrowserHosted)
-							group.SetIsGlassActiveAndIsRibbonWindowMaximized((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
+							group.UpdateVisualData((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
 					}
 				}
 				finally {
@@ -1713,7 +1728,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 							GroupPresenter groupPresenter = ItemsControl.ItemsControlFromItemContainer(selectedTab.Items[0]) as GroupPresenter;
 							if (groupPresenter != null) {
 								groupPresenter.UpdateLayout();
-								groupPresenter.SetScrollOffset(selectedTab.GroupScrollOffset);
+								groupPresenter.ScrollToOffset(selectedTab.GroupScrollOffset);
 							}
 						}
 						return null;
@@ -1778,7 +1793,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (BrowserInteropHelper.IsBrowserHosted) return;
 
 			foreach (ContextualTabGroup group in this.ContextualTabGroups) {
-				group.SetIsGlassActiveAndIsRibbonWindowMaximized((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
+				group.UpdateVisualData((group.IsActive && (this.IsGlassActive)), this.IsRibbonWindowMaximized);
 			}
 		}
 		
@@ -1883,7 +1898,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 					}
 				}
 				foreach (Group group in tab.Items) {
-					group.AttachVariants(loadTabItems);
+					group.ResetVariants(loadTabItems);
 				}
 			}
 		}
@@ -1911,7 +1926,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <summary>
 		/// Updates the state related to hosting in a parent RibbonWindow and offsets the application button and the Quick Access Tool Bar accordingly.
 		/// </summary>
-		private void UpdateRibbonWindowState() {
+		internal void UpdateRibbonWindowState() {
 			RibbonWindow window = (RibbonWindow)VisualTreeHelperExtended.GetAncestor(this, typeof(RibbonWindow));
 			if (window != null) {
 				window.Ribbon = this;
@@ -1951,7 +1966,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 					foreach (UIElement child in this.QuickAccessToolBarCommonItems) {
 						// Get the fixed element
-						UIElement fixedElement = CloneService.GetClone(this, child);
+						UIElement fixedElement = CloneService.FindCloneForQuickAccessBar(this, child);
 						RibbonCommand command = (fixedElement != null ? RibbonCommands.RemoveFromQuickAccessToolBar : RibbonCommands.AddToQuickAccessToolBar);
 						Button addRemoveQATMenuItem = new Button(command);
 						addRemoveQATMenuItem.IsChecked = (fixedElement != null);
@@ -1997,7 +2012,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 					addRemoveQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemRemoveFromQatText);
 					retval.Add(addRemoveQATMenuItem);
 				}
-				else if (CloneService.IsCloneable(element)) {
+				else if (CloneService.CanCloneToQuickAccessToolBarSafe(element)) {
 					if (retval.Count > 0) retval.Add(new Separator());
 
 					Button addRemoveQATMenuItem = new Button(RibbonCommands.AddToQuickAccessToolBar);

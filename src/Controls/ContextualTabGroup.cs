@@ -145,7 +145,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
         tabStrip.InvalidateMeasure();
         tabStrip.UpdateLayout();
       }
-      ribbon.UpdateTabStripLayout(true);
+      ribbon.UpdateTabsAndElementsSize(true);
     }
     
     /// <summary>
@@ -154,7 +154,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
     
     private void OnIsActiveChangedInternal() {
       Ribbon ribbon = Ribbon.GetAncestorRibbon(this);
-      if (ribbon != null) ribbon.InvalidateTabGroups();
+      if (ribbon != null) ribbon.UpdateActiveTabs();
     }
 
     /// <summary>
@@ -237,7 +237,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
       String label = this.Label;
       if (label == null) label = String.Empty;
-      FormattedText formattedText = FormattedTextHelper.BuildFormattedText(this, label, CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
+      FormattedText formattedText = FormattedTextHelper.Create(this, label, CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
       this.idealSize = new Size(8 + formattedText.WidthIncludingTrailingWhitespace + 8, this.idealSize.Height);
 
       Double totalMaxWidth = 0;
@@ -333,7 +333,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
     protected override void UpdateCanExecute() {
       base.UpdateCanExecute();
-      if (this.Command != null) RibbonCommand.OnEnabledChanged(this);
+      if (this.Command != null) this.IsEnabled = RibbonCommand.CanExecuteCommandSource(this);
     }
 
   }

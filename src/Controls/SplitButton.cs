@@ -120,7 +120,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="stayOpen"><see langword="true"/> if the popup is opened with the mouse.</param>
 		private void ShowPopup(bool stayOpen) {
-			RibbonCommand.Execute(this, this.PopupCommand);
+			RibbonCommand.ExecuteCommand(this, this.PopupCommand);
 			((IPopupAnchor)this).PopupOpenedWithMouse = stayOpen;
 			this.IsPopupOpen = true;
 		}
@@ -137,20 +137,20 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			switch (this.Context) {
 				case ControlContext.MenuItem:
 					if (this.VariantSize == Controls.VariantSize.Large)
-						Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextMenuLarge")));
+						Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextMenuLarge")));
 					else
-						Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
+						Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
 					return;
 
 				case ControlContext.StatusBarItem:
-					Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextStatusBarLarge")));
+					Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "ContextStatusBarLarge")));
 					return;
 			}
 
 			if (this.VariantSize == Controls.VariantSize.Large)
-				Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Large")));
+				Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Large")));
 			else if (this.VariantSize == Controls.VariantSize.Collapsed)
-				Ribbon.SetPropertyValue(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
+				Ribbon.BindToAncestorUIElement(this, StyleProperty, (Style)this.FindResource(new ComponentResourceKey(typeof(Ribbon), Key + "Default")));
 			else
 				BindingOperations.ClearBinding(this, FrameworkElement.StyleProperty);
 		}
@@ -424,7 +424,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			if (IsPopupOpenProperty == e.Property) {
 				RibbonControlAutomationPeer peer = UIElementAutomationPeer.FromElement(this) as RibbonControlAutomationPeer;
 				if (peer != null)
-					peer.RaiseExpandPattern((bool)e.OldValue, (bool)e.NewValue);
+					peer.RaiseExpandCollapseChange((bool)e.OldValue, (bool)e.NewValue);
 			}
 		}
 
@@ -461,8 +461,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// Updates the command execution status.
 		/// </summary>
 		protected override void UpdateCanExecute() {
-			bool canExecute = ((this.PopupCommand != null) && (this.PopupCommand != ApplicationCommands.NotACommand)) ? RibbonCommand.CanExecute(this, this.PopupCommand) : true;
-			this.IsPopupButtonEnabled = ((canExecute) && ((!this.AutoDisableWhenPopupContentIsDisabled) || (PopupControlService.HasChildrenEnabled(this))));
+			bool canExecute = ((this.PopupCommand != null) && (this.PopupCommand != ApplicationCommands.NotACommand)) ? RibbonCommand.CanExecuteCommand(this, this.PopupCommand) : true;
+			this.IsPopupButtonEnabled = ((canExecute) && ((!this.AutoDisableWhenPopupContentIsDisabled) || (PopupControlService.IsPopupContentEnabled(this))));
 			base.UpdateCanExecute();
 		}
 

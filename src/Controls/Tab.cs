@@ -254,7 +254,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 						tabStrip.InvalidateMeasure();
 						tabStrip.UpdateLayout();
 					}
-					ribbon.UpdateTabsScroll(true);
+					ribbon.UpdateTabsAndElementsSize(true);
 				}
 			}
 		}
@@ -307,7 +307,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		private static void OnVisibilityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
 			Ribbon ribbon = ((Tab)d).GetRibbon();
 			if (ribbon != null) {
-				ribbon.UpdateVisibleGroups();
+				ribbon.UpdateActiveTabs();
 			}
 		}
 
@@ -406,12 +406,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 				TextBlock textBlock = this.LabelControl;
 				if (textBlock != null) {
 					Typeface typeface = new Typeface(textBlock.FontFamily, textBlock.FontStyle, textBlock.FontWeight, textBlock.FontStretch);
-					FormattedText formattedText = FormattedTextHelper.CreateFormattedText(textBlock, this.Label, System.Globalization.CultureInfo.CurrentCulture, textBlock.FlowDirection, typeface, textBlock.FontSize, Brushes.Black);
+					FormattedText formattedText = FormattedTextHelper.Create(textBlock, this.Label, System.Globalization.CultureInfo.CurrentCulture, textBlock.FlowDirection, typeface, textBlock.FontSize, Brushes.Black);
 					this.tabLabelActualWidth = formattedText.Width;
 				}
 				else {
 					Typeface typeface = new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch);
-					FormattedText formattedText = FormattedTextHelper.CreateFormattedText(this, this.Label, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
+					FormattedText formattedText = FormattedTextHelper.Create(this, this.Label, System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection, typeface, this.FontSize, Brushes.Black);
 					this.tabLabelActualWidth = formattedText.Width;
 				}
 			}
@@ -436,8 +436,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 
 				this.SelectTab();
 				Ribbon ribbon = (Ribbon)QuaneniaSoftware.Windows.Media.VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
+				// Show the key tips of the tab once the dispatcher is idle, after the layout of its groups
 				if (ribbon != null)
-					KeyTipService.Current.DoWhenIdle(ribbon, (UIElement)this);
+					this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, (System.Windows.Threading.DispatcherOperationCallback)delegate(object param) {
+						KeyTipService.Current.ActivateKeyTipMode(ribbon, (UIElement)this);
+						return null;
+					}, null);
 			}
 		}
 

@@ -109,13 +109,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private void OnInputManagerPostProcessInput(object sender, ProcessInputEventArgs e) {
 			if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseDownEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseButtonEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseLeftButtonDown((MouseButtonEventArgs)e.StagingItem.Input);
 				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseMoveEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseEventArgs)e.StagingItem.Input);
-				ScreenTipService.Current.ProcessScreenTip((MouseEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseMove((MouseEventArgs)e.StagingItem.Input);
+				ScreenTipService.Current.OnMouseMove((MouseEventArgs)e.StagingItem.Input);
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseUpEvent) {
@@ -123,27 +123,27 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.MouseWheelEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((MouseWheelEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerMouseWheel((MouseWheelEventArgs)e.StagingItem.Input);
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Keyboard.PreviewKeyDownEvent) {
-				MiniToolBarService.Current.HandleMiniToolBarFadeOut((KeyEventArgs)e.StagingItem.Input);
-				ScreenTipService.Current.ProcessScreenTip((KeyEventArgs)e.StagingItem.Input);
+				MiniToolBarService.Current.InnerKeyPress((KeyEventArgs)e.StagingItem.Input);
+				ScreenTipService.Current.OnKeyDown((KeyEventArgs)e.StagingItem.Input);
 			}
 		}
 
 		internal static void ProcessKeyDown(KeyEventArgs input) {
 			KeyTipService.Current.ProcessKeyDown(input);
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.ProcessScreenTip(input);
+				ScreenTipService.Current.OnKeyDown(input);
 		}
 
 		internal static void ProcessKeyDown(Ribbon ribbon, KeyEventArgs input) {
-			KeyTipService.Current.ProcessApplicationKeyDown(ribbon, input);
+			KeyTipService.Current.ToggleKeyTipMode(ribbon, input);
 		}
 
 		internal static void ProcessMouseDown(MouseButtonEventArgs e) {
-			KeyTipService.Current.ProcessMouseDown();
+			KeyTipService.Current.DeactivateKeyTipModeAndClearFocus();
 			if (BrowserInteropHelper.IsBrowserHosted)
 				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
 
@@ -161,7 +161,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		internal static void ProcessMouseMove(System.Windows.Input.MouseEventArgs input) {
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.ProcessScreenTip(input);
+				ScreenTipService.Current.OnMouseMove(input);
 		}
 		internal static void ProcessMouseMove() {
 			if (BrowserInteropHelper.IsBrowserHosted)
@@ -169,7 +169,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		internal static void ProcessMouseWheel() {
-			KeyTipService.Current.ProcessMouseWheel();
+			KeyTipService.Current.DeactivateKeyTipMode();
 		}
 
 		/// <summary>
@@ -350,7 +350,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			PopupGallery popupGallery = element as PopupGallery;
 			if (popupGallery != null) {
 				if (popupGallery.Command != null)
-					isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)popupGallery);
+					isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)popupGallery);
 				else
 					isEnabled = popupGallery.IsEnabled;
 				hasControl = true;
@@ -372,9 +372,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 						if (ribbonControl.Command == null)
 							isEnabled = item.IsEnabled;
 						else if (VisualTreeHelper.GetParent(item) != null)
-							isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl);
+							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
 						else
-							isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl, element);
+							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl, element);
 						hasControl = true;
 						if (isEnabled)
 							return true;
@@ -390,7 +390,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = childElement as IRibbonControl;
 				if ((ribbonControl != null) && (!(ribbonControl is QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Separator))) {
 					if (ribbonControl.Command != null)
-						isEnabled = RibbonCommand.CanExecuteCommand((ICommandSource)ribbonControl);
+						isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
 					else
 						isEnabled = childElement.IsEnabled;
 					hasControl = true;
@@ -808,7 +808,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			double popupMinWidth = 0;
 
 			if ((popupButton != null) && (popupButtonApplicationMenu != null) && (popupButtonApplicationMenu.Items.Contains(popupButton))) {
-				System.Windows.Rect popupFormat = popupButtonApplicationMenu.GetItemPopupBounds(popupButton);
+				System.Windows.Rect popupFormat = popupButtonApplicationMenu.GetAdditionalContentBounds(popupButton);
 				if (popupAnchor.Popup != null) {
 					popupAnchor.Popup.Width = popupFormat.Width;
 					popupAnchor.Popup.Height = popupFormat.Height;

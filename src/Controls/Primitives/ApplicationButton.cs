@@ -78,13 +78,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 				DateTime now = DateTime.Now;
 				TimeSpan pendingTime = now.Subtract(lastUpTime);
 				bool isDoubleClick = (pendingTime.TotalMilliseconds < 500);
-				if ((isDoubleClick) && (!Ribbon.GetDoubleClickBounds(lastPoint).Contains(lastMouseDownPoint)))
+				if ((isDoubleClick) && (!Ribbon.GetRectangleFromPoint(lastPoint).Contains(lastMouseDownPoint)))
 					isDoubleClick = false;
 
 				if (isDoubleClick) {
 					// Close the window
 					Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
-					if ((ribbon != null) && (!ribbon.IsWindowCloseSuppressed())) {
+					if ((ribbon != null) && (!ribbon.RaiseApplicationButtonMouseDoubleClick())) {
 						Window window = (Window)VisualTreeHelperExtended.GetAncestor(ribbon, typeof(Window));
 						if (window != null) {
 							window.Close();
@@ -124,7 +124,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 					Dispatcher.BeginInvoke(DispatcherPriority.Render, (DispatcherOperationCallback)delegate(object param) {
 						Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 						if (ribbon != null)
-							KeyTipService.Current.ShowApplicationButtonKeyTips(ribbon, this);
+							KeyTipService.Current.ActivateKeyTipMode(ribbon, this);
 						return null;
 					}, true);
 
@@ -155,7 +155,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			Ribbon ribbon = (Ribbon)VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 			if ((ribbon != null) && (ribbon.ApplicationMenu != null))
 				Dispatcher.BeginInvoke(DispatcherPriority.Send, (DispatcherOperationCallback)delegate(object param) {
-					ribbon.ApplicationMenu.ProcessPopupOpened(this);
+					ribbon.ApplicationMenu.ProcessApplicationButton(this);
 					return null;
 				}, this);
 		}

@@ -240,11 +240,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 
 			bool isKeyboardFocusWithin = IsKeyboardFocusWithin;
 			if (!isKeyboardFocusWithin) {
-				IPopupAnchor popupAnchor = PopupControlService.FindContainingPopup(this);
+				IPopupAnchor popupAnchor = PopupControlService.GetRibbonPopupAnchor(this);
 				if ((popupAnchor != null) && (popupAnchor == Keyboard.FocusedElement as IPopupAnchor)) isKeyboardFocusWithin = true;
 			}
 
-			if (isKeyboardFocusWithin) Ribbon.ResetFocus(this, false);
+			if (isKeyboardFocusWithin) Ribbon.ClearKeyboardFocus(this, false);
 		}
 
 		/// <summary>
@@ -314,7 +314,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// Updates the effective state of the commanding target.
 		/// </summary>
 		protected override void UpdateCanExecute() {
-			if (this.Command != null) this.IsEnabled = RibbonCommand.GetCanExecute(this);
+			if (this.Command != null) this.IsEnabled = RibbonCommand.CanExecuteCommandSource(this);
 
 			if (this.IsKeyboardFocusWithin) return;
 
@@ -460,7 +460,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			}
 			else if (this.IsPreviewEnabled) {
 				// Execute the command
-				RibbonCommand.Execute(this);
+				RibbonCommand.ExecuteCommandSource(this);
 			}
 		}
 
