@@ -73,7 +73,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		/// <summary>
 		/// Identifies the <see cref="IsSelected"/> dependency property.
 		/// </summary>
-		public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(Tab), new FrameworkPropertyMetadata(false, OnIsSelectedChanged));
+		public static readonly DependencyProperty IsSelectedProperty = System.Windows.Controls.Primitives.Selector.IsSelectedProperty.AddOwner(typeof(Tab), new FrameworkPropertyMetadata(false, OnIsSelectedChanged));
 
 		/// <summary>
 		/// Identifies the <see cref="IsTextTruncated"/> dependency property.
