@@ -50,6 +50,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
     // Constructors
     /// <summary>
+    /// Initializes the <see cref="ContextualTabGroup"/> class.
+    /// </summary>
+
+    static ContextualTabGroup() {
+      EventManager.RegisterClassHandler(typeof(ContextualTabGroup), IsActiveChangedEvent, new EventHandler<BooleanPropertyChangedRoutedEventArgs>(OnIsActiveChangedEvent));
+    }
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="ContextualTabGroup"/> class.
     /// </summary>
 
