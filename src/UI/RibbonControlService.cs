@@ -260,8 +260,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		#region Command
 
 		/// <summary>
-		/// Unhooks a ribbon control from its old command and hooks it to its new one, then updates its command state and
-		/// the values that the command's user interface provider supplies.
+		/// Unhooks a ribbon control from its old command and hooks it to its new one, coerces its command parameter, then updates
+		/// its command state and the values that the command's user interface provider supplies.
 		/// </summary>
 		/// <param name="control">The ribbon control.</param>
 		/// <param name="oldCommand">The command the control was hooked to, if any.</param>
@@ -281,6 +281,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				if (oldProvider != null)
 					oldProvider.PropertyChanged -= new PropertyChangedEventHandler(control.OnProvidingSourcePropertyChanged);
 			}
+
+			// The parameter a control substitutes for a missing one depends on its command
+			control.CoerceValue(CommandParameterProperty);
 
 			bool canUpdate = CanUpdateCommand(control);
 
