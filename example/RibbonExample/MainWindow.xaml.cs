@@ -62,7 +62,7 @@ namespace RibbonExample {
 			CommandBindings.Add(new CommandBinding(ZoomInCommand, (s, e) => Status.FontSize += 2));
 			CommandBindings.Add(new CommandBinding(ZoomOutCommand, (s, e) => Status.FontSize = System.Math.Max(8, Status.FontSize - 2)));
 			CommandBindings.Add(new CommandBinding(ExitCommand, (s, e) => Close()));
-			// The recent document menu opens a document (keys 1-9 while the menu is open) through ApplicationCommands.Open
+			// The recent document menu opens a document (a click, or keys 1-9 while the menu is open) through ApplicationCommands.Open
 			CommandBindings.Add(new CommandBinding(ApplicationCommands.Open, OnOpen));
 
 			RecentDocuments.Manager.Add(new DocumentReference(@"C:\Documents\Budget.xlsx"));
