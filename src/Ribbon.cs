@@ -447,7 +447,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <summary>
 		/// Identifies the IsMinimizedPopupOpen dependency property.
 		/// </summary>
-		public static readonly DependencyProperty IsMinimizedPopupOpenProperty = DependencyProperty.Register("IsMinimizedPopupOpen", typeof(bool), typeof(Ribbon), new FrameworkPropertyMetadata(false));
+		public static readonly DependencyProperty IsMinimizedPopupOpenProperty = DependencyProperty.Register("IsMinimizedPopupOpen", typeof(bool), typeof(Ribbon), new FrameworkPropertyMetadata(false, PopupControlService.OnIsPopupOpenChanged));
 			
 		/// <summary>
 		/// Identifies the IsQuickAccessToolBarCustomizationEnabled dependency property.

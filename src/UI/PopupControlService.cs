@@ -782,7 +782,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-		private static void OnIsPopupOpenChanged(System.Windows.DependencyObject sender, DependencyPropertyChangedEventArgs e) {
+		internal static void OnIsPopupOpenChanged(System.Windows.DependencyObject sender, DependencyPropertyChangedEventArgs e) {
 			IPopupAnchor popupAnchor = sender as IPopupAnchor;
 			if (popupAnchor == null)
 				return;
