@@ -11,8 +11,8 @@ namespace QuaneniaSoftware.Windows.Media {
 	/// Provides methods that search the element trees.
 	/// </summary>
 	/// <remarks>
-	/// Ancestors are searched up the visual tree, continuing through the logical parent where an element has no visual parent
-	/// (as the root of a popup, or an element that is not a visual); descendants are searched down the visual tree.
+	/// Ancestors are searched up the visual tree, through the logical parent only from an element that is not a visual; the
+	/// search ends at the root of a visual tree, as the root of a popup. Descendants are searched down the visual tree.
 	/// </remarks>
 	public static class VisualTreeHelperExtended {
 
@@ -106,13 +106,12 @@ namespace QuaneniaSoftware.Windows.Media {
 		}
 
 		/// <summary>
-		/// Returns the visual parent of an element, or its logical parent if it has no visual parent.
+		/// Returns the visual parent of an element, or its logical parent if it is not a visual.
 		/// </summary>
 		/// <param name="obj">The element.</param>
 		/// <returns>The parent, or <see langword="null"/> if there is none.</returns>
 		private static DependencyObject GetParent(DependencyObject obj) {
-			DependencyObject parent = (IsVisual(obj) ? VisualTreeHelper.GetParent(obj) : null);
-			return (parent ?? LogicalTreeHelper.GetParent(obj));
+			return (IsVisual(obj) ? VisualTreeHelper.GetParent(obj) : LogicalTreeHelper.GetParent(obj));
 		}
 
 	}
