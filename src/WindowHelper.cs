@@ -397,7 +397,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		}
 
 		/// <summary>
-		/// Removes the glass frame from the client area of the window.
+		/// Removes the glass frame from the client area of the window, and recomputes the frame, whose borders follow the glass state.
 		/// </summary>
 		/// <param name="window">The window.</param>
 		public static void RemoveGlassFrameThickness(Window window) {
@@ -409,10 +409,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (source != null)
 				source.CompositionTarget.BackgroundColor = SystemColors.WindowColor;
 			SetWindowRegion(window, hwnd, ((GetWindowLong(hwnd, GWL_STYLE) & WS_MAXIMIZE) != 0));
+			UpdateFrame(window);
 		}
 
 		/// <summary>
-		/// Extends the glass frame into the client area of the window.
+		/// Extends the glass frame into the client area of the window, and recomputes the frame, whose borders follow the glass state.
 		/// </summary>
 		/// <param name="window">The window.</param>
 		/// <param name="thickness">The thickness of the glass frame in the client area, in device pixels.</param>
@@ -429,6 +430,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			margins.cyTopHeight = (int)Math.Ceiling(thickness.Top);
 			margins.cyBottomHeight = (int)Math.Ceiling(thickness.Bottom);
 			DwmExtendFrameIntoClientArea(hwnd, ref margins);
+			UpdateFrame(window);
 		}
 
 		/// <summary>
