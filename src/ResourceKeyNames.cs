@@ -6,9 +6,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 	public static class ResourceKeyNames {
 
 		/// <summary>
-		/// The resource identifier of the <see cref="System.Windows.Style"/> applied to the status bar of a <see cref="RibbonWindow"/>.
+		/// The resource identifier of the <see cref="System.Windows.Style"/> applied to the status bar of a <see cref="RibbonWindow"/>,
+		/// that of <see cref="UI.RibbonStyles.StatusBarKey"/>.
 		/// </summary>
-		public const string StatusBarTemplate = "StatusBarTemplate";
+		public const string StatusBarTemplate = "StatusBarStyleKey";
 
 	}
 }
