@@ -18,6 +18,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			// The popup opens on the press, and opening it keeps the containing menus open
 			ClickModeProperty.OverrideMetadata(typeof(PopupButton), new FrameworkPropertyMetadata(ClickMode.Press));
 			StaysOpenOnClickProperty.OverrideMetadata(typeof(PopupButton), new FrameworkPropertyMetadata(true));
+
+			// Override CanCloneToQuickAccessToolBar; the ribbon's own popup buttons (application, filter and QAT buttons) turn it off again
+			UI.CloneService.CanCloneToQuickAccessToolBarProperty.OverrideMetadata(typeof(PopupButton), new FrameworkPropertyMetadata(true));
 		}
 
 		/// <summary>
