@@ -80,8 +80,6 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		static PopupButtonBase() {
 			// Key tips continue inside the open popup
 			KeyTipService.IsKeyTipScopeProperty.OverrideMetadata(typeof(PopupButtonBase), new FrameworkPropertyMetadata(true));
-
-			EventManager.RegisterClassHandler(typeof(PopupButtonBase), ControlBase.PreviewClickEvent, new RoutedEventHandler(OnPreviewClickEvent));
 		}
 
 		bool IPopupAnchor.IgnoreNextLeftRelease { get { return this.ignoreNextLeftRelease; } set { this.ignoreNextLeftRelease = value; } }
@@ -140,17 +138,6 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			CancelRoutedEventArgs args = new CancelRoutedEventArgs(PopupOpeningEvent, this);
 			this.RaiseEvent(args);
 			return !args.Cancel;
-		}
-
-		/// <summary>
-		/// Closes the open popups when a control in the popup is clicked, unless that control stays open on click.
-		/// </summary>
-		/// <param name="sender">The <see cref="PopupButtonBase"/> that the event passes.</param>
-		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
-		private static void OnPreviewClickEvent(object sender, RoutedEventArgs e) {
-			DependencyObject source = e.OriginalSource as DependencyObject;
-			if ((((PopupButtonBase)sender).IsPopupOpen) && (source != null) && (!PopupControlService.GetStaysOpenOnClick(source)))
-				PopupControlService.CloseAllPopups(PopupCloseReason.ControlClick);
 		}
 	}
 }

@@ -231,6 +231,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				uiElement.PreviewKeyDown -= new KeyEventHandler(this.OnUIElementPreviewKeyDown);
 				uiElement.RemoveHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
 				uiElement.RemoveHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
+				uiElement.RemoveHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 			}
 
 			// Unhook events
@@ -926,6 +927,18 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		/// <summary>
+		/// Closes all popups when a control in an open popup, or the popup anchor itself, is clicked, unless the control stays open on click.
+		/// </summary>
+		/// <param name="sender">The popup anchor.</param>
+		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
+		private void OnUIElementPreviewClick(object sender, RoutedEventArgs e) {
+			Popup popup = ((IPopupAnchor)sender).Popup;
+			Visual source = e.OriginalSource as Visual;
+			if ((source != null) && ((source == sender) || ((popup != null) && (popup.Child != null) && (popup.Child.IsAncestorOf(source)))) && (!GetStaysOpenOnClick(source)))
+				CloseAllPopups(PopupCloseReason.ControlClick);
+		}
+
+		/// <summary>
 		/// Occurs when a key is pressed within a popup.
 		/// </summary>
 		/// <param name="sender">The object that raised the event.</param>
@@ -1070,6 +1083,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			frameworkElement1.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementPreviewKeyDown);
 			frameworkElement1.AddHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
 			frameworkElement1.AddHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
+			frameworkElement1.AddHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 
 			// Cache the UI element
 			System.Windows.UIElement element = popupAnchor as System.Windows.UIElement;
