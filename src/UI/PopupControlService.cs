@@ -231,11 +231,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				uiElement.PreviewKeyDown -= new KeyEventHandler(this.OnUIElementPreviewKeyDown);
 				uiElement.RemoveHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
 				uiElement.RemoveHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
-				uiElement.RemoveHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 			}
 
 			// Unhook events
 			UIElement isKeyboardFocusWithinElement = targetPopupAnchor as UIElement;
+			if (isKeyboardFocusWithinElement != null)
+				isKeyboardFocusWithinElement.RemoveHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 			if ((isKeyboardFocusWithinElement != null) && (this.openPopupList.Count == 0))
 				isKeyboardFocusWithinElement.IsKeyboardFocusWithinChanged -= new DependencyPropertyChangedEventHandler(this.OnIsKeyboardFocusWithinChanged);
 
@@ -1083,14 +1084,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			frameworkElement1.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementPreviewKeyDown);
 			frameworkElement1.AddHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
 			frameworkElement1.AddHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
-			frameworkElement1.AddHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 
 			// Cache the UI element
 			System.Windows.UIElement element = popupAnchor as System.Windows.UIElement;
 			if (element == null)
 				return true;
 
-			// Hook up events
+			// Hook up events; the anchor sees the clicks in its popup and its own
+			element.AddHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
 			if (this.openPopupList.Count == 1)
 				element.IsKeyboardFocusWithinChanged += new DependencyPropertyChangedEventHandler(this.OnIsKeyboardFocusWithinChanged);
 
