@@ -14,15 +14,16 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
 		/// <summary>
 		/// Initializes a new instance of the <see cref="RibbonControlReference"/> class.
 		/// </summary>
-		/// <param name="control">The referenced control.</param>
+		/// <param name="control">The referenced control; the reference holds a clone of it, or of its source when it is a clone itself (a clone whose source is gone is held as it is).</param>
 		public RibbonControlReference(UIElement control) {
-			this.control = control;
+			DependencyObject source = CloneService.GetCloneSource(control) ?? control;
+			this.control = CloneService.CanClone(source) ? (UIElement)CloneService.CreateClone(source) : control;
 		}
 
 		/// <summary>
-		/// Gets the referenced control.
+		/// Gets the clone of the referenced control, which the quick access toolbar can take.
 		/// </summary>
-		/// <value>The referenced control.</value>
+		/// <value>The clone of the referenced control.</value>
 		public UIElement Control {
 			get { return this.control; }
 		}
