@@ -308,7 +308,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			RibbonGallery gallery = (RibbonGallery)element;
 			RibbonGalleryPanel panel = gallery.InRibbonPanel;
 			if (panel != null)
-				panel.InvalidateArrange();
+				panel.InvalidateMeasure();
 		}
 
 		/// <summary>

@@ -1,7 +1,9 @@
 using System.Windows;
+using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using QuaneniaSoftware.Windows.Controls.Ribbon.Automation.Peers;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Input;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 
@@ -15,7 +17,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		public static readonly DependencyProperty ClickModeProperty = DependencyProperty.Register("ClickMode", typeof(ClickMode), typeof(ButtonBase), new FrameworkPropertyMetadata(ClickMode.Release));
 
 		/// <summary>Identifies the <see cref="IsChecked"/> dependency property.</summary>
-		public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ButtonBase), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+		public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ButtonBase), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnIsCheckedChanged));
 
 		/// <summary>Identifies the <see cref="StaysOpenOnClick"/> dependency property.</summary>
 		public static readonly DependencyProperty StaysOpenOnClickProperty = PopupControlService.StaysOpenOnClickProperty.AddOwner(typeof(ButtonBase));
@@ -55,6 +57,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		public bool StaysOpenOnClick {
 			get { return (bool)this.GetValue(StaysOpenOnClickProperty); }
 			set { this.SetValue(StaysOpenOnClickProperty, value); }
+		}
+
+		/// <summary>
+		/// Raises the toggle state change on the automation peer when the <see cref="IsChecked"/> value changes.
+		/// </summary>
+		/// <param name="d">The <see cref="ButtonBase"/> whose value changed.</param>
+		/// <param name="e">A <see cref="DependencyPropertyChangedEventArgs"/> that contains the event data.</param>
+		private static void OnIsCheckedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
+			RibbonControlAutomationPeer peer = UIElementAutomationPeer.FromElement((UIElement)d) as RibbonControlAutomationPeer;
+			if (peer != null)
+				peer.RaiseToggleChange((bool?)e.OldValue, (bool?)e.NewValue);
 		}
 
 		/// <summary>
