@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Threading;
 using QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 using QuaneniaSoftware.Windows.Data;
@@ -48,12 +49,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			EventManager.RegisterClassHandler(typeof(MiniToolBar), RibbonControlService.PreviewClickEvent, new RoutedEventHandler(OnChildControlPreviewClick));
 		}
 		
+		// Closing hides the bar once the click has run its command (OnClick runs at Render priority), so that the command
+		// still routes from the bar's control before the bar leaves its popup
 		private static void OnChildButtonClick(object sender, RoutedEventArgs e) {
-			MiniToolBarService.Hide();
+			((MiniToolBar)sender).Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(MiniToolBarService.Hide));
 		}
 		
 		private static void OnChildControlPreviewClick(object sender, RoutedEventArgs e) {
-			MiniToolBarService.Hide();
+			((MiniToolBar)sender).Dispatcher.BeginInvoke(DispatcherPriority.Input, new Action(MiniToolBarService.Hide));
 		}
 
 		private static void OnItemVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
