@@ -558,7 +558,23 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			if (dialogLauncherButton != null) {
 				// Set screen tip custom key tip location callback
 				KeyTipService.SetCustomKeyTipPlacementCallback(dialogLauncherButton, new CustomKeyTipPlacementCallback(GetKeyTipScreenLocation));
+				// Its screen tip falls back to the group's label, and a click closes the popups as its key tip does
+				dialogLauncherButton.SetBinding(RibbonControlService.LabelProperty, new Binding("Label") { Source = this });
+				dialogLauncherButton.Click += new RoutedEventHandler(this.OnDialogLauncherButtonClick);
 			}
+		}
+
+		/// <summary>
+		/// Occurs when the dialog launcher is clicked: closes the popups and raises the <see cref="ItemsControlBase.Click"/> event as its key tip does,
+		/// before the launcher executes the command that it shares with the group.
+		/// </summary>
+		/// <param name="sender">The dialog launcher button.</param>
+		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
+		private void OnDialogLauncherButtonClick(object sender, RoutedEventArgs e) {
+			ExecuteRoutedEventArgs args = new ExecuteRoutedEventArgs(ExecuteReason.Mouse);
+			this.OnPreviewClick(args);
+			args.RoutedEvent = ItemsControlBase.ClickEvent;
+			this.RaiseEvent(args);
 		}
 		
 		/// <summary>

@@ -928,14 +928,16 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		/// <summary>
-		/// Closes all popups when a control in an open popup, or the popup anchor itself, is clicked, unless the control stays open on click.
+		/// Closes all popups when a control in an open popup, or the popup anchor itself, is clicked, unless the control stays open on click
+		/// or the click is a commit because the keyboard focus left the control.
 		/// </summary>
 		/// <param name="sender">The popup anchor.</param>
 		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
 		private void OnUIElementPreviewClick(object sender, RoutedEventArgs e) {
 			Popup popup = ((IPopupAnchor)sender).Popup;
 			Visual source = e.OriginalSource as Visual;
-			if ((source != null) && ((source == sender) || ((popup != null) && (popup.Child != null) && (popup.Child.IsAncestorOf(source)))) && (!GetStaysOpenOnClick(source)))
+			if ((source != null) && ((source == sender) || ((popup != null) && (popup.Child != null) && (popup.Child.IsAncestorOf(source)))) && (!GetStaysOpenOnClick(source))
+				&& (((ExecuteRoutedEventArgs)e).Reason != ExecuteReason.LostKeyboardFocus))
 				CloseAllPopups(PopupCloseReason.ControlClick);
 		}
 
