@@ -98,6 +98,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			categoryGroupStyle.HeaderTemplate = new DataTemplate();
 			categoryGroupStyle.HeaderTemplate.VisualTree = headerFactory;
 
+			// Each group shows its header above its items, which take the full viewport width without an indent
+			FrameworkElementFactory containerFactory = new FrameworkElementFactory(typeof(System.Windows.Controls.StackPanel));
+			containerFactory.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+			containerFactory.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+			categoryGroupStyle.ContainerStyle = new Style(typeof(GroupItem));
+			categoryGroupStyle.ContainerStyle.Setters.Add(new Setter(Control.TemplateProperty, new ControlTemplate(typeof(GroupItem)) { VisualTree = containerFactory }));
+
 			CommandManager.RegisterClassCommandBinding(typeof(PopupGallery), new CommandBinding(RibbonCommands.ApplyFilter, OnApplyFilterExecute));
 		}
 
