@@ -29,6 +29,10 @@ namespace RibbonExample {
 		public static readonly RibbonCommand CopyCommand = Create("Copy", "C", "Copy the selection.");
 		/// <summary>The Size command: set the font size.</summary>
 		public static readonly RibbonCommand FontSizeCommand = Create("Size", "FS", "Set the font size.");
+		/// <summary>The Font family command: pick or type a font.</summary>
+		public static readonly RibbonCommand FontFamilyCommand = Create("Font family", "FF", "Pick or type a font.");
+		/// <summary>The Points command: pick or type a font size.</summary>
+		public static readonly RibbonCommand FontPointsCommand = Create("Points", "FP", "Pick or type a font size.");
 		/// <summary>The Find command: type a word and press Enter.</summary>
 		public static readonly RibbonCommand FindCommand = Create("Find", "FD", "Type a word and press Enter.");
 		/// <summary>The Font command: show the font settings (the Font group's dialog launcher).</summary>
@@ -61,10 +65,10 @@ namespace RibbonExample {
 			InitializeComponent();
 
 			foreach (RibbonCommand command in new RibbonCommand[] { NewCommand, SaveCommand, UndoCommand, PasteCommand, CutCommand, CopyCommand,
-				FontSizeCommand, FindCommand, StyleCommand, RotateCommand, FontDialogCommand })
+				FontSizeCommand, FontFamilyCommand, FontPointsCommand, FindCommand, StyleCommand, RotateCommand, FontDialogCommand })
 				CommandBindings.Add(new CommandBinding(command, OnCommand));
 			CommandBindings.Add(new CommandBinding(HighlightCommand, OnHighlight));
-			CommandBindings.Add(new CommandBinding(PictureToolsCommand, OnPictureTools));
+			CommandBindings.Add(new CommandBinding(PictureToolsCommand, OnPictureTools, OnPictureToolsCanExecute));
 			CommandBindings.Add(new CommandBinding(ZoomInCommand, (s, e) => Status.FontSize += 2));
 			CommandBindings.Add(new CommandBinding(ZoomOutCommand, (s, e) => Status.FontSize = System.Math.Max(8, Status.FontSize - 2)));
 			CommandBindings.Add(new CommandBinding(ExitCommand, (s, e) => Close()));
@@ -111,8 +115,22 @@ namespace RibbonExample {
 			Status.Background = (value != null ? value.Value as Brush : null) ?? Brushes.Yellow;
 		}
 
+		/// <summary>
+		/// Shows or hides the Picture Tools tabs.
+		/// </summary>
 		private void OnPictureTools(object sender, ExecutedRoutedEventArgs e) {
-			PictureTools.IsActive = (ShowPictureTools.IsChecked == true);
+			PictureTools.IsActive = !PictureTools.IsActive;
+		}
+
+		/// <summary>
+		/// Checks each check box of the Picture tools command, the quick access toolbar's copy too, while the Picture Tools tabs are shown.
+		/// </summary>
+		private void OnPictureToolsCanExecute(object sender, CanExecuteRoutedEventArgs e) {
+			e.CanExecute = true;
+			ICheckableCommandParameter parameter = e.Parameter as ICheckableCommandParameter;
+			if (parameter == null) return;
+			parameter.Handled = true;
+			parameter.IsChecked = PictureTools.IsActive;
 		}
 
 		private void OnOpen(object sender, ExecutedRoutedEventArgs e) {

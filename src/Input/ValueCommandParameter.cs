@@ -48,7 +48,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
 			"PreviewValue",
 			typeof(T),
 			typeof(ValueCommandParameter<T>),
-			new FrameworkPropertyMetadata(null));
+			new FrameworkPropertyMetadata(default(T)));
 
 		/// <summary>
 		/// Identifies the <see cref="Value"/> dependency property.
@@ -58,7 +58,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
 			"Value",
 			typeof(T),
 			typeof(ValueCommandParameter<T>),
-			new FrameworkPropertyMetadata(null));
+			new FrameworkPropertyMetadata(default(T)));
 									   
 		/// <summary>
 		/// Identifies the <see cref="UpdatedValue"/> dependency property.
@@ -68,7 +68,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
 			"UpdatedValue",
 			typeof(T),
 			typeof(ValueCommandParameter<T>),
-			new FrameworkPropertyMetadata(null));
+			new FrameworkPropertyMetadata(default(T)));
 		
 		/// <summary>
 		/// Gets or sets the <see cref="ValueCommandParameterAction"/>.
