@@ -107,7 +107,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (toolBar == null) return;
 			if (BrowserInteropHelper.IsBrowserHosted) return;
 
-			bool isKeyboardInvoked = ((Keyboard.Modifiers == ModifierKeys.Shift) && (Keyboard.IsKeyDown(Key.F10))) || Environment.StackTrace.Contains("WindowMessage");
+			bool isKeyboardInvoked = ((Keyboard.Modifiers == ModifierKeys.Shift) && (Keyboard.IsKeyDown(Key.F10))) || (InputManager.Current.MostRecentInputDevice is KeyboardDevice);
 			if (isKeyboardInvoked) {
 				contextMenu.VerticalOffset = 0;
 				if (contextMenu.AdditionalContent is MiniToolBar) contextMenu.AdditionalContent = null;
