@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using QuaneniaSoftware.Windows.Controls.Ribbon.Controls;
 using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
@@ -14,10 +15,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
 		/// <summary>
 		/// Initializes a new instance of the <see cref="RibbonControlReference"/> class.
 		/// </summary>
-		/// <param name="control">The referenced control; the reference holds a clone of it, or of its source when it is a clone itself (a clone whose source is gone is held as it is).</param>
+		/// <param name="control">The referenced control; the reference holds a clone of it, or of its source when it is a clone itself
+		/// (a clone whose source is gone, and a quick access toolbar item that is no clone, are held as they are).</param>
 		public RibbonControlReference(UIElement control) {
 			DependencyObject source = CloneService.GetCloneSource(control) ?? control;
-			this.control = CloneService.CanClone(source) ? (UIElement)CloneService.CreateClone(source) : control;
+			bool isToolBarItem = (source == control) && ((ControlContext)control.GetValue(RibbonControlService.ContextProperty) == ControlContext.QuickAccessToolBarItem);
+			this.control = ((!isToolBarItem) && CloneService.CanClone(source)) ? (UIElement)CloneService.CreateClone(source) : control;
 		}
 
 		/// <summary>
