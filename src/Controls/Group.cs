@@ -572,7 +572,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
 		private void OnDialogLauncherButtonClick(object sender, RoutedEventArgs e) {
 			ExecuteRoutedEventArgs args = new ExecuteRoutedEventArgs(ExecuteReason.Mouse);
-			this.OnPreviewClick(args);
+			this.OnPreviewClick(new ExecuteRoutedEventArgs(ExecuteReason.Mouse));
 			args.RoutedEvent = ItemsControlBase.ClickEvent;
 			this.RaiseEvent(args);
 		}

@@ -349,8 +349,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 		/// </summary>
 		/// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
 		protected virtual void OnClick(ExecuteRoutedEventArgs e) {
-			// The caller's args object is reused and given this event and source, so the same
-			// instance that went through PreviewClick is raised again as Click.
+			// The caller's args object is given this event and source.
 			e.RoutedEvent = ClickEvent;
 			e.Source = this;
 			this.RaiseEvent(e);
@@ -554,10 +553,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 			// after pending layout and rendering work.
 			this.OnPreviewClick(e);
 
-			// The trailing true is only the callback argument and is ignored; the closure captures
-			// e, so Click receives the same args object as PreviewClick.
+			// The trailing true is only the callback argument and is ignored; Click receives its own
+			// args with the reason of PreviewClick, so a handled flag set during preview does not carry over.
 			this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, new DispatcherOperationCallback(delegate(object arg) {
-				this.OnClick(e);
+				this.OnClick(new ExecuteRoutedEventArgs(e.Reason));
 				return null;
 			}), true);
 		}

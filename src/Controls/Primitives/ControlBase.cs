@@ -349,9 +349,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="e">An <see cref="ExecuteRoutedEventArgs"/> that contains the event data.</param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 		public void RaiseClickEvent(ExecuteRoutedEventArgs e) {
-			// Raise the preview event, wait, and then raise the normal event
-			ExecuteRoutedEventArgs args2 = e;
-			this.OnPreviewClick(args2);
+			// Raise the preview event, wait, and then raise the normal event with its own arguments
+			ExecuteRoutedEventArgs args2 = new ExecuteRoutedEventArgs(e.Reason);
+			this.OnPreviewClick(e);
 			this.Dispatcher.BeginInvoke(DispatcherPriority.Render, new DispatcherOperationCallback(delegate(object sender) {
 				this.OnClick(args2);
 				return null;

@@ -591,10 +591,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			// such as containing menus can close first, and the Click event plus command execution
 			// are queued on the dispatcher at Render priority. A caller that reads state right
 			// after this method returns sees only the preview's effects, not those of the command.
-			// The same args instance is reused by both phases, so any handled flag or data set
-			// during preview carries over into the deferred OnClick.
+			// Click gets its own args with the same reason, so a handled flag set during preview
+			// does not stop the Click handlers.
 			Dispatcher.BeginInvoke(DispatcherPriority.Render, new DispatcherOperationCallback(delegate(object arg) {
-				OnClick(e);
+				OnClick(new ExecuteRoutedEventArgs(e.Reason));
 				return null;
 			}), true);
 		}

@@ -495,8 +495,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// </summary>
 		/// <param name="e">The <see cref="ExecuteRoutedEventArgs"/> instance containing the event data.</param>
 		protected virtual void OnClick(ExecuteRoutedEventArgs e) {
-			// The passed arguments are reused for the Click event: the routed event and source are
-			// reassigned before raising, and the same object was used earlier for PreviewClick.
+			// The passed arguments are given the Click event and this source before raising.
 			e.RoutedEvent = ClickEvent;
 			e.Source = this;
 			base.RaiseEvent(e);
@@ -562,7 +561,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			// The trailing true is the argument passed to the callback, which ignores it; the
 			// callback returns null because DispatcherOperationCallback must return an object.
 			this.Dispatcher.BeginInvoke(DispatcherPriority.Render, new DispatcherOperationCallback(delegate {
-				this.OnClick(e);
+				this.OnClick(new ExecuteRoutedEventArgs(e.Reason));
 				return null;
 			}), true);
 		}
