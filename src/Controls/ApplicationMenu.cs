@@ -107,7 +107,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				result = new Rect(new Point(), presenter.RenderSize);
 				
 				// Adjust for alignment
-				result = new Rect(result.Left - 1, result.Top + 1, result.Width + 1, result.Height - 1);
+				result = new Rect(result.Left - 1, result.Top + 1, result.Width + 1, Math.Max(0, result.Height - 1));
 
 				// Get a new rect relative to the specified visual element
 				GeneralTransform transform = presenter.TransformToVisual(visual);

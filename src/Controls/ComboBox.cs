@@ -66,19 +66,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="fromText">Whether the value should be taken from the editing text.</param>
 		/// <returns>The text value parameter.</returns>
-		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 		private object ExtractValueParameter(bool fromText) {
 			if ((!fromText) || (!IsEditable)) return SelectedItem;
 
 			if (TextToValueConverter == null) return Text;
 
-			// Convert from the text to the item if possible
-			if (TextToValueConverter.CanConvertFrom(typeof(string))) {
-				try {
-					return TextToValueConverter.ConvertFrom(Text);
-				}
-				catch { }
-			}
+			// Convert from the text to the item if possible; a failed conversion throws to the caller
+			if (TextToValueConverter.CanConvertFrom(typeof(string)))
+				return TextToValueConverter.ConvertFrom(Text);
 
 			return Text;
 		}

@@ -55,14 +55,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				// Get a valid font
 				foreach (Typeface typeface in fontFamily.GetTypefaces()) {
 					GlyphTypeface glyphTypeface;
-					typeface.TryGetGlyphTypeface(out glyphTypeface);
+					if (typeface.TryGetGlyphTypeface(out glyphTypeface)) return true;
 				}
 
 			}
 			catch {
 				return false;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>

@@ -130,13 +130,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		protected internal virtual void OnToggle() {
 			
-			// Update IsChecked
-			if (this.IsChecked.GetValueOrDefault()) 
-				if (this.IsThreeState) 
-					this.IsChecked = null;
-				else
-					this.IsChecked = false;
-			else
+			// Update IsChecked: a checked radio button stays checked
+			if (!this.IsChecked.GetValueOrDefault())
 				this.IsChecked = this.IsChecked.HasValue;
 		}
 

@@ -166,6 +166,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				// Push the value the command settled on back into the box, then clear Handled so
 				// the same result is not applied again on the next can-execute update.
 				this.Text = Convert.ToString(commandParameter.UpdatedValue, CultureInfo.CurrentCulture);
+				this.lastText = this.Text;
 				commandParameter.Handled = false;
 			}
 		}

@@ -200,7 +200,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
         public static System.Windows.ResourceKey StatusBarSliderIncreaseButtonKey {
             get {
                 if ((RibbonStyles.statusBarSliderIncreaseButtonKey == null)) {
-                    RibbonStyles.statusBarSliderIncreaseButtonKey = new System.Windows.ComponentResourceKey(typeof(Ribbon), "StatusBarSliderThumbStyleKey");
+                    RibbonStyles.statusBarSliderIncreaseButtonKey = new System.Windows.ComponentResourceKey(typeof(Ribbon), "StatusBarSliderIncreaseRepeatButtonStyleKey");
                 }
                 return RibbonStyles.statusBarSliderIncreaseButtonKey;
             }

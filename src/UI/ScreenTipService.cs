@@ -451,7 +451,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
                 group = (Group)VisualTreeHelperExtended.GetCurrentOrAncestor(sender, typeof(Group));
 
             if (group != null) {
-                UIElement root = (UIElement)VisualTreeHelperExtended.GetCurrentOrAncestor(sender, typeof(Group));
+                UIElement root = (UIElement)VisualTreeHelperExtended.GetCurrentOrAncestor(sender, typeof(Ribbon));
                 if (root == null)
                     root = (VisualTreeHelperExtended.GetRoot(sender) as UIElement);
                 if (root != null) {

@@ -368,7 +368,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		private static void OnIsSelectionHighlightVisiblePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
 			GalleryBase g = (GalleryBase)d;
 
-			if (g.SelectedItem is DependencyObject) {
+			if (g.SelectedItem != null) {
 				GalleryItem container = (g.ItemContainerGenerator.ContainerFromItem(g.SelectedItem) as GalleryItem);
 				if (container != null) {
 					if (!((bool)e.NewValue)) container.IsSelected = false;

@@ -246,7 +246,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 
 			for (j0 = 0; j0 < tabCount; j0++) {
 				var tabItem = (Tab)Items[j0];
-				tabItem.Measure(new Size(1000 * j0, double.PositiveInfinity));
+				tabItem.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
 				tabItem.UpdateLayout();
 
 				// Track the first contextual tab
