@@ -19,7 +19,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 	/// </summary>
 	public class ApplicationButton : PopupButton {
 		// Private members
-		private DateTime lastUpTime = DateTime.MinValue;
+		private DateTime lastMouseDownTime = DateTime.MinValue;
 		private Point lastMouseDownPoint;
 
 		#region Static
@@ -76,8 +76,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			if (!BrowserInteropHelper.IsBrowserHosted) {
 				// Check double-click by time since the last press and distance from the last press
 				DateTime now = DateTime.Now;
-				TimeSpan pendingTime = now.Subtract(lastUpTime);
-				bool isDoubleClick = (pendingTime.TotalMilliseconds < 500);
+				TimeSpan elapsed = now.Subtract(lastMouseDownTime);
+				bool isDoubleClick = (elapsed.TotalMilliseconds < 500);
 				if ((isDoubleClick) && (!Ribbon.GetRectangleFromPoint(lastPoint).Contains(lastMouseDownPoint)))
 					isDoubleClick = false;
 
@@ -102,7 +102,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			else
 				base.OnMouseLeftButtonDown(e);
 
-			lastUpTime = DateTime.Now;
+			lastMouseDownTime = DateTime.Now;
 		}
 		
 		#endregion

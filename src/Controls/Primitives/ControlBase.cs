@@ -350,10 +350,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 		public void RaiseClickEvent(ExecuteRoutedEventArgs e) {
 			// Raise the preview event, wait, and then raise the normal event with its own arguments
-			ExecuteRoutedEventArgs args2 = new ExecuteRoutedEventArgs(e.Reason);
+			ExecuteRoutedEventArgs clickArgs = new ExecuteRoutedEventArgs(e.Reason);
 			this.OnPreviewClick(e);
-			this.Dispatcher.BeginInvoke(DispatcherPriority.Render, new DispatcherOperationCallback(delegate(object sender) {
-				this.OnClick(args2);
+			this.Dispatcher.BeginInvoke(DispatcherPriority.Render, new DispatcherOperationCallback(delegate(object arg) {
+				this.OnClick(clickArgs);
 				return null;
 			}), true);
 		}

@@ -222,9 +222,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="oldActiveItem">The <see cref="System.Object"/> that is a data item in the control and is stored in the property before the property is set to a new value or <see langword="null"/>.</param>
 		/// <param name="newActiveItem">The <see cref="System.Object"/> that is a data item in the control and is stored in the property after the property is set to a new value or <see langword="null"/>.</param>
 		protected virtual void OnActiveItemChanged(object oldActiveItem, object newActiveItem) {
-			ObjectPropertyChangedRoutedEventArgs oppcrea = new ObjectPropertyChangedRoutedEventArgs(GalleryBase.ActiveItemChangedEvent, oldActiveItem, newActiveItem);
-			oppcrea.Source = this;
-			this.RaiseEvent(oppcrea);
+			ObjectPropertyChangedRoutedEventArgs args = new ObjectPropertyChangedRoutedEventArgs(GalleryBase.ActiveItemChangedEvent, oldActiveItem, newActiveItem);
+			args.Source = this;
+			this.RaiseEvent(args);
 		}
 
 		/// <summary>
@@ -279,9 +279,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="oldSelectedItem">The old selected item.</param>
 		/// <param name="newSelectedItem">The new selected item.</param>
 		protected virtual void OnSelectedItemChanged(object oldSelectedItem, object newSelectedItem) {
-			ObjectPropertyChangedRoutedEventArgs oppcrea = new ObjectPropertyChangedRoutedEventArgs(GalleryBase.SelectedItemChangedEvent, oldSelectedItem, newSelectedItem);
-			oppcrea.Source = this;
-			this.RaiseEvent(oppcrea);
+			ObjectPropertyChangedRoutedEventArgs args = new ObjectPropertyChangedRoutedEventArgs(GalleryBase.SelectedItemChangedEvent, oldSelectedItem, newSelectedItem);
+			args.Source = this;
+			this.RaiseEvent(args);
 		}
 
 		/// <summary>
@@ -324,9 +324,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			// Sync the selected item
 			if (valueCommandParameter.UpdatedValue == null) this.SelectedItem = null;
 			else {
-				foreach (object selectedItem in this.Items) {
-					if (AreValuesEqual(this.ExtractDataItem(selectedItem), valueCommandParameter.UpdatedValue)) {
-						this.SelectedItem = selectedItem;
+				foreach (object item in this.Items) {
+					if (AreValuesEqual(this.ExtractDataItem(item), valueCommandParameter.UpdatedValue)) {
+						this.SelectedItem = item;
 						break;
 					}
 				}
@@ -366,10 +366,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// Called when the <see cref="GalleryBase.IsSelectionHighlightVisibleProperty"/> property value is changed.
 		/// </summary>
 		private static void OnIsSelectionHighlightVisiblePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
-			GalleryBase g = (GalleryBase)d;
+			GalleryBase gallery = (GalleryBase)d;
 
-			if (g.SelectedItem != null) {
-				GalleryItem container = (g.ItemContainerGenerator.ContainerFromItem(g.SelectedItem) as GalleryItem);
+			if (gallery.SelectedItem != null) {
+				GalleryItem container = (gallery.ItemContainerGenerator.ContainerFromItem(gallery.SelectedItem) as GalleryItem);
 				if (container != null) {
 					if (!((bool)e.NewValue)) container.IsSelected = false;
 					else container.IsSelected = true;
@@ -553,21 +553,21 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="action">The <see cref="ValueCommandParameterAction"/>that just occurred.</param>
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 		private void UpdateValueCommandParameterValue(ValueCommandParameterAction action) {
-			IValueCommandParameter valueCommand = (this.CommandParameter as IValueCommandParameter);
-			if (valueCommand == null) return;
+			IValueCommandParameter valueCommandParameter = (this.CommandParameter as IValueCommandParameter);
+			if (valueCommandParameter == null) return;
 
-			valueCommand.Action = action;
-			valueCommand.PreviewValue = this.ExtractDataItem(this.ActiveItem);
+			valueCommandParameter.Action = action;
+			valueCommandParameter.PreviewValue = this.ExtractDataItem(this.ActiveItem);
 			try {
-				valueCommand.ConversionException = null;
-				valueCommand.Value = this.ExtractDataItem(this.SelectedItem);
+				valueCommandParameter.ConversionException = null;
+				valueCommandParameter.Value = this.ExtractDataItem(this.SelectedItem);
 			}
 			catch (Exception e) {
 				// Check for a conversion exception
-				valueCommand.ConversionException = e;
-				valueCommand.Value = this.ExtractDataItem(this.SelectedItem);
+				valueCommandParameter.ConversionException = e;
+				valueCommandParameter.Value = this.ExtractDataItem(this.SelectedItem);
 			}
-			valueCommand.UpdatedValue = valueCommand.Value;
+			valueCommandParameter.UpdatedValue = valueCommandParameter.Value;
 		}
 
 		#endregion // Private

@@ -10,6 +10,7 @@ using System.Collections.Specialized;
 using System.Text.RegularExpressions;
 using System.Windows.Automation;
 using System.Windows.Automation.Peers;
+using QuaneniaSoftware.Windows.Controls.Ribbon.UI;
 
 
 
@@ -54,13 +55,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
             {
                 if (this.variants != null)
                 {
-                    for (int num = 0; num < this.variants.GetLength(0); num++)
+                    for (int row = 0; row < this.variants.GetLength(0); row++)
                     {
                         // The first row with step 0 or 1 is the expanded layout, and its width is
                         // the most MeasureOverride will ask for.
-                        if (this.variants[num, 1] <= 1)
+                        if (this.variants[row, StepColumn] <= 1)
                         {
-                            return num;
+                            return row;
                         }
                     }
                 }
@@ -73,7 +74,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
             {
                 if (this.variants != null)
                 {
-                    return this.variants[this.ExpandedVariantIndex, 0];
+                    return this.variants[this.ExpandedVariantIndex, WidthColumn];
                 }
                 return 0.0;
             }
@@ -83,7 +84,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
         public GroupPresenter() : base()
         {
         }
-        internal void d()
+        internal void EnsureVariants()
         {
             if (this.variants == null)
             {
@@ -104,14 +105,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
         protected override Size ArrangeOverride(Size arrangeBounds)
         {
             this.UpdateVariants(arrangeBounds.Width);
-            double num = 0.0;
+            double totalWidth = 0.0;
             IEnumerator enumerator = ((IEnumerable)this.Items).GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     Group group = (Group)enumerator.Current;
-                    num += group.DesiredSize.Width;
+                    totalWidth += group.DesiredSize.Width;
                 }
             }
             finally
@@ -124,7 +125,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
             }
             // The sum of the groups' desired widths is rounded up, for example 120.2 + 80.5 =
             // 200.7 gives 201.
-            this.MinContentWidth = Math.Ceiling(num);
+            this.MinContentWidth = Math.Ceiling(totalWidth);
             this.UpdateCanScrollValues(arrangeBounds.Width);
             this.IsMinContentWidth = (arrangeBounds.Width <= this.MinContentWidth);
             return base.ArrangeOverride(arrangeBounds);
@@ -135,7 +136,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
             Size result = base.MeasureOverride(availableSize);
             // Desired width never exceeds the expanded row, because wider space adds nothing, and
             // height never drops below 87 so the row keeps a fixed minimum.
-            return new Size(Math.Min(availableSize.Width, this.ExpandedWidth), Math.Max(result.Height, 87.0));
+            return new Size(Math.Min(availableSize.Width, this.ExpandedWidth), Math.Max(result.Height, RibbonMeasurements.GroupHeight));
         }
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
         {
@@ -153,7 +154,7 @@ private void UpdateVariants(double availableWidth)
     this.flagManager.SetFlag(GroupPresenter.Flags.UpdatingVariants, true);
     try
     {
-        this.d();
+        this.EnsureVariants();
         if (this.variants == null)
         {
             return;
@@ -167,12 +168,12 @@ private void UpdateVariants(double availableWidth)
             this.variantIndex = row;
             if (isInDesignMode)
             {
-                if (this.variants[row, 1] == 0)
+                if (this.variants[row, StepColumn] == 0)
                 {
                     break;
                 }
             }
-            else if (availableWidth >= this.variants[row, 0])
+            else if (availableWidth >= this.variants[row, WidthColumn])
             {
                 break;
             }
@@ -189,7 +190,7 @@ private void UpdateVariants(double availableWidth)
             Group group = (Group)this.Items[i];
             // Groups past the expanded row are flagged so they stop showing their larger steps,
             // matching the width sum that forces step 0 for Large sizes.
-            group.SetVariantSize((VariantSize)this.variants[this.variantIndex, 2 + i], this.variants[this.variantIndex, 1], this.variantIndex > expandedVariantIndex);
+            group.SetVariantSize((VariantSize)this.variants[this.variantIndex, SizeColumnOffset + i], this.variants[this.variantIndex, StepColumn], this.variantIndex > expandedVariantIndex);
             group.UpdateLayout();
         }
     }
@@ -266,15 +267,15 @@ private void CalculateVariants()
 
             // Row layout: column 0 holds the total width, column 1 the step, and columns from 2
             // hold one VariantSize per item in item order.
-            this.variants = new int[rowCount, 2 + this.Items.Count];
+            this.variants = new int[rowCount, SizeColumnOffset + this.Items.Count];
             // Large steps are written from the highest down to 0, so each row is narrower than the
             // one before it.
             for (int step = largeStepCount - 1; step >= 0; step--)
             {
-                this.variants[row, 1] = step;
+                this.variants[row, StepColumn] = step;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
-                    this.variants[row, 2 + i] = (int)VariantSize.Large;
+                    this.variants[row, SizeColumnOffset + i] = (int)VariantSize.Large;
                 }
                 row++;
             }
@@ -283,11 +284,11 @@ private void CalculateVariants()
                 int priority = priorities[p];
                 for (int step = stepCounts[p] - 1; step >= 0; step--)
                 {
-                    this.variants[row, 1] = step;
+                    this.variants[row, StepColumn] = step;
                     for (int i = 0; i < this.Items.Count; i++)
                     {
                         GroupVariant variant = ((Group)this.Items[i]).GetVariantAtPriorityLevel(priority);
-                        this.variants[row, 2 + i] = (int)variant.Size;
+                        this.variants[row, SizeColumnOffset + i] = (int)variant.Size;
                     }
                     row++;
                 }
@@ -296,7 +297,7 @@ private void CalculateVariants()
             // fits.
             for (int i = 0; i < this.Items.Count; i++)
             {
-                this.variants[row, 2 + i] = (int)((Group)this.Items[i]).MinimumVariantSize;
+                this.variants[row, SizeColumnOffset + i] = (int)((Group)this.Items[i]).MinimumVariantSize;
             }
         }
         else
@@ -306,7 +307,7 @@ private void CalculateVariants()
             int[] stepCounts = new int[this.Items.Count * 3];
             int rowCount = largeStepCount;
             int index = 0;
-            for (VariantSize size = VariantSize.Large; (int)size > 0; size = (VariantSize)((int)size - 1))
+            for (VariantSize size = VariantSize.Large; size > 0; size = size - 1)
             {
                 for (int lastUnreduced = this.Items.Count - 1; lastUnreduced >= 0; lastUnreduced--)
                 {
@@ -315,7 +316,7 @@ private void CalculateVariants()
                     {
                         // Items after lastUnreduced are one size smaller; for example with three
                         // items at Large and lastUnreduced 1, only the third item is Medium.
-                        VariantSize groupSize = (VariantSize)((int)size - (i > lastUnreduced ? 1 : 0));
+                        VariantSize groupSize = size - (i > lastUnreduced ? 1 : 0);
                         if (groupSize == VariantSize.Medium && sizes[i] == (int)VariantSize.Large)
                         {
                             stepCounts[index] = Math.Max(stepCounts[index], ((Group)this.Items[i]).GetVariantInnerLength(groupSize));
@@ -326,33 +327,33 @@ private void CalculateVariants()
                 }
             }
 
-            this.variants = new int[rowCount, 2 + this.Items.Count];
+            this.variants = new int[rowCount, SizeColumnOffset + this.Items.Count];
             index = 0;
             // This loop stops at step 1 and not 0, so the first reduction block supplies the step
             // 0 Large row in this branch.
             for (int step = largeStepCount - 1; step >= 1; step--)
             {
-                this.variants[row, 1] = step;
+                this.variants[row, StepColumn] = step;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
-                    this.variants[row, 2 + i] = (int)VariantSize.Large;
+                    this.variants[row, SizeColumnOffset + i] = (int)VariantSize.Large;
                 }
                 row++;
             }
-            for (VariantSize size = VariantSize.Large; (int)size > 0; size = (VariantSize)((int)size - 1))
+            for (VariantSize size = VariantSize.Large; size > 0; size = size - 1)
             {
                 for (int lastUnreduced = this.Items.Count - 1; lastUnreduced >= 0; lastUnreduced--)
                 {
                     for (int step = stepCounts[index++] - 1; step >= 0; step--)
                     {
-                        this.variants[row, 1] = step;
+                        this.variants[row, StepColumn] = step;
                         for (int i = 0; i < this.Items.Count; i++)
                         {
                             Group group = (Group)this.Items[i];
                             // Sizes never go below a group's MinimumVariantSize, so later rows may
                             // repeat earlier ones.
                             VariantSize groupSize = (VariantSize)Math.Max((int)size - (i > lastUnreduced ? 1 : 0), (int)group.MinimumVariantSize);
-                            this.variants[row, 2 + i] = (int)groupSize;
+                            this.variants[row, SizeColumnOffset + i] = (int)groupSize;
                         }
                         row++;
                     }
@@ -361,7 +362,7 @@ private void CalculateVariants()
             for (int i = 0; i < this.Items.Count; i++)
             {
                 Group group = (Group)this.Items[i];
-                this.variants[row, 2 + i] = Math.Max(0, (int)group.MinimumVariantSize);
+                this.variants[row, SizeColumnOffset + i] = Math.Max(0, (int)group.MinimumVariantSize);
             }
         }
 
@@ -372,8 +373,8 @@ private void CalculateVariants()
             for (int i = 0; i < this.Items.Count; i++)
             {
                 Group group = (Group)this.Items[i];
-                VariantSize size = (VariantSize)this.variants[r, 2 + i];
-                int step = this.variants[r, 1];
+                VariantSize size = (VariantSize)this.variants[r, SizeColumnOffset + i];
+                int step = this.variants[r, StepColumn];
                 // Rows after the expanded row that still hold Large are measured at step 0, so the
                 // width column agrees with what the groups are told to show.
                 if (size == VariantSize.Large && r > expandedVariantIndex)
@@ -384,7 +385,7 @@ private void CalculateVariants()
             }
             // Widths are rounded up to whole units so that comparing with the available width
             // never lets a row that is slightly too wide pass.
-            this.variants[r, 0] = (int)Math.Ceiling(width);
+            this.variants[r, WidthColumn] = (int)Math.Ceiling(width);
         }
     }
     finally

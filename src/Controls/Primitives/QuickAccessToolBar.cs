@@ -77,17 +77,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="availableWidth">The available width.</param>
 		/// <returns>The size used by all visible items.</returns>
 		private Size AssignItemVisibility(double availableWidth) {
-			int index, stop;
+			int index, visibleCount;
 			bool insertItems = false;
 			UIElement item;
 
 			// Cache the ideal width
 			this.idealWidth = extraWidth + 2;
 
-			// Set the until width
-			Size untilSize = new Size(this.idealWidth, this.DesiredSize.Height);
+			// Size used by the visible items
+			Size usedSize = new Size(this.idealWidth, this.DesiredSize.Height);
 
-			stop = 0;
+			visibleCount = 0;
 			if (this.ItemsSource != null) {
 				index = 0;
 				while (index < this.ItemsSource.Count) {
@@ -100,14 +100,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 					if (!insertItems) {
 						if (item != null) {
 							// Check if the layout is overflowed
-							if ((availableWidth > 0) && (untilSize.Width + item.DesiredSize.Width > availableWidth))
+							if ((availableWidth > 0) && (usedSize.Width + item.DesiredSize.Width > availableWidth))
 								insertItems = true;
 							else
-								untilSize.Width += item.DesiredSize.Width;
+								usedSize.Width += item.DesiredSize.Width;
 						}
 
 						if (!insertItems)
-							stop++;
+							visibleCount++;
 					}
 
 					index++;
@@ -125,7 +125,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 						while (index < this.ItemsSource.Count) {
 							item = this.ItemsSource[index] as UIElement;
 							if (null != item) {
-								if (index < stop) {
+								if (index < visibleCount) {
 									this.VisibleItems.Add(item);
 								}
 								else {
@@ -147,7 +147,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			this.HasItems = (this.VisibleItems.Count + this.OverflowedItems.Count) > 0;
 			this.IsOverflowed = this.OverflowedItems.Count > 0;
 
-			return untilSize;
+			return usedSize;
 		}
 
 		/// <summary>
@@ -209,7 +209,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <value>A <see cref="ItemsControl"/> instance.</value>
 		private ItemsControl VisibleItemsControl {
 			get {
-				return (ItemsControl)GetTemplateChild("PART_VisibleItemsControl");
+				return (ItemsControl)GetTemplateChild(VisibleItemsControlTemplatePartName);
 			}
 		}
 

@@ -51,15 +51,15 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 		}
 
 		private static void OnScrollLeftExecute(object sender, RoutedEventArgs e) {
-			ScrollableHorizontalSelector selectionTabControl = (ScrollableHorizontalSelector)sender;
+			ScrollableHorizontalSelector selector = (ScrollableHorizontalSelector)sender;
 			e.Handled = true;
-			selectionTabControl.ScrollHorizontal(false);
+			selector.ScrollHorizontal(false);
 		}
 
 		private static void OnScrollRightExecute(object sender, RoutedEventArgs e) {
-			ScrollableHorizontalSelector selectionTabControl = (ScrollableHorizontalSelector)sender;
+			ScrollableHorizontalSelector selector = (ScrollableHorizontalSelector)sender;
 			e.Handled = true;
-			selectionTabControl.ScrollHorizontal(true);
+			selector.ScrollHorizontal(true);
 		}
 
 		private void ScrollHorizontal(bool scrollRight) {
@@ -106,10 +106,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives
 			if (canScrollLeft) {
 				canScrollLeft = (TargetScrollOffset != 0);
 				canScrollRight = (presenterWidth - MinContentWidth - TargetScrollOffset < 0);
-				double performedResize = presenterWidth - MinContentWidth - TargetScrollOffset;
+				double trailingSpace = presenterWidth - MinContentWidth - TargetScrollOffset;
 
-				if (performedResize > 0) {
-					TargetScrollOffset = Math.Min(0, TargetScrollOffset + performedResize);
+				if (trailingSpace > 0) {
+					TargetScrollOffset = Math.Min(0, TargetScrollOffset + trailingSpace);
 					AnimateToTargetScrollOffset(false);
 				}
 			} else if (TargetScrollOffset != 0) {

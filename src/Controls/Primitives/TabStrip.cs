@@ -31,22 +31,22 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			/// 0 <c>x</c> equals <c>y</c>. 1 <c>x</c> is greater than <c>y</c>.
 			/// </returns>
 			public int Compare(object x, object y) {
-				return ((double[])x)[ntoiResizeDataIndex].CompareTo(((double[])y)[ntoiResizeDataIndex]);
+				return ((double[])x)[ResizeDataTabIndex].CompareTo(((double[])y)[ResizeDataTabIndex]);
 			}
 
 		}
 		#endregion
 
-		#region ResizeDataStep5Comparer Class
+		#region ResizeDataShrinkComparer Class
 		/// <summary>
-		/// Represents a comparer that orders by tab type, then by the width at index 4 (descending).
+		/// Represents a comparer that orders by tab type, then by the min-padding width (descending).
 		/// </summary>
-		private class ResizeDataStep5Comparer : IComparer {
+		private class ResizeDataShrinkComparer : IComparer {
 
 			/// <summary>
 			/// Indicates whether contextual tabs are ordered before regular tabs.
 			/// </summary>
-			internal bool IsContext;
+			internal bool ContextualTabsFirst;
 
 			/// <summary>
 			/// Compares two objects and returns a value indicating whether one is less than, equal to, or greater than the other.
@@ -59,19 +59,19 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			/// 0 <c>x</c> equals <c>y</c>. 1 <c>x</c> is greater than <c>y</c>.
 			/// </returns>
 			public int Compare(object x, object y) {
-				var xa = (double[])x;
-				var yx = (double[])y;
+				var xData = (double[])x;
+				var yData = (double[])y;
 
-				if (xa[ntoiResizeDataIsContextualTab] != yx[ntoiResizeDataIsContextualTab]) {
-					if (xa[ntoiResizeDataIsContextualTab] < yx[ntoiResizeDataIsContextualTab]) {
-						return (IsContext ? 1 : -1);
+				if (xData[ResizeDataIsContextualTab] != yData[ResizeDataIsContextualTab]) {
+					if (xData[ResizeDataIsContextualTab] < yData[ResizeDataIsContextualTab]) {
+						return (ContextualTabsFirst ? 1 : -1);
 					}
 					else {
-						return (IsContext ? -1 : 1);
+						return (ContextualTabsFirst ? -1 : 1);
 					}
 				}
 
-				return -1 * xa[ntoiResizeDataMaxWidth].CompareTo(yx[ntoiResizeDataMaxWidth]);
+				return -1 * xData[ResizeDataMinPaddingWidth].CompareTo(yData[ResizeDataMinPaddingWidth]);
 			}
 
 		}
@@ -80,22 +80,22 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		#region Static Work Fields
 		#region ComputeResize Work Fields
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataIndex = 0;
+		private const int ResizeDataTabIndex = 0;
 
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataIsContextualTab = 1;
+		private const int ResizeDataIsContextualTab = 1;
 
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataMinWidth = 2;
+		private const int ResizeDataMaxWidth = 2;
 
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataMinMaxWidth = 3;
+		private const int ResizeDataSecondLevelWidth = 3;
 
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataMaxWidth = 4;
+		private const int ResizeDataMinPaddingWidth = 4;
 
 		/// <summary>Indicates zero-based indexes for inner arrays of the resize data array.</summary>
-		private const int ntoiResizeDataMaxMinWidth = 5;
+		private const int ResizeDataMinWidth = 5;
 		#endregion
 		#endregion
 		
@@ -118,19 +118,19 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		/// <param name="sender">The object that sent the event.</param>
 		/// <param name="e">A <see cref="RoutedEventArgs"/> that contains the event data.</param>
 		private static void OnRequestBringIntoViewEvent(object sender, RoutedEventArgs e) {
-			var element = (TabStrip)sender;
+			var tabStrip = (TabStrip)sender;
 			var target = e.OriginalSource as Tab;
 			if (target == null) {
 				return;
 			}
 
-			if (!(element.ActualWidth > 0)) {
+			if (!(tabStrip.ActualWidth > 0)) {
 				return;
 			}
 
 			// Compute the target item's offset
 			double offset = 0;
-			foreach (Tab tab in element.Items) {
+			foreach (Tab tab in tabStrip.Items) {
 				if (tab == target) {
 					break;
 				}
@@ -143,24 +143,24 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			}
 
 			// Compute the current visible portion
-			var firstPosition = Math.Abs(element.ScrollOffset);
-			var lastPosition = Math.Abs(element.ScrollOffset) + element.ActualWidth;
+			var firstPosition = Math.Abs(tabStrip.ScrollOffset);
+			var lastPosition = Math.Abs(tabStrip.ScrollOffset) + tabStrip.ActualWidth;
 
 			// Compute the target position
 			var targetLastPosition = offset + target.Width;
-			var targetOffset = element.TargetScrollOffset;
+			var targetOffset = tabStrip.TargetScrollOffset;
 
 			// Bring into proper view
 			if (firstPosition > offset) {
 				targetOffset = -offset;
 			}
 			else if (lastPosition < targetLastPosition) {
-				targetOffset = -(targetLastPosition - element.ActualWidth);
+				targetOffset = -(targetLastPosition - tabStrip.ActualWidth);
 			}
 
 			// If there was any change...
-			if (element.TargetScrollOffset != targetOffset) {
-				element.ScrollToOffset(targetOffset);
+			if (tabStrip.TargetScrollOffset != targetOffset) {
+				tabStrip.ScrollToOffset(targetOffset);
 			}
 		}
 		#endregion 
@@ -241,126 +241,126 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			var resizeData = new double[tabCount + 1][];
 			int firstContextualIndex = tabCount;
 			resizeData[tabCount] = new double[7];
-			resizeData[tabCount][ntoiResizeDataIndex] = double.MaxValue;
-			int j0;
+			resizeData[tabCount][ResizeDataTabIndex] = double.MaxValue;
+			int i;
 
-			for (j0 = 0; j0 < tabCount; j0++) {
-				var tabItem = (Tab)Items[j0];
+			for (i = 0; i < tabCount; i++) {
+				var tabItem = (Tab)Items[i];
 				tabItem.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
 				tabItem.UpdateLayout();
 
 				// Track the first contextual tab
 				if (tabItem.IsContextualTab) {
-					firstContextualIndex = Math.Min(firstContextualIndex, j0);
+					firstContextualIndex = Math.Min(firstContextualIndex, i);
 				}
 
 				// Create a subarray for tab size information
 				double[] tabArray;
-				resizeData[j0] = tabArray = new double[7];
-				tabArray[ntoiResizeDataIndex] = j0;
-				tabArray[ntoiResizeDataIsContextualTab] = tabItem.IsContextualTab ? 1 : 0;
-				tabArray[ntoiResizeDataMinWidth] = tabItem.ResizeMaxWidth;
-				tabArray[ntoiResizeDataMinMaxWidth] = tabItem.IsContextualTab ? tabItem.ResizeMaxWidth : tabItem.ResizeMaxWidthMinPadding;
-				tabArray[ntoiResizeDataMaxWidth] = tabItem.ResizeMaxWidthMinPadding;
-				tabArray[ntoiResizeDataMaxMinWidth] = tabItem.ResizeMinWidth;
+				resizeData[i] = tabArray = new double[7];
+				tabArray[ResizeDataTabIndex] = i;
+				tabArray[ResizeDataIsContextualTab] = tabItem.IsContextualTab ? 1 : 0;
+				tabArray[ResizeDataMaxWidth] = tabItem.ResizeMaxWidth;
+				tabArray[ResizeDataSecondLevelWidth] = tabItem.IsContextualTab ? tabItem.ResizeMaxWidth : tabItem.ResizeMaxWidthMinPadding;
+				tabArray[ResizeDataMinPaddingWidth] = tabItem.ResizeMaxWidthMinPadding;
+				tabArray[ResizeDataMinWidth] = tabItem.ResizeMinWidth;
 
 				// Aggregate sums per width type
-				resizeData[tabCount][ntoiResizeDataMinWidth] += resizeData[j0][ntoiResizeDataMinWidth];
-				resizeData[tabCount][ntoiResizeDataMinMaxWidth] += resizeData[j0][ntoiResizeDataMinMaxWidth];
-				resizeData[tabCount][ntoiResizeDataMaxWidth] += resizeData[j0][ntoiResizeDataMaxWidth];
-				resizeData[tabCount][ntoiResizeDataMaxMinWidth] += resizeData[j0][ntoiResizeDataMaxMinWidth];
+				resizeData[tabCount][ResizeDataMaxWidth] += resizeData[i][ResizeDataMaxWidth];
+				resizeData[tabCount][ResizeDataSecondLevelWidth] += resizeData[i][ResizeDataSecondLevelWidth];
+				resizeData[tabCount][ResizeDataMinPaddingWidth] += resizeData[i][ResizeDataMinPaddingWidth];
+				resizeData[tabCount][ResizeDataMinWidth] += resizeData[i][ResizeDataMinWidth];
 			}
 
 			// Update minimum content width
-			MinContentWidth = resizeData[tabCount][ntoiResizeDataMaxMinWidth];
+			MinContentWidth = resizeData[tabCount][ResizeDataMinWidth];
 
-			if (resizeData[tabCount][ntoiResizeDataMinWidth] <= availableSpace) {
+			if (resizeData[tabCount][ResizeDataMaxWidth] <= availableSpace) {
 				// All tabs fit at their widest size
-				for (j0 = 0; j0 < tabCount; j0++) {
-					var tabItem = (Tab)Items[j0];
-					if (tabItem.LabelMargin != 12) {
-						tabItem.LabelMargin = 12;
+				for (i = 0; i < tabCount; i++) {
+					var tabItem = (Tab)Items[i];
+					if (tabItem.LabelMargin != Tab.TabLabelPadding) {
+						tabItem.LabelMargin = Tab.TabLabelPadding;
 					}
 					if (tabItem.SeparatorOpacity != 0) {
 						tabItem.SeparatorOpacity = 0;
 					}
-					if (tabItem.Width != resizeData[j0][ntoiResizeDataMinWidth]) {
-						tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMinWidth]);
+					if (tabItem.Width != resizeData[i][ResizeDataMaxWidth]) {
+						tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMaxWidth]);
 					}
 				}
 			}
-			else if (resizeData[tabCount][ntoiResizeDataMinMaxWidth] <= availableSpace) {
+			else if (resizeData[tabCount][ResizeDataSecondLevelWidth] <= availableSpace) {
 				// Distribute the extra space among the regular tabs
-				var extraWidth = (availableSpace - resizeData[tabCount][ntoiResizeDataMinMaxWidth]) / firstContextualIndex;
-				for (j0 = 0; j0 < tabCount; j0++) {
-					var tabItem = (Tab)Items[j0];
-					if (j0 < firstContextualIndex) {
-						if (tabItem.LabelMargin != 4 + extraWidth / 2) {
-							tabItem.LabelMargin = 4 + extraWidth / 2;
+				var extraWidth = (availableSpace - resizeData[tabCount][ResizeDataSecondLevelWidth]) / firstContextualIndex;
+				for (i = 0; i < tabCount; i++) {
+					var tabItem = (Tab)Items[i];
+					if (i < firstContextualIndex) {
+						if (tabItem.LabelMargin != Tab.TabMinimumLabelPadding + extraWidth / 2) {
+							tabItem.LabelMargin = Tab.TabMinimumLabelPadding + extraWidth / 2;
 						}
-						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - 4) / 8) {
-							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - 4) / 8;
+						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8) {
+							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8;
 						}
-						if (tabItem.Width != resizeData[j0][ntoiResizeDataMinMaxWidth] + extraWidth) {
-							tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMinMaxWidth] + extraWidth);
+						if (tabItem.Width != resizeData[i][ResizeDataSecondLevelWidth] + extraWidth) {
+							tabItem.Width = Math.Max(0, resizeData[i][ResizeDataSecondLevelWidth] + extraWidth);
 						}
 					}
 					else {
-						if (tabItem.LabelMargin != 12) {
-							tabItem.LabelMargin = 12;
+						if (tabItem.LabelMargin != Tab.TabLabelPadding) {
+							tabItem.LabelMargin = Tab.TabLabelPadding;
 						}
-						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - 4) / 8) {
-							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - 4) / 8;
+						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8) {
+							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8;
 						}
-						if (tabItem.Width != resizeData[j0][ntoiResizeDataMinWidth]) {
-							tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMinWidth]);
+						if (tabItem.Width != resizeData[i][ResizeDataMaxWidth]) {
+							tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMaxWidth]);
 						}
 					}
 				}
 			}
-			else if ((resizeData[tabCount][ntoiResizeDataMaxWidth] <= availableSpace) && (tabCount - firstContextualIndex > 0)) {
+			else if ((resizeData[tabCount][ResizeDataMinPaddingWidth] <= availableSpace) && (tabCount - firstContextualIndex > 0)) {
 				// Distribute the extra space among the contextual tabs
-				var extraWidth = (availableSpace - resizeData[tabCount][ntoiResizeDataMaxWidth]) / (tabCount - firstContextualIndex);
-				for (j0 = 0; j0 < tabCount; j0++) {
-					var tabItem = (Tab)Items[j0];
-					if (j0 < firstContextualIndex) {
-						if (tabItem.LabelMargin != 4) {
-							tabItem.LabelMargin = 4;
+				var extraWidth = (availableSpace - resizeData[tabCount][ResizeDataMinPaddingWidth]) / (tabCount - firstContextualIndex);
+				for (i = 0; i < tabCount; i++) {
+					var tabItem = (Tab)Items[i];
+					if (i < firstContextualIndex) {
+						if (tabItem.LabelMargin != Tab.TabMinimumLabelPadding) {
+							tabItem.LabelMargin = Tab.TabMinimumLabelPadding;
 						}
-						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - 4) / 8) {
-							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - 4) / 8;
+						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8) {
+							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8;
 						}
-						if (tabItem.Width != resizeData[j0][ntoiResizeDataMaxWidth]) {
-							tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMaxWidth]);
+						if (tabItem.Width != resizeData[i][ResizeDataMinPaddingWidth]) {
+							tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMinPaddingWidth]);
 						}
 					}
 					else {
-						if (tabItem.LabelMargin != 4 + extraWidth / 2) {
-							tabItem.LabelMargin = 4 + extraWidth / 2;
+						if (tabItem.LabelMargin != Tab.TabMinimumLabelPadding + extraWidth / 2) {
+							tabItem.LabelMargin = Tab.TabMinimumLabelPadding + extraWidth / 2;
 						}
-						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - 4) / 8) {
-							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - 4) / 8;
+						if (tabItem.SeparatorOpacity != 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8) {
+							tabItem.SeparatorOpacity = 1 - (tabItem.LabelMargin - Tab.TabMinimumLabelPadding) / 8;
 						}
-						if (tabItem.Width != resizeData[j0][ntoiResizeDataMaxWidth] + extraWidth) {
-							tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMaxWidth] + extraWidth);
+						if (tabItem.Width != resizeData[i][ResizeDataMinPaddingWidth] + extraWidth) {
+							tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMinPaddingWidth] + extraWidth);
 						}
 					}
 				}
 			}
-			else if ((tabCount >= 2) && (resizeData[tabCount][ntoiResizeDataMaxMinWidth] <= availableSpace)) {
+			else if ((tabCount >= 2) && (resizeData[tabCount][ResizeDataMinWidth] <= availableSpace)) {
 				// Shrink the widest tab, step by step, until all tabs fit
-				var deltaSum = resizeData[tabCount][ntoiResizeDataMaxWidth] - availableSpace;
-				var step5Comparer = new ResizeDataStep5Comparer();
+				var deltaSum = resizeData[tabCount][ResizeDataMinPaddingWidth] - availableSpace;
+				var shrinkComparer = new ResizeDataShrinkComparer();
 				while (deltaSum > 0) {
-					Array.Sort(resizeData, step5Comparer);
+					Array.Sort(resizeData, shrinkComparer);
 
 					// Once the widest regular tab is at its minimum, move on to the contextual tabs
-					if ((resizeData[1][ntoiResizeDataMaxWidth] == resizeData[1][ntoiResizeDataMaxMinWidth]) && (!step5Comparer.IsContext)) {
-						step5Comparer.IsContext = true;
-						Array.Sort(resizeData, step5Comparer);
+					if ((resizeData[1][ResizeDataMinPaddingWidth] == resizeData[1][ResizeDataMinWidth]) && (!shrinkComparer.ContextualTabsFirst)) {
+						shrinkComparer.ContextualTabsFirst = true;
+						Array.Sort(resizeData, shrinkComparer);
 					}
 
-					var delta = resizeData[1][ntoiResizeDataMaxWidth] - resizeData[2][ntoiResizeDataMaxWidth];
+					var delta = resizeData[1][ResizeDataMinPaddingWidth] - resizeData[2][ResizeDataMinPaddingWidth];
 					if (delta > 0) {
 						delta = Math.Min(delta, deltaSum);
 					}
@@ -368,37 +368,37 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 						delta = 1;
 					}
 
-					resizeData[1][ntoiResizeDataMaxWidth] -= delta;
+					resizeData[1][ResizeDataMinPaddingWidth] -= delta;
 					deltaSum -= delta;
 				}
 
 				// Restore original index order
 				Array.Sort(resizeData, new ResizeDataIndexComparer());
-				for (j0 = 0; j0 < tabCount; j0++) {
-					var tabItem = (Tab)Items[j0];
-					if (tabItem.LabelMargin != 4) {
-						tabItem.LabelMargin = 4;
+				for (i = 0; i < tabCount; i++) {
+					var tabItem = (Tab)Items[i];
+					if (tabItem.LabelMargin != Tab.TabMinimumLabelPadding) {
+						tabItem.LabelMargin = Tab.TabMinimumLabelPadding;
 					}
 					if (tabItem.SeparatorOpacity != 1) {
 						tabItem.SeparatorOpacity = 1;
 					}
-					if (tabItem.Width != resizeData[j0][ntoiResizeDataMaxWidth]) {
-						tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMaxWidth]);
+					if (tabItem.Width != resizeData[i][ResizeDataMinPaddingWidth]) {
+						tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMinPaddingWidth]);
 					}
 				}
 			}
 			else {
 				// All tabs get their minimum width
-				for (j0 = 0; j0 < tabCount; j0++) {
-					var tabItem = (Tab)Items[j0];
-					if (tabItem.LabelMargin != 4) {
-						tabItem.LabelMargin = 4;
+				for (i = 0; i < tabCount; i++) {
+					var tabItem = (Tab)Items[i];
+					if (tabItem.LabelMargin != Tab.TabMinimumLabelPadding) {
+						tabItem.LabelMargin = Tab.TabMinimumLabelPadding;
 					}
 					if (tabItem.SeparatorOpacity != 1) {
 						tabItem.SeparatorOpacity = 1;
 					}
-					if (tabItem.Width != resizeData[j0][ntoiResizeDataMaxMinWidth]) {
-						tabItem.Width = Math.Max(0, resizeData[j0][ntoiResizeDataMaxMinWidth]);
+					if (tabItem.Width != resizeData[i][ResizeDataMinWidth]) {
+						tabItem.Width = Math.Max(0, resizeData[i][ResizeDataMinWidth]);
 					}
 				}
 			}

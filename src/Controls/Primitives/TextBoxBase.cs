@@ -502,7 +502,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			
 			// The command runs only after the Click event has been raised, so Click handlers see
 			// the event before the command executes.
-			RibbonCommand.ExecuteCommandSource(this as ICommandSource);
+			RibbonCommand.ExecuteCommandSource(this);
 		}
 
 		/// <summary>
