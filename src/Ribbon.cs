@@ -996,7 +996,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if ((fActiveTabsSource != null) && (fActiveTabsSource.Count > 0)) {
 				if (DesignerProperties.GetIsInDesignMode(this)) this.SelectedTab = fActiveTabsSource[0];
 				else if (this.SelectedTab != selectedTab) this.SelectedTab = selectedTab;
-				else if ((this.fTabStrip != null) && (this.fTabStrip.SelectedItem != (object)selectedTab) && fActiveTabsSource.Contains(selectedTab))
+				else if ((this.fTabStrip != null) && (this.fTabStrip.SelectedItem != selectedTab) && fActiveTabsSource.Contains(selectedTab))
 					this.fTabStrip.SelectedItem = selectedTab;
 			}
 
@@ -1320,7 +1320,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="e">A <see cref="System.Windows.Input.KeyEventArgs"/> that contains the event data.</param>
 		private void NotifyContainerPreviewKeyUp(KeyEventArgs e) {
-			PopupControlService.ProcessKeyDown(this, e);
+			PopupControlService.ProcessKeyUp(this, e);
 		}
 
 		/// <summary>
@@ -1343,7 +1343,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// Notifies the underlying container that a mouse button was released on a popup.
 		/// </summary>
 		private static void NotifyContainerPreviewMouseUp() {
-			PopupControlService.ProcessMouseMove();
+			PopupControlService.ProcessMouseUp();
 		}
 		
 		/// <summary>
@@ -1826,7 +1826,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				this.fTabStrip.UpdateLayout();
 				if (this.fTabStrip.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated) {
 					Tab firstTab = (Tab)firstGroup.Items[0];
-					if (VisualTreeHelperExtended.GetAncestor(firstTab, typeof(Ribbon)) == (object)this) {
+					if (VisualTreeHelperExtended.GetAncestor(firstTab, typeof(Ribbon)) == this) {
 						Point p = firstTab.TransformToAncestor(this).Transform(new Point(0, 0));
 						minX = Math.Min(p.X, maxX);
 						double currX = minX;

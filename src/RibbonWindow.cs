@@ -407,7 +407,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (TitleBarText == null)
 				return;
 
-			if ((theRibbon != null) && ((object)VisualTreeHelperExtended.GetAncestor(theRibbon, typeof(RibbonWindow)) != this)) {
+			if ((theRibbon != null) && (VisualTreeHelperExtended.GetAncestor(theRibbon, typeof(RibbonWindow)) != this)) {
 				Dispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback(DetachRibbonIfNotAncestor), null);
 				return;
 			}
@@ -517,7 +517,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// Removes the ribbon reference when the ribbon is no longer hosted in this window.
 		/// </summary>
 		private object DetachRibbonIfNotAncestor(object arg) {
-			if ((theRibbon != null) && ((object)VisualTreeHelperExtended.GetAncestor(theRibbon, typeof(RibbonWindow)) != this))
+			if ((theRibbon != null) && (VisualTreeHelperExtended.GetAncestor(theRibbon, typeof(RibbonWindow)) != this))
 				Ribbon = null;
 			return null;
 		}

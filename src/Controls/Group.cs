@@ -96,7 +96,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			"DialogLauncherKeyTipAccessText",
 			typeof(string),
 			typeof(Group),
-			new FrameworkPropertyMetadata((PropertyChangedCallback)null)
+			new FrameworkPropertyMetadata(null)
 			);
 
 		/// <summary>
@@ -169,10 +169,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <summary>
 		/// Gets the key tip screen location.
 		/// </summary>
-		/// <param name="renderSize">The render <see cref="Size"/> of the owning <see cref="UIElement"/>.</param>
+		/// <param name="keyTipSize">The <see cref="Size"/> of the key tip.</param>
 		/// <param name="ownerElement">The owning <see cref="UIElement"/>.</param>
 		/// <param name="point">The screen <see cref="Point"/> for the key tip targeting.</param>
-		private static Point GetKeyTipScreenLocation(Size renderSize, UIElement ownerElement, Point point) {
+		private static Point GetKeyTipScreenLocation(Size keyTipSize, UIElement ownerElement, Point point) {
 			ButtonBase button = (ButtonBase)ownerElement;
 			Group group = button.TemplatedParent as Group;
 			if (group != null) {
@@ -191,7 +191,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 					bool isCollapsed = (group.VariantSize == VariantSize.Collapsed);
 					if ((!isCollapsed) && (BrowserInteropHelper.IsBrowserHosted))
 						isCollapsed = group.IsOnMinimizedRibbonPopup;
-					point.Y = KeyTipService.GetPopupTopOffsetFromTarget(ownerRect, renderSize, isCollapsed, 'D');
+					point.Y = KeyTipService.GetKeyTipTopOffsetForRow(ownerRect, keyTipSize, isCollapsed, 'D');
 				}
 			}
 			return point;

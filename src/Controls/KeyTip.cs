@@ -15,7 +15,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <summary>
 		/// Identifies the <see cref="KeyTip.AccessText"/> dependency property. 
 		/// </summary>
-		public static readonly DependencyProperty AccessTextProperty = DependencyProperty.Register(PropertyNames.AccessText, typeof(string), typeof(KeyTip), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+		public static readonly DependencyProperty AccessTextProperty = DependencyProperty.Register(PropertyNames.AccessText, typeof(string), typeof(KeyTip), new FrameworkPropertyMetadata(null));
 		
 		/// <summary>
 		/// Identifies the <see cref="KeyTip.Location"/> dependency property. 

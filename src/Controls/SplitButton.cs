@@ -45,7 +45,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// Identifies the <see cref="PopupCommand"/> dependency property.
 		/// </summary>
 		public static readonly DependencyProperty PopupCommandProperty =
-			DependencyProperty.Register("PopupCommand", typeof(ICommand), typeof(SplitButton), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+			DependencyProperty.Register("PopupCommand", typeof(ICommand), typeof(SplitButton), new FrameworkPropertyMetadata(null));
 
 		/// <summary>
 		/// Initializes static members of the <see cref="SplitButton"/> class.
@@ -54,7 +54,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline", Justification = "Complicated dependency property registrations.")]
 		static SplitButton() {
 			// Override metadata
-			StaysOpenOnClickProperty.OverrideMetadata(typeof(SplitButton), new FrameworkPropertyMetadata(false, (PropertyChangedCallback)null, new CoerceValueCallback(CoerceStaysOpenOnClick)));
+			StaysOpenOnClickProperty.OverrideMetadata(typeof(SplitButton), new FrameworkPropertyMetadata(false, null, new CoerceValueCallback(CoerceStaysOpenOnClick)));
 			FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(SplitButton), new FrameworkPropertyMetadata(typeof(SplitButton)));
 			CloneService.CanCloneToQuickAccessToolBarProperty.OverrideMetadata(typeof(SplitButton), new FrameworkPropertyMetadata(true));
 		}

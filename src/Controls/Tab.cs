@@ -439,7 +439,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 				// Show the key tips of the tab once the dispatcher is idle, after the layout of its groups
 				if (ribbon != null)
 					this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ApplicationIdle, (System.Windows.Threading.DispatcherOperationCallback)delegate(object param) {
-						KeyTipService.Current.ActivateKeyTipMode(ribbon, (UIElement)this);
+						KeyTipService.Current.ActivateKeyTipMode(ribbon, this);
 						return null;
 					}, null);
 			}

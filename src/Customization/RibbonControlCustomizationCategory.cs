@@ -19,7 +19,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
     /// <summary>
     /// Identifies the <see cref="Label"/> property.
     /// </summary>
-    public static readonly DependencyProperty LabelProperty = DependencyProperty.Register(@"Label", typeof(string), typeof(RibbonControlCustomizationCategory), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+    public static readonly DependencyProperty LabelProperty = DependencyProperty.Register(@"Label", typeof(string), typeof(RibbonControlCustomizationCategory), new FrameworkPropertyMetadata(null));
 
     /// <summary>
     /// Initializes a new instance of the <see cref="RibbonControlCustomizationCategory"/> class.

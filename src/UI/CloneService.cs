@@ -42,7 +42,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
 
 		static CloneService()
 		{
-			clonedSourceReferenceKey = DependencyProperty.RegisterAttachedReadOnly("ClonedSourceReference", typeof(WeakReference), typeof(CloneService), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+			clonedSourceReferenceKey = DependencyProperty.RegisterAttachedReadOnly("ClonedSourceReference", typeof(WeakReference), typeof(CloneService), new FrameworkPropertyMetadata(null));
 			CanCloneToQuickAccessToolBarProperty = DependencyProperty.RegisterAttached("CanCloneToQuickAccessToolBar", typeof(bool), typeof(CloneService), new FrameworkPropertyMetadata(false));
 			clonedSourceReferenceProperty = clonedSourceReferenceKey.DependencyProperty;
 		}
@@ -61,12 +61,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
 				return clonedObjects[source];
 
 			// If the object is cloneable, clone it and quit
-			ICloneable sourceClone = source as ICloneable;
-			if (sourceClone != null)
+			ICloneable cloneableSource = source as ICloneable;
+			if (cloneableSource != null)
 			{
-				object objClone = sourceClone.Clone();
-				clonedObjects[source] = objClone;
-				return objClone;
+				object clone = cloneableSource.Clone();
+				clonedObjects[source] = clone;
+				return clone;
 			}
 
 			// Otherwise, create a clone manually
@@ -226,7 +226,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
 
 			// Only clone logical children of the parent
 			DependencyObject childAsDependencyObject = child as DependencyObject;
-			if ((childAsDependencyObject == null) || ((object)LogicalTreeHelper.GetParent(childAsDependencyObject) != parent))
+			if ((childAsDependencyObject == null) || (LogicalTreeHelper.GetParent(childAsDependencyObject) != parent))
 				return child;
 
 			if (!CanClone(childAsDependencyObject))
@@ -425,8 +425,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
 		/// </returns>
 		public static bool HasClones(DependencyObject obj)
 		{
-			ICollection<DependencyObject> clones = CloneService.GetClones(obj);
-			return clones.Count > 0;
+			return CloneService.GetClones(obj).Count > 0;
 		}
 
 		/// <summary>

@@ -30,7 +30,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Identifies the CustomKeyTipPlacementCallback attached dependency property.
 		/// </summary>
-		public static readonly DependencyProperty CustomKeyTipPlacementCallbackProperty = DependencyProperty.RegisterAttached("CustomKeyTipPlacementCallback", typeof(CustomKeyTipPlacementCallback), typeof(KeyTipService), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+		public static readonly DependencyProperty CustomKeyTipPlacementCallbackProperty = DependencyProperty.RegisterAttached("CustomKeyTipPlacementCallback", typeof(CustomKeyTipPlacementCallback), typeof(KeyTipService), new FrameworkPropertyMetadata(null));
 
 		/// <summary>
 		/// Identifies the IsKeyTipModeActive attached dependency property.
@@ -42,7 +42,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// </summary>
 		public static readonly DependencyProperty IsKeyTipScopeProperty = DependencyProperty.RegisterAttached("IsKeyTipScope", typeof(bool), typeof(KeyTipService), new FrameworkPropertyMetadata(false));
 
-		private static readonly DependencyProperty KeyTipProperty = DependencyProperty.RegisterAttached("_KeyTip", typeof(KeyTip), typeof(KeyTipService), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+		private static readonly DependencyProperty KeyTipProperty = DependencyProperty.RegisterAttached("_KeyTip", typeof(KeyTip), typeof(KeyTipService), new FrameworkPropertyMetadata(null));
 
 		/// <summary>
 		/// Identifies the KeyTipAccessText attached dependency property.
@@ -96,14 +96,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		internal static object CoerceKeyTipAccessText(DependencyObject d, object baseValue) {
 			IRibbonControl ribbonControl = d as IRibbonControl;
-			string baseValue2 = baseValue as string;
-			if ((baseValue2 == null) && (ribbonControl != null) && (ribbonControl.Command != null)) {
+			string accessText = baseValue as string;
+			if ((accessText == null) && (ribbonControl != null) && (ribbonControl.Command != null)) {
 				IRibbonCommandUIProvider provider = RibbonCommandUIManager.GetCommandUIProviderInternal(ribbonControl.Command);
 				if (provider != null)
-					baseValue2 = provider.KeyTipAccessText;
+					accessText = provider.KeyTipAccessText;
 			}
-			if (!String.IsNullOrEmpty(baseValue2))
-				return baseValue2.ToUpper(CultureInfo.InvariantCulture).Trim();
+			if (!String.IsNullOrEmpty(accessText))
+				return accessText.ToUpper(CultureInfo.InvariantCulture).Trim();
 			return null;
 		}
 
@@ -114,10 +114,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (index < 9) return (index + 1).ToString(CultureInfo.InvariantCulture);
 			else {
 				index -= 9;
-				int num1 = index / 35;
-				int num2 = index % 35;
-				if (num2 < 9) return num1.ToString(CultureInfo.InvariantCulture) + (9 - num2);
-				return num1.ToString(CultureInfo.InvariantCulture) + (char)('A' + (num2 - 9));
+				int prefixDigit = index / 35;
+				int suffixIndex = index % 35;
+				if (suffixIndex < 9) return prefixDigit.ToString(CultureInfo.InvariantCulture) + (9 - suffixIndex);
+				return prefixDigit.ToString(CultureInfo.InvariantCulture) + (char)('A' + (suffixIndex - 9));
 			}
 		}
 
@@ -317,14 +317,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Returns the key tip placement offset.
 		/// </summary>
-		internal static Point GetKeyTipPlacementOffset(Size elementSize, UIElement element) {
+		internal static Point GetKeyTipPlacementOffset(Size keyTipSize, UIElement element) {
 			element.UpdateLayout();
 
-			Point returnValue = GetKeyTipPlacementOffsetCore(elementSize, element);
+			Point returnValue = GetKeyTipPlacementOffsetCore(keyTipSize, element);
 
 			CustomKeyTipPlacementCallback callback = GetCustomKeyTipPlacementCallback(element);
 			if (callback != null)
-				returnValue = callback(elementSize, element, returnValue);
+				returnValue = callback(keyTipSize, element, returnValue);
 
 			return returnValue;
 		}
@@ -332,9 +332,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Returns the key tip placement offset.
 		/// </summary>
-		private static Point GetKeyTipPlacementOffsetCore(Size elementSize, UIElement element) {
-			double x = Math.Round((element.RenderSize.Width - elementSize.Width) / 2);
-			double y = Math.Round((element.RenderSize.Height - elementSize.Height) / 2);
+		private static Point GetKeyTipPlacementOffsetCore(Size keyTipSize, UIElement element) {
+			double x = Math.Round((element.RenderSize.Width - keyTipSize.Width) / 2);
+			double y = Math.Round((element.RenderSize.Height - keyTipSize.Height) / 2);
 			IVariantControl variantControl = element as IVariantControl;
 
 			if (variantControl == null)
@@ -454,7 +454,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 						isOnMinimizedRibbonPopup = group.IsOnMinimizedRibbonPopup;
 
 					if (row != '\0')
-						y = GetPopupTopOffsetFromTarget(targetRect, elementSize, isOnMinimizedRibbonPopup, row);
+						y = GetKeyTipTopOffsetForRow(targetRect, keyTipSize, isOnMinimizedRibbonPopup, row);
 					break;
 				}
 				case ControlContext.RibbonTabPanelItem:
@@ -464,16 +464,16 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 					y = Math.Round(element.RenderSize.Height * 0.66);
 					break;
 				case ControlContext.ApplicationMenuFooterButton:
-					y = Math.Round(element.RenderSize.Height - elementSize.Height + 3);
+					y = Math.Round(element.RenderSize.Height - keyTipSize.Height + 3);
 					break;
 				case ControlContext.MenuItem:
 					if (variantControl.VariantSize == VariantSize.Large) {
 						x = 20;
-						y = Math.Round(element.RenderSize.Height - elementSize.Height - 6);
+						y = Math.Round(element.RenderSize.Height - keyTipSize.Height - 6);
 					}
 					else {
 						x = 13;
-						y = Math.Round(element.RenderSize.Height - elementSize.Height);
+						y = Math.Round(element.RenderSize.Height - keyTipSize.Height);
 					}
 					break;
 			}
@@ -484,20 +484,20 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Returns the top offset of a key tip for the specified row ('A' top, 'B' middle, 'C' bottom, 'D' group).
 		/// </summary>
-		internal static double GetPopupTopOffsetFromTarget(Rect targetRect, Size elementSize, bool isOnMinimizedRibbonPopup, char row) {
+		internal static double GetKeyTipTopOffsetForRow(Rect targetRect, Size keyTipSize, bool isOnMinimizedRibbonPopup, char row) {
 			switch (row) {
 				case 'A':
 					if (isOnMinimizedRibbonPopup)
 						return targetRect.Top;
-					return targetRect.Top + 2 - Math.Round(elementSize.Height / 2);
+					return targetRect.Top + RibbonMeasurements.GroupControlKeyTipRowAOffset - Math.Round(keyTipSize.Height / 2);
 				case 'B':
-					return targetRect.Top + 36 - Math.Round(elementSize.Height / 2);
+					return targetRect.Top + RibbonMeasurements.GroupControlKeyTipRowBOffset - Math.Round(keyTipSize.Height / 2);
 				case 'C':
-					return targetRect.Top + 72 - Math.Round(elementSize.Height / 2);
+					return targetRect.Top + RibbonMeasurements.GroupControlKeyTipRowCOffset - Math.Round(keyTipSize.Height / 2);
 				case 'D':
 					if (isOnMinimizedRibbonPopup)
-						return targetRect.Bottom - Math.Round(elementSize.Height);
-					return targetRect.Top + 94 - Math.Round(elementSize.Height / 2);
+						return targetRect.Bottom - Math.Round(keyTipSize.Height);
+					return targetRect.Top + RibbonMeasurements.GroupControlKeyTipRowDOffset - Math.Round(keyTipSize.Height / 2);
 			}
 
 			return 0;
@@ -624,7 +624,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// Activates key tip mode.
 		/// </summary>
 		private void ActivateKeyTipMode(Ribbon ribbon) {
-			this.ActivateKeyTipMode(ribbon, (UIElement)ribbon);
+			this.ActivateKeyTipMode(ribbon, ribbon);
 		}
 
 		/// <summary>

@@ -149,19 +149,19 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			viewableArea.Background = new VisualBrush(toolBar);
 			contextMenu.AdditionalContent = viewableArea;
 
-			Popup result = new Popup();
-			result.AllowsTransparency = true;
-			result.Placement = PlacementMode.AbsolutePoint;
-			result.PlacementTarget = contextMenu.PlacementTarget;
-			result.PlacementRectangle = new Rect(screenLocation, new Size(0, 0));
+			Popup popup = new Popup();
+			popup.AllowsTransparency = true;
+			popup.Placement = PlacementMode.AbsolutePoint;
+			popup.PlacementTarget = contextMenu.PlacementTarget;
+			popup.PlacementRectangle = new Rect(screenLocation, new Size(0, 0));
 			ContentControl contentControl = new ContentControl();
 			contentControl.Content = toolBar;
-			result.Child = contentControl;
+			popup.Child = contentControl;
 
-			weakPopup = new WeakReference(result);
+			weakPopup = new WeakReference(popup);
 			hideOnMouseMove = true;
 			startDistanceOffset = 0d;
-			result.IsOpen = true;
+			popup.IsOpen = true;
 
 			contextMenu.IsOpen = false;
 			contextMenu.IsHitTestVisible = true;
@@ -248,7 +248,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 		}
 
-		internal void InnerMouseLeftButtonDown(MouseButtonEventArgs e) {
+		internal void InnerMouseDown(MouseButtonEventArgs e) {
 			// If we're over any active MiniToolBar or click was handled, just return
 			if (IsChildOfActivePopup(Mouse.DirectlyOver as DependencyObject, true)) return;
 			if (e.Handled) return;
@@ -298,22 +298,22 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (BrowserInteropHelper.IsBrowserHosted)
 				throw new NotSupportedException("The MiniToolBar cannot be shown in a browser-hosted application.");
 
-			Popup result = new Popup();
-			result.AllowsTransparency = true;
-			result.Placement = PlacementMode.Top;
-			result.PlacementTarget = placementTarget;
-			result.PlacementRectangle = new Rect(clientLocation.X, clientLocation.Y - MiniToolBarService.adjacentDistance, 0, 2 * MiniToolBarService.adjacentDistance);
+			Popup popup = new Popup();
+			popup.AllowsTransparency = true;
+			popup.Placement = PlacementMode.Top;
+			popup.PlacementTarget = placementTarget;
+			popup.PlacementRectangle = new Rect(clientLocation.X, clientLocation.Y - MiniToolBarService.adjacentDistance, 0, 2 * MiniToolBarService.adjacentDistance);
 			ContentControl contentControl = new ContentControl();
 			contentControl.Content = toolBar;
-			result.Child = contentControl;
+			popup.Child = contentControl;
 
-			weakPopup = new WeakReference(result);
+			weakPopup = new WeakReference(popup);
 			hideOnMouseMove = false;
 			startDistanceOffset = 0d;
 
 			// Show the mini-toolbar itself
 			if (!BrowserInteropHelper.IsBrowserHosted) toolBar.Opacity = toolBar.InitialOpacity;
-			result.IsOpen = true;
+			popup.IsOpen = true;
 		}
 		#endregion
 	}

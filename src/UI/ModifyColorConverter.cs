@@ -26,16 +26,16 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
         /// <returns>A converted value.  If the method returns null, the valid null value is used.</returns>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            byte intensity = 0;
+            byte alpha = 0;
             
             Color color = (Color)value;
             
             if (
                 (parameter != null) &&
-                (byte.TryParse(parameter.ToString(), out intensity))
+                (byte.TryParse(parameter.ToString(), out alpha))
             )
                 // Adjust the color
-                color = Color.FromArgb(intensity, color.R, color.G, color.B);
+                color = Color.FromArgb(alpha, color.R, color.G, color.B);
 
             return color;
         }

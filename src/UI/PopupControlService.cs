@@ -109,8 +109,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private void OnInputManagerPostProcessInput(object sender, ProcessInputEventArgs e) {
 			if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseDownEvent) {
-				MiniToolBarService.Current.InnerMouseLeftButtonDown((MouseButtonEventArgs)e.StagingItem.Input);
-				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
+				MiniToolBarService.Current.InnerMouseDown((MouseButtonEventArgs)e.StagingItem.Input);
+				ScreenTipService.Current.OnPreviewMouseDown();
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseMoveEvent) {
@@ -119,7 +119,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.PreviewMouseUpEvent) {
-				ScreenTipService.Current.DoPreviewMouseUpOver();
+				ScreenTipService.Current.OnPreviewMouseUp();
 			}
 
 			else if (e.StagingItem.Input.RoutedEvent == Mouse.MouseWheelEvent) {
@@ -138,14 +138,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				ScreenTipService.Current.OnKeyDown(input);
 		}
 
-		internal static void ProcessKeyDown(Ribbon ribbon, KeyEventArgs input) {
+		internal static void ProcessKeyUp(Ribbon ribbon, KeyEventArgs input) {
 			KeyTipService.Current.ToggleKeyTipMode(ribbon, input);
 		}
 
 		internal static void ProcessMouseDown(MouseButtonEventArgs e) {
 			KeyTipService.Current.DeactivateKeyTipModeAndClearFocus();
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.ClearIgnorePreviewMouseDownOver();
+				ScreenTipService.Current.OnPreviewMouseDown();
 
 			// We're going to ignore the first press over a ribbon if we didn't already have keyboard focus
 			PopupControlService instance = PopupControlService.Current;
@@ -163,9 +163,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (BrowserInteropHelper.IsBrowserHosted)
 				ScreenTipService.Current.OnMouseMove(input);
 		}
-		internal static void ProcessMouseMove() {
+		internal static void ProcessMouseUp() {
 			if (BrowserInteropHelper.IsBrowserHosted)
-				ScreenTipService.Current.DoPreviewMouseUpOver();
+				ScreenTipService.Current.OnPreviewMouseUp();
 		}
 
 		internal static void ProcessMouseWheel() {
@@ -175,7 +175,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Closes all open popups.
 		/// </summary>
-		private void CloseAllPopupsUntilOneIsLeft(PopupCloseReason closeReason) {
+		private void CloseOpenPopups(PopupCloseReason closeReason) {
 			while (this.openPopupList.Count > 0) {
 				if (this.CloseTopmostPopup(closeReason) == true)
 					continue;
@@ -234,11 +234,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			}
 
 			// Unhook events
-			UIElement isKeyboardFocusWithinElement = targetPopupAnchor as UIElement;
-			if (isKeyboardFocusWithinElement != null)
-				isKeyboardFocusWithinElement.RemoveHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
-			if ((isKeyboardFocusWithinElement != null) && (this.openPopupList.Count == 0))
-				isKeyboardFocusWithinElement.IsKeyboardFocusWithinChanged -= new DependencyPropertyChangedEventHandler(this.OnIsKeyboardFocusWithinChanged);
+			UIElement element = targetPopupAnchor as UIElement;
+			if (element != null)
+				element.RemoveHandler(RibbonControlService.PreviewClickEvent, new RoutedEventHandler(this.OnUIElementPreviewClick));
+			if ((element != null) && (this.openPopupList.Count == 0))
+				element.IsKeyboardFocusWithinChanged -= new DependencyPropertyChangedEventHandler(this.OnIsKeyboardFocusWithinChanged);
 
 			return true;
 		}
@@ -246,13 +246,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		internal bool CloseTopmostPopup(PopupCloseReason closeReason) {
 			if (this.openPopupList.Count == 0)
 				return false;
-			IPopupAnchor popupButton = this.openPopupList[0];
+			IPopupAnchor topmostAnchor = this.openPopupList[0];
 			this.openPopupList.RemoveAt(0);
-			ClosePopupAnchor(popupButton, closeReason);
+			ClosePopupAnchor(topmostAnchor, closeReason);
 			return true;
 		}
 
-		private static DependencyObject GetLocicalOrVisualParent(DependencyObject obj) {
+		private static DependencyObject GetLogicalOrVisualParent(DependencyObject obj) {
 			// Application menu items are hosted in a popup
 			if (obj.GetType().Name == PopupButtonBase.ApplicationMenuItemTypeName) {
 				System.Windows.Controls.Primitives.Popup popup = ((FrameworkElement)obj).Parent as System.Windows.Controls.Primitives.Popup;
@@ -280,7 +280,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		internal static IPopupAnchor GetRibbonPopupAnchor(DependencyObject obj) {
 			while (obj != null) {
 				// Convert logical structure to visual for other controls
-				obj = GetLocicalOrVisualParent(obj);
+				obj = GetLogicalOrVisualParent(obj);
 
 				IPopupAnchor popupAnchor = obj as IPopupAnchor;
 				if (popupAnchor == null)
@@ -321,7 +321,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private static bool IsAncestor(DependencyObject ancestor, DependencyObject descendant) {
 			while (descendant != null) {
-				descendant = GetLocicalOrVisualParent(descendant);
+				descendant = GetLogicalOrVisualParent(descendant);
 				if (ancestor == descendant)
 					return true;
 			}
@@ -352,7 +352,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			PopupGallery popupGallery = element as PopupGallery;
 			if (popupGallery != null) {
 				if (popupGallery.Command != null)
-					isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)popupGallery);
+					isEnabled = RibbonCommand.CanExecuteCommandSource(popupGallery);
 				else
 					isEnabled = popupGallery.IsEnabled;
 				hasControl = true;
@@ -374,9 +374,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 						if (ribbonControl.Command == null)
 							isEnabled = item.IsEnabled;
 						else if (VisualTreeHelper.GetParent(item) != null)
-							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
+							isEnabled = RibbonCommand.CanExecuteCommandSource(ribbonControl);
 						else
-							isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl, element);
+							isEnabled = RibbonCommand.CanExecuteCommandSource(ribbonControl, element);
 						hasControl = true;
 						if (isEnabled)
 							return true;
@@ -392,7 +392,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				IRibbonControl ribbonControl = childElement as IRibbonControl;
 				if ((ribbonControl != null) && (!(ribbonControl is QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Separator))) {
 					if (ribbonControl.Command != null)
-						isEnabled = RibbonCommand.CanExecuteCommandSource((ICommandSource)ribbonControl);
+						isEnabled = RibbonCommand.CanExecuteCommandSource(ribbonControl);
 					else
 						isEnabled = childElement.IsEnabled;
 					hasControl = true;
@@ -426,7 +426,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// </summary>
 		/// <param name="closeReason">A <see cref="PopupCloseReason"/> that indicates why the popups are closed.</param>
 		public static void CloseAllPopups(PopupCloseReason closeReason) {
-			PopupControlService.Current.CloseAllPopupsUntilOneIsLeft(closeReason);
+			PopupControlService.Current.CloseOpenPopups(closeReason);
 		}
 
 		/// <summary>
@@ -759,7 +759,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		#region Event Handlers
 
 		private void OnContextMenu_PreviewClick(object sender, System.Windows.RoutedEventArgs e) {
-			this.CloseAllPopupsUntilOneIsLeft(PopupCloseReason.IsPopupOpenChanged);
+			this.CloseOpenPopups(PopupCloseReason.IsPopupOpenChanged);
 		}
 
 		private void OnContextMenu_Closed(object sender, System.Windows.RoutedEventArgs e) {
@@ -780,7 +780,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				return;
 			}
 
-			this.CloseAllPopupsUntilOneIsLeft(PopupCloseReason.LostKeyboardFocusWithin);
+			this.CloseOpenPopups(PopupCloseReason.LostKeyboardFocusWithin);
 		}
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
@@ -810,10 +810,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			double popupMinWidth = 0;
 
 			if ((popupButton != null) && (popupButtonApplicationMenu != null) && (popupButtonApplicationMenu.Items.Contains(popupButton))) {
-				System.Windows.Rect popupFormat = popupButtonApplicationMenu.GetAdditionalContentBounds(popupButton);
+				System.Windows.Rect contentBounds = popupButtonApplicationMenu.GetAdditionalContentBounds(popupButton);
 				if (popupAnchor.Popup != null) {
-					popupAnchor.Popup.Width = popupFormat.Width;
-					popupAnchor.Popup.Height = popupFormat.Height;
+					popupAnchor.Popup.Width = contentBounds.Width;
+					popupAnchor.Popup.Height = contentBounds.Height;
 				}
 			}
 			else if (ribbonGallery != null) {
@@ -856,7 +856,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 			if (popupGallery != null) {
 				if (GetPopupResizeMode(sender) != ControlResizeMode.None)
-					popupMaxHeightOffset += 11;
+					popupMaxHeightOffset += RibbonMeasurements.PopupGalleryResizeGripHeight;
 
 				if (popupGallery.Items.Count > 0) {
 					popupGallery.UpdateLayout();
@@ -900,7 +900,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			DependencyObject oldContent = e.OldValue as DependencyObject;
 			DependencyObject newContent = e.NewValue as DependencyObject;
 
-			if ((oldContent != null) && ((object)System.Windows.LogicalTreeHelper.GetParent(oldContent) == (object)logicalParent))
+			if ((oldContent != null) && (System.Windows.LogicalTreeHelper.GetParent(oldContent) == logicalParent))
 				logicalParent.RemoveLogicalChild(oldContent);
 
 			if ((newContent != null) && (System.Windows.LogicalTreeHelper.GetParent(newContent) == null))
@@ -1015,7 +1015,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				return;
 
 			if ((e.SystemKey == Key.LeftAlt) || (e.SystemKey == Key.RightAlt) || (e.SystemKey == Key.F10))
-				this.CloseAllPopupsUntilOneIsLeft(PopupCloseReason.SystemMenuKeyPressed);
+				this.CloseOpenPopups(PopupCloseReason.SystemMenuKeyPressed);
 		}
 
 		/// <summary>
@@ -1035,7 +1035,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 			if (e.OriginalSource == uiElement) {
 				// Mouse releases capture
-				if ((Mouse.Captured == null) || (((object)Mouse.Captured != (object)anchor) && (!IsAncestor(uiElement, Mouse.Captured as DependencyObject))))
+				if ((Mouse.Captured == null) || ((Mouse.Captured != anchor) && (!IsAncestor(uiElement, Mouse.Captured as DependencyObject))))
 					this.ClosePopup(anchor, PopupCloseReason.LostMouseCapture);
 			}
 			else if (IsAncestor(uiElement, e.OriginalSource as DependencyObject)) {
@@ -1061,17 +1061,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				parentPopupAnchor = GetRibbonPopupAnchor(parentPopupAnchor as DependencyObject);
 
 			if (parentPopupAnchor == null)
-				this.CloseAllPopupsUntilOneIsLeft(PopupCloseReason.OtherPopupOpened);
+				this.CloseOpenPopups(PopupCloseReason.OtherPopupOpened);
 			else {
 				while ((this.openPopupList.Count > 0) && (this.TopmostPopupAnchor != parentPopupAnchor))
 					this.CloseTopmostPopup(PopupCloseReason.OtherPopupOpened);
 			}
 
-			FrameworkElement frameworkElement1 = GetUIElement(popupAnchor);
-			if (frameworkElement1 == null) return false;
+			FrameworkElement uiElement = GetUIElement(popupAnchor);
+			if (uiElement == null) return false;
 
 			// Set mouse capture on the root popup
-			if ((this.openPopupList.Count == 0) && (!(Mouse.Captured is System.Windows.Controls.ContextMenu)) && (!Mouse.Capture(frameworkElement1, CaptureMode.SubTree)))
+			if ((this.openPopupList.Count == 0) && (!(Mouse.Captured is System.Windows.Controls.ContextMenu)) && (!Mouse.Capture(uiElement, CaptureMode.SubTree)))
 				return false;
 
 			popupAnchor.IgnoreNextLeftRelease = (Mouse.LeftButton == MouseButtonState.Pressed);
@@ -1081,11 +1081,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (!popupAnchor.IsPopupOpen)
 				popupAnchor.IsPopupOpen = true;
 
-			frameworkElement1.KeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementKeyDown);
-			frameworkElement1.LostMouseCapture += new MouseEventHandler(this.OnUIElementLostMouseCapture);
-			frameworkElement1.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementPreviewKeyDown);
-			frameworkElement1.AddHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
-			frameworkElement1.AddHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
+			uiElement.KeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementKeyDown);
+			uiElement.LostMouseCapture += new MouseEventHandler(this.OnUIElementLostMouseCapture);
+			uiElement.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(this.OnUIElementPreviewKeyDown);
+			uiElement.AddHandler(Mouse.PreviewMouseDownOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
+			uiElement.AddHandler(Mouse.PreviewMouseUpOutsideCapturedElementEvent, new MouseButtonEventHandler(this.OnUIElementPreviewMouseUpDownOutsideCapturedElement));
 
 			// Cache the UI element
 			System.Windows.UIElement element = popupAnchor as System.Windows.UIElement;

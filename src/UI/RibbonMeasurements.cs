@@ -25,7 +25,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
         public const double ApplicationButtonWidth = 44;
 
         /// <summary>
-        /// Represents the height for BasedButton large icons (38).
+        /// Represents the height for ButtonBase large icons (38).
         /// </summary>
         public const double ButtonBaseLargeIconHeight = 38;
 
@@ -260,7 +260,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
             get
             {
                 if (CompatibilityManager.DisablePixelAlignmentEffects())
-                    return (SystemFonts.MenuFontSize * 0.75 - 1) / 0.75;
+                    return (SystemFonts.MenuFontSize * UIFontSizeDivisor - 1) / UIFontSizeDivisor;
                 else
                     return SystemFonts.MenuFontSize;
             }
@@ -285,7 +285,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI
             if (isGlassActive)
                 return ((7.75 * RibbonMeasurements.CaptionFontSize) + 3) * (resizeMode == ResizeMode.NoResize ? 0.5 : 1);
             else
-                return 25 * (resizeMode == ResizeMode.NoResize ? 1 : 3);
+                return RibbonTitleBarButtonWidth * (resizeMode == ResizeMode.NoResize ? 1 : 3);
         }
 
         #endregion

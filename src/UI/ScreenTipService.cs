@@ -72,9 +72,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private ScreenTip currentScreenTip = null;
 
-		private WeakReference keyTipDependencyObject;
-		private WeakReference keyTipInputElement;
-		private WeakReference mouseOverInputElement;
+		private WeakReference lastCheckedReference;
+		private WeakReference lastMouseDirectlyOverReference;
+		private WeakReference lastMouseOverWithScreenTipReference;
 		private bool isScreenTipTimerClosingScreenTip = false;
 		private DispatcherTimer screenTipTimer = null;
 		#endregion
@@ -459,8 +459,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
                     // Get element's position in terms of root
                     Rect elementRect = new Rect(new Point(0, 0), uiElement.RenderSize);
-                    GeneralTransform generalTransform = uiElement.TransformToAncestor(root);
-                    elementRect = generalTransform.TransformBounds(elementRect);
+                    elementRect = uiElement.TransformToAncestor(root).TransformBounds(elementRect);
 
                     screenTip.Placement = PlacementMode.Bottom;
                     screenTip.PlacementRectangle = new Rect(new Point(elementRect.Left, 0), root.RenderSize);
@@ -511,11 +510,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		}
 
 		private static Visual TryToGetParentVisual(ContentElement contentElement) {
-			Visual aVisual = null;
+			Visual visual = null;
 			DependencyObject parent = contentElement;
 			while (parent != null) {
-				aVisual = parent as Visual;
-				if (aVisual != null)
+				visual = parent as Visual;
+				if (visual != null)
 					break;
 
 				contentElement = parent as ContentElement;
@@ -530,7 +529,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				}
 			}
 
-			return aVisual;
+			return visual;
 		}
 
 		internal static string GetKeyboardShortcutForCommand(DependencyObject sender) {
@@ -623,7 +622,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			this.CloseScreenTip(true);
 		}
 
-		private void OnToolTipControllerMouseMove(IInputElement mouseDirectlyOverElement) {
+		private void ProcessMouseDirectlyOver(IInputElement mouseDirectlyOverElement) {
 			// Ignore the request if this element was already examined
 			if (mouseDirectlyOverElement == this.LastMouseDirectlyOver)
 				return;
@@ -706,10 +705,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				HitTestResult hitResult = VisualTreeHelper.HitTest(visual, position);
 				if (hitResult != null) {
 					visual = hitResult.VisualHit as Visual;
-					if ((visual != null) && ((object)visual != directlyOver)) {
-						IInputElement toolTipControllerMouseDirectlyOverElement = visual as IInputElement;
-						if (toolTipControllerMouseDirectlyOverElement != null)
-							directlyOver = toolTipControllerMouseDirectlyOverElement;
+					if ((visual != null) && (visual != directlyOver)) {
+						IInputElement hitElement = visual as IInputElement;
+						if (hitElement != null)
+							directlyOver = hitElement;
 						position = e.GetPosition(directlyOver);
 					}
 				}
@@ -722,13 +721,13 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 					return;
 			}
 
-			this.OnToolTipControllerMouseMove(directlyOver);
+			this.ProcessMouseDirectlyOver(directlyOver);
 		}
 
 		/// <summary>
 		/// Closes the ScreenTip when a mouse button is pressed, unless the mouse is over the ScreenTip itself.
 		/// </summary>
-		internal void ClearIgnorePreviewMouseDownOver() {
+		internal void OnPreviewMouseDown() {
 			if (!this.IsMouseOverScreenTip(Mouse.PrimaryDevice.DirectlyOver as DependencyObject))
 				this.CloseScreenTip(true);
 		}
@@ -736,7 +735,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 		/// <summary>
 		/// Closes the ScreenTip when a mouse button is released over the ScreenTip itself, which a press there left open.
 		/// </summary>
-		internal void DoPreviewMouseUpOver() {
+		internal void OnPreviewMouseUp() {
 			if (this.IsMouseOverScreenTip(Mouse.PrimaryDevice.DirectlyOver as DependencyObject))
 				this.CloseScreenTip(true);
 		}
@@ -747,7 +746,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 			if (lastMouseOverWithScreenTip == null)
 				return;
 
-			bool ret = true;
+			bool canOpen = true;
 			IInputElement inputElement = lastMouseOverWithScreenTip as IInputElement;
 			if (inputElement != null) {
 				// Raise the event on the group when the button shares the group's command
@@ -761,11 +760,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 				// In good practice, someone would handle the ScreenTipOpeningEvent and set e.Handled to true if they want to cancel.
 				RoutedEventArgs eventArgs = new RoutedEventArgs(ScreenTipService.ScreenTipOpeningEvent, this);
 				inputElement.RaiseEvent(eventArgs);
-				ret = (!eventArgs.Handled);
+				canOpen = (!eventArgs.Handled);
 			}
 
 			// Quit if the opening was cancelled
-			if (ret == false) return;
+			if (canOpen == false) return;
 
 			currentScreenTip = GetScreenTip(lastMouseOverWithScreenTip);
 			if (currentScreenTip != null) {
@@ -833,14 +832,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private bool IsMouseOverScreenTip(DependencyObject dependencyObject) {
 			if (currentScreenTip != null) {
-				Visual aVisual = dependencyObject as Visual;
-				if (aVisual == null) {
+				Visual visual = dependencyObject as Visual;
+				if (visual == null) {
 					ContentElement contentElement = dependencyObject as ContentElement;
 					if (contentElement != null)
-						aVisual = TryToGetParentVisual(contentElement);
+						visual = TryToGetParentVisual(contentElement);
 				}
-				if (aVisual != null) {
-					return aVisual.IsDescendantOf(currentScreenTip);
+				if (visual != null) {
+					return visual.IsDescendantOf(currentScreenTip);
 				}
 			}
 			return false;
@@ -848,83 +847,83 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.UI {
 
 		private DependencyObject LastChecked {
 			get {
-				if (this.keyTipDependencyObject != null && this.keyTipDependencyObject.IsAlive)
-					return (DependencyObject)this.keyTipDependencyObject.Target;
+				if (this.lastCheckedReference != null && this.lastCheckedReference.IsAlive)
+					return (DependencyObject)this.lastCheckedReference.Target;
 
-				this.keyTipDependencyObject = null;
+				this.lastCheckedReference = null;
 				return null;
 			}
 
 			set {
 				if (value == null) {
-					this.keyTipDependencyObject = null;
+					this.lastCheckedReference = null;
 					return;
 				}
 
-				if (this.keyTipDependencyObject != null) {
-					this.keyTipDependencyObject.Target = value;
+				if (this.lastCheckedReference != null) {
+					this.lastCheckedReference.Target = value;
 					return;
 				}
 
-				this.keyTipDependencyObject = new WeakReference(value);
+				this.lastCheckedReference = new WeakReference(value);
 				return;
 			}
 		}
 
 		private IInputElement LastMouseDirectlyOver {
 			get {
-				if (this.keyTipInputElement != null && this.keyTipInputElement.IsAlive)
-					return (IInputElement) this.keyTipInputElement.Target;
+				if (this.lastMouseDirectlyOverReference != null && this.lastMouseDirectlyOverReference.IsAlive)
+					return (IInputElement) this.lastMouseDirectlyOverReference.Target;
 
-				this.keyTipInputElement = null;
+				this.lastMouseDirectlyOverReference = null;
 				return null;
 			}
 
 			set {
 				if (value == null) {
-					this.keyTipInputElement = null;
+					this.lastMouseDirectlyOverReference = null;
 					return;
 				}
 
-				if (this.keyTipInputElement != null) {
-					this.keyTipInputElement.Target = value;
+				if (this.lastMouseDirectlyOverReference != null) {
+					this.lastMouseDirectlyOverReference.Target = value;
 					return;
 				}
 
-				this.keyTipInputElement = new WeakReference(value);
+				this.lastMouseDirectlyOverReference = new WeakReference(value);
 				return;
 			}
 		}
 
 		private DependencyObject LastMouseOverWithScreenTip {
 			get {
-				if (this.mouseOverInputElement != null && this.mouseOverInputElement.IsAlive)
-					return (DependencyObject)this.mouseOverInputElement.Target;
+				if (this.lastMouseOverWithScreenTipReference != null && this.lastMouseOverWithScreenTipReference.IsAlive)
+					return (DependencyObject)this.lastMouseOverWithScreenTipReference.Target;
 
-				this.mouseOverInputElement = null;
+				this.lastMouseOverWithScreenTipReference = null;
 				return null;
 			}
 
 			set {
-				if (this.mouseOverInputElement != null) {
-					if (this.mouseOverInputElement.IsAlive && (this.mouseOverInputElement.Target is IInputElement))
-						((IInputElement) this.mouseOverInputElement.Target).MouseLeave -= new MouseEventHandler(OnMouseLeave);
+				if (this.lastMouseOverWithScreenTipReference != null) {
+					if (this.lastMouseOverWithScreenTipReference.IsAlive && (this.lastMouseOverWithScreenTipReference.Target is IInputElement))
+						((IInputElement) this.lastMouseOverWithScreenTipReference.Target).MouseLeave -= new MouseEventHandler(OnMouseLeave);
 				} else {
 					if (value == null)
 						return;
 				}
 
 				if (value == null) {
-					this.mouseOverInputElement = null;
+					this.lastMouseOverWithScreenTipReference = null;
 				} else {
-					if (this.mouseOverInputElement == null) {
-						this.mouseOverInputElement = new WeakReference(value);
+					if (this.lastMouseOverWithScreenTipReference == null) {
+						this.lastMouseOverWithScreenTipReference = new WeakReference(value);
 					} else {
-						this.mouseOverInputElement.Target = value;
+						this.lastMouseOverWithScreenTipReference.Target = value;
 					}
 
-					if (this.mouseOverInputElement.IsAlive && (this.mouseOverInputElement.Target is IInputElement)) {
-						((IInputElement) this.mouseOverInputElement.Target).MouseLeave += new MouseEventHandler(this.OnMouseLeave);
+					if (this.lastMouseOverWithScreenTipReference.IsAlive && (this.lastMouseOverWithScreenTipReference.Target is IInputElement)) {
+						((IInputElement) this.lastMouseOverWithScreenTipReference.Target).MouseLeave += new MouseEventHandler(this.OnMouseLeave);
 					}
 				}
 			}
