@@ -203,10 +203,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		private Point fContextualTabGroupLocation = new Point(0, 0);
 		private WeakReference fHost;
 		private FlagManager fInternalFlags = new FlagManager();
-		private DateTime fLastPopupOpenedTime = DateTime.MinValue;
-		private Point fMinimizedPopupOpenPoint;
+		private DateTime fLastTabClickTime = DateTime.MinValue;
+		private Point fLastClickedTabLocation;
 		private Tab fPopupPreviouslyOpenedForTab;			// The Tab for which the popup was opened
-		private PopupCloseReason fPopupUsedToClose;
+		private PopupCloseReason fLastCloseReason;
 		private RibbonControlCollection<UIElement> fQuickAccessToolBarItems;
 		private RibbonControlCollection<UIElement> fQuickAccessToolBarCommonItems;
 		private static bool fSystemHasSegoeUIFont;
@@ -305,8 +305,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		}
 
 		PopupCloseReason QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.LastCloseReason {
-			get { return fPopupUsedToClose; }
-			set { fPopupUsedToClose = value; }
+			get { return fLastCloseReason; }
+			set { fLastCloseReason = value; }
 		}
 
 		void QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.IPopupAnchor.OnPopupClosed() {
@@ -930,10 +930,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				if (!DesignerProperties.GetIsInDesignMode(this)) this.IsCollapsed = isCollapsed;
 				else if (isCollapsed != this.fInternalFlags.IsFlagSet(Flags.IsCollapsedBySize)) {
 					// Show a warning in the designer instead of collapsing
-					AdornerLayer adorn = AdornerLayer.GetAdornerLayer(this);
-					if (adorn != null) {
+					AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(this);
+					if (adornerLayer != null) {
 						if (this.fCollapsedAdorner != null) {
-							adorn.Remove(this.fCollapsedAdorner);
+							adornerLayer.Remove(this.fCollapsedAdorner);
 							this.fCollapsedAdorner = null;
 						}
 
@@ -956,7 +956,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 							border.Child = textBlock;
 							
 							fCollapsedAdorner = new WarningAdorner(this, border);
-							adorn.Add(fCollapsedAdorner);
+							adornerLayer.Add(fCollapsedAdorner);
 						}
 					}
 				}
@@ -1062,26 +1062,26 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (this.IsApplicationMenuOpen) return;
 			if (this.fTabStrip == null) return;
 			
-			int i = this.fTabStrip.SelectedIndex;
+			int selectedIndex = this.fTabStrip.SelectedIndex;
 			
 			// Scroll up
 			if (e.Delta > 0) {
-				if (i <= 0) return;
+				if (selectedIndex <= 0) return;
 
-				for (int x = i - 1; x >= 0; x--) {
-					if (this.fActiveTabsSource[x].IsEnabled) {
-						this.fActiveTabsSource[x].RaiseClickEvent(new ExecuteRoutedEventArgs(ExecuteReason.Mouse));
+				for (int index = selectedIndex - 1; index >= 0; index--) {
+					if (this.fActiveTabsSource[index].IsEnabled) {
+						this.fActiveTabsSource[index].RaiseClickEvent(new ExecuteRoutedEventArgs(ExecuteReason.Mouse));
 						break;
 					}
 				}
 			}
 			// Scroll down
 			else if (e.Delta < 0) {
-				if (i >= this.fActiveTabsSource.Count - 1) return;
+				if (selectedIndex >= this.fActiveTabsSource.Count - 1) return;
 
-				for (int x = i + 1; x < this.fActiveTabsSource.Count; x++) {
-					if (this.fActiveTabsSource[x].IsEnabled) {
-						this.fActiveTabsSource[x].RaiseClickEvent(new ExecuteRoutedEventArgs(ExecuteReason.Mouse));
+				for (int index = selectedIndex + 1; index < this.fActiveTabsSource.Count; index++) {
+					if (this.fActiveTabsSource[index].IsEnabled) {
+						this.fActiveTabsSource[index].RaiseClickEvent(new ExecuteRoutedEventArgs(ExecuteReason.Mouse));
 						break;
 					}
 				}
@@ -1484,14 +1484,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		/// <param name="tab">The tab that was clicked.</param>
 		internal void ProcessTabClick(Tab tab) {
-			bool isDoubleClick = (DateTime.Now.Subtract(fLastPopupOpenedTime).TotalMilliseconds < 500);
-			Point previousPoint = fMinimizedPopupOpenPoint;
-			fMinimizedPopupOpenPoint = tab.TransformToAncestor(this).Transform(new Point(0, 0));
+			bool isDoubleClick = (DateTime.Now.Subtract(fLastTabClickTime).TotalMilliseconds < 500);
+			Point previousPoint = fLastClickedTabLocation;
+			fLastClickedTabLocation = tab.TransformToAncestor(this).Transform(new Point(0, 0));
 
 			// A double-click must occur on the same tab
 			if (isDoubleClick) {
 				Rect bounds = GetRectangleFromPoint(previousPoint);
-				if (!bounds.Contains(fMinimizedPopupOpenPoint)) isDoubleClick = false;
+				if (!bounds.Contains(fLastClickedTabLocation)) isDoubleClick = false;
 			}
 
 			if (isDoubleClick && this.IsMinimizable) {
@@ -1505,7 +1505,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				}
 			}
 
-			fLastPopupOpenedTime = DateTime.Now;
+			fLastTabClickTime = DateTime.Now;
 		}
 
 		/// <summary>
@@ -1827,8 +1827,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 				if (this.fTabStrip.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated) {
 					Tab firstTab = (Tab)firstGroup.Items[0];
 					if (VisualTreeHelperExtended.GetAncestor(firstTab, typeof(Ribbon)) == this) {
-						Point p = firstTab.TransformToAncestor(this).Transform(new Point(0, 0));
-						minX = Math.Min(p.X, maxX);
+						Point firstTabLocation = firstTab.TransformToAncestor(this).Transform(new Point(0, 0));
+						minX = Math.Min(firstTabLocation.X, maxX);
 						double currX = minX;
 						this.ContextualTabGroupContainerOffset = new Point(currX, this.ContextualTabGroupContainerOffset.Y);
 
@@ -1934,7 +1934,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			}
 			this.IsHostedInRibbonWindow = (window != null);
 
-			double titleBarOffset = 24 + (IsGlassActive ? 2 : 3);
+			double titleBarOffset = RibbonMeasurements.WindowCaptionHeight + (IsGlassActive ? 2 : 3);
 			
 			// Move the ApplicationButton and the QuickAccessToolBar into the title bar
 			if (this.ApplicationButton != null) this.ApplicationButton.RenderTransform = (IsHostedInRibbonWindow ? new TranslateTransform(0, -titleBarOffset) : null);
@@ -1949,7 +1949,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// <param name="element">The element for which to get the menu items.</param>
 		/// <returns>An array containing a menu with the items, or <c>null</c> if there are no items.</returns>
 		internal object[] GetMenuItemsFromUIElement(UIElement element) {
-			List<object> retval = new List<object>();
+			List<object> menuItems = new List<object>();
 
 			bool showCustomizeMenuItem = this.IsCustomizeQuickAccessToolBarMenuItemVisible;
 			bool showLocationMenuItem = (this.QuickAccessToolBarLocation != QuickAccessToolBarLocation.None);
@@ -1958,11 +1958,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 			if (element is QuickAccessToolBarCustomizeButton) {
 				if ((this.QuickAccessToolBarCommonItems.Count > 0) || showCustomizeMenuItem || showLocationMenuItem)
-					retval.Add(new Separator(SR.GetString(SRName.UICustomizeQatMenuHeaderText)));
+					menuItems.Add(new Separator(SR.GetString(SRName.UICustomizeQatMenuHeaderText)));
 
 				// Add the common items
 				if (this.QuickAccessToolBarCommonItems.Count > 0) {
-					if (retval.Count > 1) retval.Add(new Separator());
+					if (menuItems.Count > 1) menuItems.Add(new Separator());
 
 					foreach (UIElement child in this.QuickAccessToolBarCommonItems) {
 						// Get the fixed element
@@ -1978,82 +1978,82 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 						string automationId = AutomationProperties.GetAutomationId(child);
 						if (string.IsNullOrEmpty(automationId)) automationId = label;
 						if (!string.IsNullOrEmpty(automationId)) AutomationProperties.SetAutomationId(addRemoveQATMenuItem, automationId + "_" + command.Name);
-						retval.Add(addRemoveQATMenuItem);
+						menuItems.Add(addRemoveQATMenuItem);
 					}
 				}
 
 				if (showCustomizeMenuItem) {
-					if (retval.Count > 1) retval.Add(new Separator());
+					if (menuItems.Count > 1) menuItems.Add(new Separator());
 
 					Button customizeQATMenuItem = new Button(RibbonCommands.CustomizeQuickAccessToolBar);
 					customizeQATMenuItem.CommandTarget = this;
 					customizeQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemMoreCommandsText);
-					retval.Add(customizeQATMenuItem);
+					menuItems.Add(customizeQATMenuItem);
 					showCustomizeMenuItem = false;
 				}
 
 				if (showLocationMenuItem) {
-					if ((!showCustomizeMenuItem) && (retval.Count > 1)) retval.Add(new Separator());
+					if ((!showCustomizeMenuItem) && (menuItems.Count > 1)) menuItems.Add(new Separator());
 
 					Button locationQATMenuItem = new Button(RibbonCommands.ToggleQuickAccessToolBarLocation);
 					locationQATMenuItem.CommandTarget = this;
 					locationQATMenuItem.Label = (this.QuickAccessToolBarLocation == QuickAccessToolBarLocation.Below ? SR.GetString(SRName.UICustomizeMenuItemShowAboveRibbonText) : SR.GetString(SRName.UICustomizeMenuItemShowBelowRibbonText));
-					retval.Add(locationQATMenuItem);
+					menuItems.Add(locationQATMenuItem);
 					showLocationMenuItem = false;
 				}
 			}
 			else if (isCustomizationEnabled) {
 				if ((ControlContext)element.GetValue(RibbonControlService.ContextProperty) == ControlContext.QuickAccessToolBarItem) {
-					if (retval.Count > 0) retval.Add(new Separator());
+					if (menuItems.Count > 0) menuItems.Add(new Separator());
 
 					Button addRemoveQATMenuItem = new Button(RibbonCommands.RemoveFromQuickAccessToolBar);
 					addRemoveQATMenuItem.CommandParameter = element;
 					addRemoveQATMenuItem.CommandTarget = this;
 					addRemoveQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemRemoveFromQatText);
-					retval.Add(addRemoveQATMenuItem);
+					menuItems.Add(addRemoveQATMenuItem);
 				}
 				else if (CloneService.CanCloneToQuickAccessToolBarSafe(element)) {
-					if (retval.Count > 0) retval.Add(new Separator());
+					if (menuItems.Count > 0) menuItems.Add(new Separator());
 
 					Button addRemoveQATMenuItem = new Button(RibbonCommands.AddToQuickAccessToolBar);
 					addRemoveQATMenuItem.CommandParameter = element;
 					addRemoveQATMenuItem.CommandTarget = this;
 					addRemoveQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemAddToQatText);
-					retval.Add(addRemoveQATMenuItem);
+					menuItems.Add(addRemoveQATMenuItem);
 				}
 			}
 
 			if (showCustomizeMenuItem) {
-				if (retval.Count > 0) retval.Add(new Separator());
+				if (menuItems.Count > 0) menuItems.Add(new Separator());
 
 				Button customizeQATMenuItem = new Button(RibbonCommands.CustomizeQuickAccessToolBar);
 				customizeQATMenuItem.CommandTarget = this;
 				customizeQATMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemCustomizeQatText);
-				retval.Add(customizeQATMenuItem);
+				menuItems.Add(customizeQATMenuItem);
 			}
 			
 			if (showLocationMenuItem) {
-				if ((!showCustomizeMenuItem) && (retval.Count > 0)) retval.Add(new Separator());
+				if ((!showCustomizeMenuItem) && (menuItems.Count > 0)) menuItems.Add(new Separator());
 
 				Button locationQATMenuItem = new Button(RibbonCommands.ToggleQuickAccessToolBarLocation);
 				locationQATMenuItem.CommandTarget = this;
 				locationQATMenuItem.Label = (this.QuickAccessToolBarLocation == QuickAccessToolBarLocation.Below ? SR.GetString(SRName.UICustomizeMenuItemShowQatAboveRibbonText) : SR.GetString(SRName.UICustomizeMenuItemShowQatBelowRibbonText));
-				retval.Add(locationQATMenuItem);
+				menuItems.Add(locationQATMenuItem);
 			}
 
 			if (showMinimizeMenuItem) {
-				if (retval.Count > 0) retval.Add(new Separator());
+				if (menuItems.Count > 0) menuItems.Add(new Separator());
 
 				Button minimizeMenuItem = new Button(RibbonCommands.ToggleMinimization);
 				minimizeMenuItem.CommandTarget = this;
 				minimizeMenuItem.Label = SR.GetString(SRName.UICustomizeMenuItemMinimizeRibbonText);
-				retval.Add(minimizeMenuItem);
+				menuItems.Add(minimizeMenuItem);
 			}
 
-			if (retval.Count <= 0) return null;
+			if (menuItems.Count <= 0) return null;
 
 			Menu menu = new Menu();
-			foreach (object item in retval) {
+			foreach (object item in menuItems) {
 				menu.Items.Add(item);
 			}
 			return new object[] { menu };

@@ -48,7 +48,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		private QuaneniaLicenseToken											licenseToken;
 		private DateTime													lastMouseDownTimestamp = DateTime.MinValue;
 		private Point														lastMouseDownPosition = new Point(-1, -1);
-		private Cursor														sourceInitializedMouseOverCursor;
+		private Cursor														resizeCursor;
 		private Ribbon														theRibbon;
 		private bool														sourceInitialized;
 
@@ -430,7 +430,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 			maxWidth /= newScale.ScaleX;
 			isRibbonCollapsed = ((theRibbon == null) || theRibbon.IsCollapsed);
-			double applicationButtonWidth = (isRibbonCollapsed ? 20 : (ribbonApplicationButtonVisible ? 44 : 0));
+			double applicationButtonWidth = (isRibbonCollapsed ? 20 : (ribbonApplicationButtonVisible ? RibbonMeasurements.ApplicationButtonWidth : 0));
 			double totalWidth = Math.Max(0, maxWidth - 8);
 			double titleBarButtonsWidth = RibbonMeasurements.GetTitleBarButtonsWidth(IsGlassActive, ResizeMode);
 			double titleTextWidth = TitleBarText.IdealSize.Width;
@@ -451,7 +451,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 						double leftSpacing = groupPos.X - leftPadding - ribbonQatAboveIdealWidth;
 						double rightSpacing = totalWidth - groupPos.Y - rightPadding;
 
-						if ((rightSpacing < 50) || (leftSpacing >= titleTextWidth + 4))
+						if ((rightSpacing < RibbonMeasurements.RibbonWindowTitleBarTextMinWidth) || (leftSpacing >= titleTextWidth + 4))
 							reserveTitleSpace = true;
 						else
 							reserveTitleSpace = (leftSpacing >= rightSpacing);
@@ -462,7 +462,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 
 			double ribbonQatAboveMaxWidth = groupPos.X - leftPadding;
 			if (reserveTitleSpace)
-				ribbonQatAboveMaxWidth -= 50;
+				ribbonQatAboveMaxWidth -= RibbonMeasurements.RibbonWindowTitleBarTextMinWidth;
 			ribbonQatAboveMaxWidth = Math.Max(0, ribbonQatAboveMaxWidth);
 
 			double ribbonQatAboveWidth = 0;
@@ -498,7 +498,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		private static object CoerceCursor(DependencyObject d, object baseValue) {
 			RibbonWindow win = (d as RibbonWindow);
-			return ((win.sourceInitializedMouseOverCursor != null) ? win.sourceInitializedMouseOverCursor : baseValue);
+			return ((win.resizeCursor != null) ? win.resizeCursor : baseValue);
 		}
 
 		/// <summary>
@@ -527,7 +527,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 		/// </summary>
 		private void ExtendGlassFrame() {
 			Point ddiScale = WindowHelper.GetDDIScale(this);
-			WindowHelper.SetGlassFrameThickness(this, new Thickness(0, (TitleBarScaleTransform.ScaleY * 24 + 8) * ddiScale.Y, 0, 0));
+			WindowHelper.SetGlassFrameThickness(this, new Thickness(0, (TitleBarScaleTransform.ScaleY * RibbonMeasurements.WindowCaptionHeight + 8) * ddiScale.Y, 0, 0));
 		}
 
 		private object ExtendGlassFrameCallback(object arg) {
@@ -654,11 +654,11 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			if (newValue != null) {
 				if (!BindingOperations.IsDataBound(newValue, StyleProperty)) {
 					ComponentResourceKey resourceKey = new ComponentResourceKey(typeof(Ribbon), ResourceKeyNames.StatusBarTemplate);
-					Style s = (Style)TryFindResource(resourceKey);
-					if (s != null) {
-						Binding b = new Binding();
-						b.Source = s;
-						BindingOperations.SetBinding(newValue, StyleProperty, b);
+					Style style = (Style)TryFindResource(resourceKey);
+					if (style != null) {
+						Binding binding = new Binding();
+						binding.Source = style;
+						BindingOperations.SetBinding(newValue, StyleProperty, binding);
 					}
 				}
 				AddLogicalChild(newValue);
@@ -1024,8 +1024,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 						break;
 				}
 
-				if (sourceInitializedMouseOverCursor != cursor) {
-					sourceInitializedMouseOverCursor = cursor;
+				if (resizeCursor != cursor) {
+					resizeCursor = cursor;
 					CoerceValue(CursorProperty);
 				}
 
@@ -1044,8 +1044,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon {
 			base.OnPropertyChanged(e);
 
 			if (e.Property == IsVisibleProperty) {
-				bool isVisible = true;
-				if (isVisible.Equals(e.NewValue)) {
+				if (true.Equals(e.NewValue)) {
 					if (!themeManagerCurrentThemeChangedSubscribed) {
 						themeManagerCurrentThemeChangedSubscribed = true;
 						ThemeManager.CurrentThemeChanged += new EventHandler(OnThemeManagerCurrentThemeChanged);
