@@ -86,10 +86,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		}
 
 		/// <summary>
-		/// Gets the application button in the template.
+		/// Gets the rectangle in the template that presents the application button.
 		/// </summary>
-		/// <value>The application button in the template.</value>
-		private Rectangle ApplicationButton {
+		/// <value>The rectangle in the template that presents the application button.</value>
+		private Rectangle ApplicationButtonRectangle {
 			get { return this.GetTemplateChild(PART_ApplicationButton) as Rectangle; }
 		}
 
@@ -122,25 +122,25 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <param name="applicationButton">The application button to present.</param>
 		internal void ProcessApplicationButton(ApplicationButton applicationButton) {
 			this.ApplyTemplate();
-			if (this.ApplicationButton != null) {
-				this.ApplicationButton.Fill = new VisualBrush(applicationButton);
+			if (this.ApplicationButtonRectangle != null) {
+				this.ApplicationButtonRectangle.Fill = new VisualBrush(applicationButton);
 				this.applicationButton = new WeakReference(applicationButton);
 
 				// Get the coordinates of the placement items and adjust the location of the rectangle accordingly (NOTE: Since transforms aren't used for positioning the application button, the original position must be known in order to be accurate when maximized and DPI changed)
-				Point rectangleScreenLocation = new Point();
 				Point applicationButtonScreenLocation = new Point();
+				Point rectangleScreenLocation = new Point();
 				if (!BrowserInteropHelper.IsBrowserHosted) {
 					try {
-						rectangleScreenLocation = applicationButton.PointToScreen(new Point());
-						applicationButtonScreenLocation = this.PointToScreen(new Point(0, -26));
+						applicationButtonScreenLocation = applicationButton.PointToScreen(new Point());
+						rectangleScreenLocation = this.PointToScreen(new Point(0, -26));
 					}
 					catch (InvalidOperationException) {
 					}
 				}
 				
-				this.ApplicationButton.Visibility = (rectangleScreenLocation.Y == applicationButtonScreenLocation.Y ? Visibility.Visible : Visibility.Collapsed);
-				if (this.ApplicationButton.Visibility == Visibility.Visible)
-					this.ApplicationButton.RenderTransform = new TranslateTransform(rectangleScreenLocation.X - applicationButtonScreenLocation.X, -26);
+				this.ApplicationButtonRectangle.Visibility = (applicationButtonScreenLocation.Y == rectangleScreenLocation.Y ? Visibility.Visible : Visibility.Collapsed);
+				if (this.ApplicationButtonRectangle.Visibility == Visibility.Visible)
+					this.ApplicationButtonRectangle.RenderTransform = new TranslateTransform(applicationButtonScreenLocation.X - rectangleScreenLocation.X, -26);
 			}
 		}
 
@@ -222,9 +222,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e) {
 			base.OnMouseLeftButtonDown(e);
 
-			if (ApplicationButton != null) {
-				if (ApplicationButton.Visibility == Visibility.Visible) {
-					if (ApplicationButton.IsMouseOver) {
+			if (ApplicationButtonRectangle != null) {
+				if (ApplicationButtonRectangle.Visibility == Visibility.Visible) {
+					if (ApplicationButtonRectangle.IsMouseOver) {
 						if (this.applicationButton != null) {
 							if (this.applicationButton.IsAlive) ((ApplicationButton)this.applicationButton.Target).ProcessMouseDown(e, true);
 						}

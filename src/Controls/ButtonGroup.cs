@@ -18,7 +18,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	public class ButtonGroup : Primitives.ItemsControlBase {
 	
 		// Property keys
-		private static readonly DependencyPropertyKey itemVariantSizePropertyKey = DependencyProperty.RegisterReadOnly("ItemVariantSize", typeof(VariantSize), typeof(ButtonGroup), new FrameworkPropertyMetadata(VariantSize.Small, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnVariantSizeChanged)));
+		private static readonly DependencyPropertyKey itemVariantSizePropertyKey = DependencyProperty.RegisterReadOnly("ItemVariantSize", typeof(VariantSize), typeof(ButtonGroup), new FrameworkPropertyMetadata(VariantSize.Small, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, new PropertyChangedCallback(OnItemVariantSizeChanged)));
 
 		// Property definitions
 		/// <summary>Identifies the <see cref="HasBorder"/> dependency property.</summary>
@@ -33,7 +33,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		static ButtonGroup() {
 			Control.IsTabStopProperty.OverrideMetadata(typeof(ButtonGroup), new FrameworkPropertyMetadata(false));
 			FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(ButtonGroup), new FrameworkPropertyMetadata(typeof(ButtonGroup)));
-			Primitives.ItemsControlBase.VariantSizeProperty.OverrideMetadata(typeof(ButtonGroup), new FrameworkPropertyMetadata(VariantSize.Small, new PropertyChangedCallback(OnThisVariantSizeChanged)));
+			Primitives.ItemsControlBase.VariantSizeProperty.OverrideMetadata(typeof(ButtonGroup), new FrameworkPropertyMetadata(VariantSize.Small, new PropertyChangedCallback(OnVariantSizeChanged)));
 		}
 		
 		/// <summary>
@@ -41,7 +41,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="d">The affected <see cref="DependencyObject"/>.</param>
 		/// <param name="e">A <see cref="DependencyPropertyChangedEventArgs"/> that contains the event data.</param>
-		private static void OnVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
+		private static void OnItemVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
 			ButtonGroup target = (ButtonGroup)d;
 			foreach (object item in target.Items) target.OnItemAdded(item);
 		}
@@ -51,7 +51,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="d">The affected <see cref="DependencyObject"/>.</param>
 		/// <param name="e">A <see cref="DependencyPropertyChangedEventArgs"/> that contains the event data.</param>
-		private static void OnThisVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
+		private static void OnVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
 			ButtonGroup target = (ButtonGroup)d;
 			target.ItemVariantSize = target.VariantSize;
 		}

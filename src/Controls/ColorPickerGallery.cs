@@ -83,7 +83,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 							_collection.Add(brush);
 					} // foreach (object item in this.CategorizedItemsSource)
 
-					int colorCount = 5;
+					int shadeCount = 5;
 					int[][] brightnesses = new int[][] {
 						new int[] { -5, -15, -25, -35, -50 }, // White
 						new int[] { 50, 35, 25, 15, 5 },      // Black
@@ -92,30 +92,30 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 						};
 
 					List<SolidColorBrush> shades = new List<SolidColorBrush>();
-					for (int j = 0; j < colorCount; j++) {
+					for (int j = 0; j < shadeCount; j++) {
 						foreach (SolidColorBrush brush in _collection) {
 							if (GetLayoutBehavior(brush) == ColorPickerGalleryItemLayoutBehavior.Shaded) {
 								UIColor uiColor = UIColor.FromColor(brush.Color);
 								SolidColorBrush shade = new SolidColorBrush();
 								PopupGallery.SetCategory(shade, PopupGallery.GetCategory(brush));
 								if (j == 0) SetLayoutBehavior(shade, ColorPickerGalleryItemLayoutBehavior.GroupStart);
-								else if (j == colorCount - 1) SetLayoutBehavior(shade, ColorPickerGalleryItemLayoutBehavior.GroupEnd);
+								else if (j == shadeCount - 1) SetLayoutBehavior(shade, ColorPickerGalleryItemLayoutBehavior.GroupEnd);
 								else SetLayoutBehavior(shade, ColorPickerGalleryItemLayoutBehavior.GroupInner);
 
 								string toolTip = ScreenTipService.GetScreenTipHeader(brush) as string;
 								if (!string.IsNullOrEmpty(toolTip)) toolTip += "\n";
 
-								int type;
+								int brightnessRow;
 								if (brush.Color == Colors.White)
-									type = 0;
+									brightnessRow = 0;
 								else if (brush.Color == Colors.Black)
-									type = 1;
+									brightnessRow = 1;
 								else if (uiColor.W3CBrightness > 178)
-									type = 2;
+									brightnessRow = 2;
 								else
-									type = 3;
+									brightnessRow = 3;
 
-								double brightness = brightnesses[type][j];
+								double brightness = brightnesses[brightnessRow][j];
 								if (brightness < 0) {
 									uiColor.HlsLightness = uiColor.HlsLightness * (100 + brightness) / 100;
 									toolTip = toolTip + SR.GetString(SRName.UIColorPickerGalleryItemShadeDarkerToolTip) + "\n" + Math.Abs(brightness) + "%";
@@ -130,7 +130,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 								shades.Add(shade);
 							} // if (GetLayoutBehavior(brush) == ColorPickerGalleryItemLayoutBehavior.Shaded)
 						} // foreach (SolidColorBrush brush in _collection)
-					} // for (int j = 0; j < colorCount; j++)
+					} // for (int j = 0; j < shadeCount; j++)
 
 					foreach (SolidColorBrush shade in shades)
 						_collection.Add(shade);

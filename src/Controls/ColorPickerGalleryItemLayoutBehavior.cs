@@ -1,7 +1,7 @@
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 	/// <summary>
-	/// Represents layout behaviors on a <see cref="ColorPickerGalleryItem"/>.
+	/// Represents layout behaviors on the items of a <see cref="ColorPickerGallery"/>.
 	/// </summary>
 	public enum ColorPickerGalleryItemLayoutBehavior {
 		

@@ -25,9 +25,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 		public static readonly DependencyProperty TextToValueConverterProperty = DependencyProperty.Register("TextToValueConverter", typeof(TypeConverter), typeof(ComboBox), new FrameworkPropertyMetadata(null));
 
-		private object myValueParameter = null;
-		private string myEditingText;
-		private string myEditingTextHistory;
+		private object valueCommandParameter = null;
+		private string editingText;
+		private string editingTextHistory;
 
 
 		/// <summary>
@@ -125,8 +125,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			UpdateCommandParameter(action);
 
 			if (action == ValueCommandParameterAction.Commit) {
-				myEditingText = Text;
-				myEditingTextHistory = Text;
+				editingText = Text;
+				editingTextHistory = Text;
 				this.RaiseClickEvent(new ExecuteRoutedEventArgs(reason));
 			}
 			else if (IsPreviewEnabled) {
@@ -174,8 +174,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			if (value == null) {
 				if (Command == null) return value;
 
-				if (myValueParameter == null) myValueParameter = new ObjectValueCommandParameter();
-				value = myValueParameter;
+				if (valueCommandParameter == null) valueCommandParameter = new ObjectValueCommandParameter();
+				value = valueCommandParameter;
 			}
 			return value;
 		}
@@ -242,7 +242,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				OnCommandParameterChanged(ValueCommandParameterAction.CancelPreview, ExecuteReason.Unknown);
 			}
 
-			if ((IsEditable) && (myEditingTextHistory != Text)) {
+			if ((IsEditable) && (editingTextHistory != Text)) {
 				// Commit appropriate changes to combo box editable text
 				OnCommandParameterChanged(ValueCommandParameterAction.Commit, ExecuteReason.Unknown);
 			}
@@ -254,7 +254,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		protected override void OnDropDownOpened(EventArgs e) {
 			base.OnDropDownOpened(e);
 
-			myEditingTextHistory = Text;
+			editingTextHistory = Text;
 		}
 
 		/// <summary>
@@ -263,7 +263,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		protected override void OnGotKeyboardFocus(System.Windows.Input.KeyboardFocusChangedEventArgs e) {
 			base.OnGotKeyboardFocus(e);
 
-			myEditingText = Text;
+			editingText = Text;
 		}
 
 		/// <summary>
@@ -278,8 +278,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 					OnCommandParameterChanged(ValueCommandParameterAction.Commit, ExecuteReason.Keyboard);
 				}
 				else if (key == System.Windows.Input.Key.Escape) {
-					if ((IsEditable) && (myEditingText != Text)) {
-						Text = myEditingText;
+					if ((IsEditable) && (editingText != Text)) {
+						Text = editingText;
 						e.Handled = true;
 					}
 				}
@@ -293,7 +293,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			base.OnLostKeyboardFocus(e);
 
 			if ((IsEditable) && (!IsKeyboardFocusWithin)) {
-				if ((myEditingText != null) && (myEditingText != Text)) {
+				if ((editingText != null) && (editingText != Text)) {
 					OnCommandParameterChanged(ValueCommandParameterAction.Commit, ExecuteReason.LostKeyboardFocus);
 				}
 			}
@@ -321,7 +321,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			base.SetText(text);
 
 			if (IsEditable) {
-				if ((myEditingText != null) && (myEditingText != Text)) {
+				if ((editingText != null) && (editingText != Text)) {
 					OnCommandParameterChanged(ValueCommandParameterAction.Commit, ExecuteReason.Keyboard);
 				}
 			}
@@ -369,7 +369,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				if (IsEditable) Text = null;
 			}
 
-			myEditingText = Text;
+			editingText = Text;
 			valueParameter.Handled = false;
 		}
 	}

@@ -53,8 +53,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <param name="e">The <see cref="RoutedEventArgs"/> associated with the event.</param>
 		private static void OnChildControlPreviewClick(object sender, RoutedEventArgs e) {
 			ContextMenu contextMenu = (ContextMenu)sender;
-			ButtonBase preventClosingOnClick = e.OriginalSource as ButtonBase;
-			if ((preventClosingOnClick != null) && (preventClosingOnClick.StaysOpenOnClick))
+			ButtonBase button = e.OriginalSource as ButtonBase;
+			if ((button != null) && (button.StaysOpenOnClick))
 				return;
 			contextMenu.IsOpen = false;
 		}

@@ -180,14 +180,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
     /// <summary>
     /// Updates the visual data.
     /// </summary>
-    /// <param name="value"><c>true</c> if visual data should be updated; otherwise, <c>false</c>.</param>
+    /// <param name="isGlowVisible"><c>true</c> if the label glow should be shown; otherwise, <c>false</c>.</param>
     /// <param name="useDarkGlow"><c>true</c> if the label glow should be dark; otherwise, <c>false</c>.</param>
 
-    internal void UpdateVisualData(Boolean value, Boolean useDarkGlow) {
+    internal void UpdateVisualData(Boolean isGlowVisible, Boolean useDarkGlow) {
       if (this.LabelControl == null) return;
 
       OuterGlowBitmapEffect outerGlowBitmapEffect = this.LabelControl.BitmapEffect as OuterGlowBitmapEffect;
-      if (value) {
+      if (isGlowVisible) {
         if (RibbonUtility.IsInDesignMode()) useDarkGlow = false;
         if (outerGlowBitmapEffect == null) {
           outerGlowBitmapEffect = new OuterGlowBitmapEffect();

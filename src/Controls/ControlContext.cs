@@ -11,47 +11,47 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		None,
 
 		/// <summary>
-		/// Indicates the button is in a context related to the <see cref="ApplicationMenuView.ApplicationButton"/>.
+		/// Indicates the button is in a context related to the <see cref="Primitives.ApplicationButton"/>.
 		/// </summary>
 		ApplicationButton,
 
 		/// <summary>
-		/// Indicates the button is in a context related to the <see cref="Primitives.RibbonTab"/>.
+		/// Indicates the button is in a context related to the <see cref="Tab"/>.
 		/// </summary>
 		RibbonTab,
 
 		/// <summary>
-		/// Indicates the button is in a context related to the <see cref="RibbonTabGroup"/> itself.
+		/// Indicates the button is in a context related to the <see cref="Group"/> itself.
 		/// </summary>
 		RibbonTabGroup,
 
 		/// <summary>
-		/// Indicates the button is in a context related to an item within a <see cref="RibbonTabGroup"/> that is neither a stack panel item nor a row panel item.
+		/// Indicates the button is in a context related to an item within a <see cref="Group"/> that is neither a stack panel item nor a row panel item.
 		/// </summary>
 		RibbonTabGroupItem,
 
 		/// <summary>
-		/// Indicates the button is in a context related to a <see cref="StackPanelItem"/> within a <see cref="RibbonTabGroup"/>.
+		/// Indicates the button is in a context related to an item of a <see cref="StackPanel"/> within a <see cref="Group"/>.
 		/// </summary>
 		RibbonTabGroupStackPanelItem,
 
 		/// <summary>
-		/// Indicates the button is in a context related to a <see cref="RowPanelItem"/> within a <see cref="RibbonTabGroup"/>.
+		/// Indicates the button is in a context related to an item of a <see cref="RowPanel"/> within a <see cref="Group"/>.
 		/// </summary>
 		RibbonTabGroupRowPanelItem,
 
 		/// <summary>
-		/// Indicates the button is in a context related to an item within a <see cref="RibbonTabPanel"/>.
+		/// Indicates the button is in a context related to an item within the <see cref="Ribbon.TabPanelItems"/>.
 		/// </summary>
 		RibbonTabPanelItem,
 
 		/// <summary>
-		/// Indicates the button is in a context related to an item within a <see cref="QuickAccessToolBar"/>.
+		/// Indicates the button is in a context related to an item within a <see cref="Primitives.QuickAccessToolBar"/>.
 		/// </summary>
 		QuickAccessToolBarItem,
 
 		/// <summary>
-		/// Indicates the button is in a context related to the <see cref="QuickAccessToolBar.PopupButton"/>.
+		/// Indicates the button is in a context related to the <see cref="Primitives.QuickAccessToolBarCustomizeButton"/>.
 		/// </summary>
 		QuickAccessToolBarCustomizeButton,
 
@@ -61,7 +61,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		QuickAccessToolBarOverflowButton,
 
 		/// <summary>
-		/// Indicates the button is in a context related to the <see cref="ApplicationMenuView.FooterButtons"/>.
+		/// Indicates the button is in a context related to the <see cref="ApplicationMenu.FooterButtons"/>.
 		/// </summary>
 		ApplicationMenuFooterButton,
 		MiniToolBarItem,

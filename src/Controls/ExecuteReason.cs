@@ -1,7 +1,7 @@
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	
 	/// <summary>
-	/// Represents the reason a <see cref="RibbonControl"/> execution is occurring.
+	/// Represents the reason an <see cref="Primitives.IRibbonControl"/> execution is occurring.
 	/// </summary>
 	public enum ExecuteReason {
 		

@@ -13,7 +13,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	public class FontFamilyComboBox : ComboBox {
 		
 		// Fields
-		private object freezableCommandParameter;
+		private object valueCommandParameter;
 
 		/// <summary>
 		/// Identifies the <see cref="FontFamilyComboBox.UsePreviewInItemRendering"/> dependency property.
@@ -75,8 +75,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </returns>
 		protected override object CoerceCommandParameter(DependencyObject obj, object value) {
 			if ((value != null) || (this.Command == null)) return value;
-			if (this.freezableCommandParameter == null) this.freezableCommandParameter = new FontFamilyValueCommandParameter();
-			return this.freezableCommandParameter;
+			if (this.valueCommandParameter == null) this.valueCommandParameter = new FontFamilyValueCommandParameter();
+			return this.valueCommandParameter;
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	public class FontSizeComboBox : ComboBox {
 		
 		// Fields
-		private object freezableCommandParameter;
+		private object valueCommandParameter;
 
 		/// <summary>
 		/// Initializes static members of the <see cref="FontSizeComboBox"/> class.
@@ -60,8 +60,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </returns>
 		protected override object CoerceCommandParameter(DependencyObject obj, object value) {
 			if ((value != null) || (this.Command == null)) return value;
-			if (this.freezableCommandParameter == null) this.freezableCommandParameter = new DoubleValueCommandParameter();
-			return this.freezableCommandParameter;
+			if (this.valueCommandParameter == null) this.valueCommandParameter = new DoubleValueCommandParameter();
+			return this.valueCommandParameter;
 		}
 		
 		/// <summary>

@@ -18,7 +18,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// Initializes static members of the <see cref="FormattedTextHelper"/> class.
 		/// </summary>
 		[SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline", 
-			Justification = "Explicit static constructor is required to access the work managers.")]
+			Justification = "Explicit static constructor is required to look up the reflection members.")]
 		static FormattedTextHelper() {
 
 			// Only the .Net 4 version is new

@@ -216,8 +216,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			}
 				
 			// Check for mouse over states
-			bool value = (new Rect(new Point(0, 0), this.RenderSize)).Contains(e.GetPosition(this));
-			if (this.IsMouseOverBounds != value) this.IsMouseOverBounds = value;
+			bool isMouseOverBounds = (new Rect(new Point(0, 0), this.RenderSize)).Contains(e.GetPosition(this));
+			if (this.IsMouseOverBounds != isMouseOverBounds) this.IsMouseOverBounds = isMouseOverBounds;
 		}
 
 		/// <summary>

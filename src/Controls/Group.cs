@@ -19,7 +19,7 @@ using ButtonBase = System.Windows.Controls.Primitives.ButtonBase;
 
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 	/// <summary>
-	/// Represents an ordered collection of <see cref="RibbonControl"/> instances that are considered a related group in the <see cref="Ribbon"/> context.
+	/// Represents an ordered collection of <see cref="Primitives.IRibbonControl"/> instances that are considered a related group in the <see cref="Ribbon"/> context.
 	/// </summary>
 	[TemplatePart(Name = PART_DialogLauncherButton, Type = typeof(System.Windows.Controls.Button))]
 	[TemplatePart(Name = PART_Popup, Type = typeof(Popup))]
@@ -32,7 +32,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				if (value)
 					this.flags = this.flags | flag;
 				else
-					this.flags = (Flags)((int)this.flags & ~(int)flag);
+					this.flags = this.flags & ~flag;
 			}
 
 			private Flags flags;
@@ -283,9 +283,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 			this.flagManager.Set(Flags.IsResettingVariants, true); 
 			try {
-				VariantSize temporaryVariantSize = VariantSize;
-				int temporaryVariantInnerIndex = variantInnerIndex;
-				bool temporaryIsLabelCollapsible = IsLabelCollapsible;
+				VariantSize originalVariantSize = VariantSize;
+				int originalVariantInnerIndex = variantInnerIndex;
+				bool originalIsLabelCollapsible = IsLabelCollapsible;
 
 				// Get the galleries that can change their width
 				int mediumStepCount = 1;
@@ -392,8 +392,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				}
 
 				this.flagManager.Set(Flags.AreVariantsValid, true);
-				this.IsLabelCollapsible = temporaryIsLabelCollapsible;
-				SetVariantSize(temporaryVariantSize, temporaryVariantInnerIndex, temporaryIsLabelCollapsible);
+				this.IsLabelCollapsible = originalIsLabelCollapsible;
+				SetVariantSize(originalVariantSize, originalVariantInnerIndex, originalIsLabelCollapsible);
 				UpdateLayout();
 			}
 			finally {
@@ -484,7 +484,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// Gets or sets the access text for the <see cref="Key"/> to activate the dialog launcher button.
 		/// </summary>
 		/// <value>The access text for the <see cref="Key"/> to activate the dialog launcher button. The default is <see langword="null"/>.</value>
-		/// <remarks>This property defines a text value that will be compared against the access text created using <see cref="KeyTipService.GetTipText"/>.
+		/// <remarks>This property defines a text value that will be compared against the access text created using <see cref="KeyTipService.GetAccessText"/>.
 		/// When the summary text values match, the button is activated.  Note that this comparison is case-sensitive.</remarks>
 		[Localizability(LocalizationCategory.Text)]
 		public string DialogLauncherKeyTipAccessText {

@@ -60,18 +60,18 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		}
 
 		private static void OnItemVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
-			MiniToolBar item = (MiniToolBar)d;
-			foreach (object childItem in item.Items) {
+			MiniToolBar miniToolBar = (MiniToolBar)d;
+			foreach (object childItem in miniToolBar.Items) {
 				IVariantControl child = childItem as IVariantControl;
 				if (child != null) {
-					child.VariantSize = item.ItemVariantSize;
+					child.VariantSize = miniToolBar.ItemVariantSize;
 				}
 			}
 		}
 
 		private static void OnVariantSizeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
-			MiniToolBar item = (MiniToolBar)d;
-			item.ItemVariantSize = item.VariantSize;
+			MiniToolBar miniToolBar = (MiniToolBar)d;
+			miniToolBar.ItemVariantSize = miniToolBar.VariantSize;
 		}
 
 		/// <summary>Gets or sets a value indicating whether a drop shadow effect should appear under the control.</summary>

@@ -29,10 +29,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <param name="e">An <see cref="ExecuteRoutedEventArgs"/> that contains the event data.</param>
 		protected override void OnPreviewClick(ExecuteRoutedEventArgs e) {
 			// Decided before the event, whose handlers may close the popup
-			bool isPopupOpen = !this.IsPopupOpen;
+			bool openPopup = !this.IsPopupOpen;
 			base.OnPreviewClick(e);
 			((IPopupAnchor)this).PopupOpenedWithMouse = (e.Reason == ExecuteReason.Mouse);
-			this.IsPopupOpen = isPopupOpen;
+			this.IsPopupOpen = openPopup;
 		}
 
 		/// <summary>

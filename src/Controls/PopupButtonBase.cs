@@ -20,7 +20,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <summary>
 		/// The type name of the application menu items that are hosted in a popup.
 		/// </summary>
-		/// <remarks>The text of this name is not in the sources, so it is left empty and matches no type.</remarks>
+		/// <remarks>The name is empty, so it matches no type.</remarks>
 		internal const string ApplicationMenuItemTypeName = "";
 
 		private bool ignoreNextLeftRelease;

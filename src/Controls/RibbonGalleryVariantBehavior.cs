@@ -1,7 +1,7 @@
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 	/// <summary>
-	/// Represents behaviors on a <see cref="RibbonGalleryItem"/>.
+	/// Represents behaviors on a <see cref="RibbonGallery"/>.
 	/// </summary>
 	public enum RibbonGalleryVariantBehavior {
 		

@@ -103,7 +103,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		}
 
 		/// <summary>
-		/// Raises the <see cref="ScreenTipProvider.ScreenTipOpeningRoutedEvent"/> routed event.
+		/// Raises the <see cref="ScreenTipService.ScreenTipOpeningEvent"/> routed event.
 		/// </summary>
 		/// <param name="e">The <see cref="RoutedEventArgs"/> associated with the event.</param>
 		protected override void OnScreenTipOpening(RoutedEventArgs e) {

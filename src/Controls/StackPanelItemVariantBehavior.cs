@@ -1,7 +1,7 @@
 namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 	/// <summary>
-	/// Represents behaviors for <see cref="StackPanelItem"/> variant sizes.
+	/// Represents behaviors for the variant sizes of <see cref="StackPanel"/> items.
 	/// </summary>
 	public enum StackPanelItemVariantBehavior {
 		

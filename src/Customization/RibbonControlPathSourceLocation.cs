@@ -11,17 +11,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
 		Default,
 
 		/// <summary>
-		/// Indicates a control is located in the FooterButtons collection of the ApplicationMenuView class.
+		/// Indicates a control is located in the FooterButtons collection of the ApplicationMenu class.
 		/// </summary>
 		ApplicationMenuFooterButtons,
 
 		/// <summary>
-		/// Indicates a control is located in the Items collection of the RibbonTabPanel class.
+		/// Indicates a control is located in the TabPanelItems collection of the Ribbon class.
 		/// </summary>
 		RibbonTabPanelItems,
 
 		/// <summary>
-		/// Indicates a control is located in the CommonItems collection of the QuickAccessToolBar class.
+		/// Indicates a control is located in the QuickAccessToolBarCommonItems collection of the Ribbon class.
 		/// </summary>
 		RibbonQuickAccessToolBarCommonItems,
 	}

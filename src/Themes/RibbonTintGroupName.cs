@@ -6,17 +6,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 	public enum RibbonTintGroupName
 	{
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonApplicationButton"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.ApplicationButton"/>.
 		/// </summary>
 		ApplicationButton,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonApplicationButton"/> when the state changes.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.ApplicationButton"/> when the state changes.
 		/// </summary>
 		ApplicationButtonState,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonApplicationMenu"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ApplicationMenu"/>.
 		/// </summary>
 		ApplicationMenu,
 
@@ -31,17 +31,17 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		ApplicationMenuFooterButtonState,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonButtonGroup"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ButtonGroup"/>.
 		/// </summary>
 		ButtonGroup,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonCheckBox"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.CheckBox"/>.
 		/// </summary>
 		CheckBox,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonContextMenu"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ContextMenu"/>.
 		/// </summary>
 		ContextMenu,
 
@@ -51,7 +51,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		ContextMenuOverflowButton,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonContextualTabGroup"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ContextualTabGroup"/>.
 		/// </summary>
 		ContextualTabGroup,
 
@@ -61,12 +61,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		EditControl,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonGroup"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Group"/>.
 		/// </summary>
 		Group,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Primitives.RibbonKeyTip"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.KeyTip"/>.
 		/// </summary>
 		KeyTip,
 
@@ -81,12 +81,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		MonthCalendar,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonPopupGallery"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.PopupGallery"/>.
 		/// </summary>
 		PopupGallery,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonQuickAccessToolBar"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives.QuickAccessToolBar"/>.
 		/// </summary>
 		QuickAccessToolBar,
 
@@ -101,12 +101,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		RibbonControlState,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonGallery"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.RibbonGallery"/>.
 		/// </summary>
 		RibbonGallery,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonScreenTip"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.ScreenTip"/>.
 		/// </summary>
 		ScreenTip,
 
@@ -126,7 +126,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		ScrollBarState,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonSeparator"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Separator"/>.
 		/// </summary>
 		Separator,
 
@@ -146,7 +146,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		StatusBarSlider,
 
 		/// <summary>
-		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.RibbonTab"/>.
+		/// Specifies <see cref="QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Tab"/>.
 		/// </summary>
 		Tab,
 
