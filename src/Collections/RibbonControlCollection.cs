@@ -70,8 +70,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Collections {
     
     public void AddRange(T[] items) {
       for (Int32 i = 0; i < items.Length; i++) {
-        T item = items[i];
-        Add(item);
+        Add(items[i]);
       }
     }
 

@@ -106,7 +106,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				typeof(int),
 				typeof(RibbonGallery),
 				new FrameworkPropertyMetadata(
-					(int)3,
+					3,
 					new PropertyChangedCallback(OnColumnCountChanged),
 					new CoerceValueCallback(OnCoerceColumnCount)
 				)
@@ -116,7 +116,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				"IsCollapsed",
 				typeof(bool),
 				typeof(RibbonGallery),
-				new FrameworkPropertyMetadata((bool)false)
+				new FrameworkPropertyMetadata(false)
 			);
 
 			ColumnCountProperty = columnCountPropertyKey.DependencyProperty;
@@ -131,7 +131,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				"LargeVariantColumnCount",
 				typeof(int),
 				typeof(RibbonGallery),
-				new FrameworkPropertyMetadata((int)5, FrameworkPropertyMetadataOptions.AffectsMeasure),
+				new FrameworkPropertyMetadata(5, FrameworkPropertyMetadataOptions.AffectsMeasure),
 				OnValidateColumnCount
 			);
 
@@ -139,7 +139,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				"MediumVariantColumnCount",
 				typeof(int),
 				typeof(RibbonGallery),
-				new FrameworkPropertyMetadata((int)3, FrameworkPropertyMetadataOptions.AffectsMeasure),
+				new FrameworkPropertyMetadata(3, FrameworkPropertyMetadataOptions.AffectsMeasure),
 				OnValidateColumnCount
 			);
 
@@ -189,7 +189,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				new FrameworkPropertyMetadata(new CustomKeyTipPlacementCallback(OnKeyTipPopupOriginRequested))
 			);
 
-			KeyTipService.IsKeyTipScopeProperty.OverrideMetadata(typeof(RibbonGallery), new FrameworkPropertyMetadata((bool)true));
+			KeyTipService.IsKeyTipScopeProperty.OverrideMetadata(typeof(RibbonGallery), new FrameworkPropertyMetadata(true));
 
 			// Register class handlers
 			EventManager.RegisterClassHandler(typeof(RibbonGallery), PopupControlService.PopupClosedEvent, new RoutedEventHandler(OnPopupClosedEvent));
@@ -599,10 +599,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <summary>
 		/// Validates a column count value.
 		/// </summary>
-		/// <param name="e">The value to validate.</param>
+		/// <param name="value">The value to validate.</param>
 		/// <returns>True if the value is valid for the property.</returns>
-		private static bool OnValidateColumnCount(object e) {
-			return ValidationHelper.ValidateDoubleIsGreaterThanOrEqual(e, 1);
+		private static bool OnValidateColumnCount(object value) {
+			return ValidationHelper.ValidateDoubleIsGreaterThanOrEqual(value, 1);
 		}
 	}
 }

@@ -158,7 +158,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 
 		/// <summary>Updates the <see cref="RowCount"/> based on the current variant sizes.</summary>
 		private void UpdateRowCount() {
-			if ((int)this.VariantSize <= (int)this.ThreeRowVariantSize)
+			if (this.VariantSize <= this.ThreeRowVariantSize)
 				this.RowCount = RowPanelRowCount.Three;
 			else
 				this.RowCount = RowPanelRowCount.Two;
@@ -181,7 +181,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			Size result = new Size(0,0);
 			double[] rowHeights = new double[] { 0, 0, 0 };
 			for (int i = 0; i < this.Children.Count; i++) {
-				int rowIndex = RowPanel.GetRowIndex(this.Children[i] as UIElement);
+				int rowIndex = RowPanel.GetRowIndex(this.Children[i]);
 				rowHeights[rowIndex] = Math.Max(
 					rowHeights[rowIndex],
 					this.Children[i].DesiredSize.Height
@@ -312,7 +312,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				}
 			}
 			for (int i = 0; i < this.Children.Count; i++) {
-				int rowIndex = RowPanel.GetRowIndex(this.Children[i] as UIElement);
+				int rowIndex = RowPanel.GetRowIndex(this.Children[i]);
 				rowWidths[rowIndex].Height = Math.Max(
 					rowWidths[rowIndex].Height,
 					this.Children[i].DesiredSize.Height

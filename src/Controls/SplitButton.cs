@@ -118,10 +118,10 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// <summary>
 		/// Executes the popup command and opens the popup.
 		/// </summary>
-		/// <param name="stayOpen"><see langword="true"/> if the popup is opened with the mouse.</param>
-		private void ShowPopup(bool stayOpen) {
+		/// <param name="openedWithMouse"><see langword="true"/> if the popup is opened with the mouse.</param>
+		private void ShowPopup(bool openedWithMouse) {
 			RibbonCommand.ExecuteCommand(this, this.PopupCommand);
-			((IPopupAnchor)this).PopupOpenedWithMouse = stayOpen;
+			((IPopupAnchor)this).PopupOpenedWithMouse = openedWithMouse;
 			this.IsPopupOpen = true;
 		}
 
@@ -318,7 +318,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 			bool useValueFromMouseLeftButtonDownEventArgs = this.flagManager[Flags.UseValueFromMouseLeftButtonDownEventArgs];
 			this.flagManager[Flags.UseValueFromMouseLeftButtonDownEventArgs] = false;
 
-			Point p = e.GetPosition(this);
+			Point position = e.GetPosition(this);
 			Rect bounds = new Rect(new Point(0, 0), this.RenderSize);
 
 			// Check if too early
@@ -341,7 +341,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 				}
 
 				// Check if clicked on the popup part of the control
-				if ((bounds.Contains(p)) && (!this.ButtonBounds.Contains(p))) {
+				if ((bounds.Contains(position)) && (!this.ButtonBounds.Contains(position))) {
 					// Handled
 					e.Handled = true;
 
@@ -387,8 +387,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
 		/// </summary>
 		/// <param name="e">The event data.</param>
 		protected override void OnMouseMove(MouseEventArgs e) {
-			Rect bounds = this.ButtonBounds;
-			bool newValue = bounds.Contains(e.GetPosition(this));
+			bool newValue = this.ButtonBounds.Contains(e.GetPosition(this));
 
 			if (this.IsButtonHighlighted != newValue)
 				this.IsButtonHighlighted = newValue;

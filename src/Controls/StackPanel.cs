@@ -31,21 +31,21 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
             originalSizes = new Size[Math.Min(3, this.Children.Count)];
             variantSizes = new System.Windows.Size[Math.Min(3, this.Children.Count)];
 
-            Double maxColumn1Width = 0;
+            Double maxExternalContentWidth = 0;
             for (Int32 i = 0; i < Math.Min(3, this.Children.Count); i++) {
                 // Get the original size and variant size of the element
                 originalSizes[i] = this.Children[i].DesiredSize;
                 variantSizes[i] = RibbonControlService.GetExternalContentSize(this.Children[i]);
 
                 if (variantSizes[i].Width > 0)
-                    maxColumn1Width = Math.Max(maxColumn1Width, variantSizes[i].Width);
+                    maxExternalContentWidth = Math.Max(maxExternalContentWidth, variantSizes[i].Width);
             }
 
             // Align the external content column when stacked in rows
             if (isVertical) {
                 for (Int32 i = 0; i < Math.Min(3, this.Children.Count); i++) {
                     if (variantSizes[i].Width > 0)
-                        variantSizes[i] = new System.Windows.Size(maxColumn1Width, variantSizes[i].Height);
+                        variantSizes[i] = new System.Windows.Size(maxExternalContentWidth, variantSizes[i].Height);
                 }
             }
         }
@@ -79,56 +79,56 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
         }
 
         private void UpdateItemVariantSize() {
-            VariantSize maximum;
-            VariantSize minimum;
+            VariantSize mediumItemsUpTo;
+            VariantSize smallItemsUpTo;
 
             switch (this.ItemVariantBehavior) {
                 case StackPanelItemVariantBehavior.LargeThenMediumWhenMedium:
-                    maximum = VariantSize.Medium;
-                    minimum = VariantSize.Collapsed;
+                    mediumItemsUpTo = VariantSize.Medium;
+                    smallItemsUpTo = VariantSize.Collapsed;
                     break;
                 case StackPanelItemVariantBehavior.LargeThenMediumWhenSmall:
-                    maximum = VariantSize.Small;
-                    minimum = VariantSize.Collapsed;
+                    mediumItemsUpTo = VariantSize.Small;
+                    smallItemsUpTo = VariantSize.Collapsed;
                     break;
                 case StackPanelItemVariantBehavior.LargeThenSmallWhenMedium:
-                    maximum = VariantSize.Collapsed;
-                    minimum = VariantSize.Medium;
+                    mediumItemsUpTo = VariantSize.Collapsed;
+                    smallItemsUpTo = VariantSize.Medium;
                     break;
                 case StackPanelItemVariantBehavior.LargeThenSmallWhenSmall:
-                    maximum = VariantSize.Collapsed;
-                    minimum = VariantSize.Small;
+                    mediumItemsUpTo = VariantSize.Collapsed;
+                    smallItemsUpTo = VariantSize.Small;
                     break;
                 case StackPanelItemVariantBehavior.MediumThenSmallWhenMedium:
-                    maximum = VariantSize.Large;
-                    minimum = VariantSize.Medium;
+                    mediumItemsUpTo = VariantSize.Large;
+                    smallItemsUpTo = VariantSize.Medium;
                     break;
                 case StackPanelItemVariantBehavior.MediumThenSmallWhenSmall:
-                    maximum = VariantSize.Large;
-                    minimum = VariantSize.Small;
+                    mediumItemsUpTo = VariantSize.Large;
+                    smallItemsUpTo = VariantSize.Small;
                     break;
                 case StackPanelItemVariantBehavior.AlwaysLarge:
-                    maximum = VariantSize.Collapsed;
-                    minimum = VariantSize.Collapsed;
+                    mediumItemsUpTo = VariantSize.Collapsed;
+                    smallItemsUpTo = VariantSize.Collapsed;
                     break;
                 case StackPanelItemVariantBehavior.AlwaysMedium:
-                    maximum = VariantSize.Large;
-                    minimum = VariantSize.Collapsed;
+                    mediumItemsUpTo = VariantSize.Large;
+                    smallItemsUpTo = VariantSize.Collapsed;
                     break;
                 case StackPanelItemVariantBehavior.AlwaysSmall:
-                    maximum = VariantSize.Collapsed;
-                    minimum = VariantSize.Large;
+                    mediumItemsUpTo = VariantSize.Collapsed;
+                    smallItemsUpTo = VariantSize.Large;
                     break;
                 default:
-                    maximum = VariantSize.Medium;
-                    minimum = VariantSize.Small;
+                    mediumItemsUpTo = VariantSize.Medium;
+                    smallItemsUpTo = VariantSize.Small;
                     break;
             }
 
             // Determine the best size for children controls supporting item variant sizes
-            if (this.VariantSize <= minimum)
+            if (this.VariantSize <= smallItemsUpTo)
                 this.ItemVariantSize = VariantSize.Small;
-            else if (this.VariantSize <= maximum)
+            else if (this.VariantSize <= mediumItemsUpTo)
                 this.ItemVariantSize = VariantSize.Medium;
             else
                 this.ItemVariantSize = VariantSize.Large;
@@ -166,7 +166,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
                     // Position including top and bottom variant offsets
                     this.Children[i].Arrange(new Rect(new System.Windows.Point(left, Math.Ceiling(centeredTop)), originalSizes[i]));
 
-                    // Offset next item by maximum width of item and variant
+                    // Offset next item by mediumItemsUpTo width of item and variant
                     left += Math.Max(variantSizes[i].Width, originalSizes[i].Width);
                 }
 
@@ -259,7 +259,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
                         itemAddHeight = 0;
                     resultSize.Height = Math.Max(resultSize.Height, itemAddHeight + originalSizes[i].Height);
 
-                    // Add maximum between variant and original children sizes
+                    // Add mediumItemsUpTo between variant and original children sizes
                     resultSize.Width += Math.Max(originalSizes[i].Width, variantSizes[i].Width);
                 }
             }
@@ -319,7 +319,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls {
                     // Position at the top of the centered item
                     RibbonControlService.DrawExternalContent(drawingContext, this.Children[i], new System.Windows.Rect(left, Math.Ceiling(centeredTop), this.RenderSize.Width, variantSizes[i].Height));
 
-                    // Offset next item by maximum width of item and variant
+                    // Offset next item by mediumItemsUpTo width of item and variant
                     left += Math.Max(variantSizes[i].Width, originalSizes[i].Width);
                 }
             }

@@ -148,7 +148,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		private static Point GetKeyTipPlacementPoint(Size placementTargetSize, UIElement placementTarget, Point defaultPlacementPoint) {
 			TextBlock textBlock = ((Tab)placementTarget).LabelControl;
 			if (textBlock != null) {
-				GeneralTransform transform = textBlock.TransformToAncestor((Visual)placementTarget);
+				GeneralTransform transform = textBlock.TransformToAncestor(placementTarget);
 				Point point = transform.Transform(new Point(0, 0));
 				return new Point(defaultPlacementPoint.X, Math.Round(point.Y + textBlock.FontFamily.Baseline * textBlock.FontSize));
 			}
@@ -451,12 +451,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls
 		protected override void OnClick(ExecuteRoutedEventArgs e) {
 			Ribbon ribbon = (Ribbon)QuaneniaSoftware.Windows.Media.VisualTreeHelperExtended.GetAncestor(this, typeof(Ribbon));
 			if ((ribbon != null) && (ribbon.IsSelectingTab == false) && (ribbon.SelectedTab != this)) {
-				bool setCurrentCurrentTab = ((ribbon.SelectedTab != null)
+				bool selectedTabHadKeyboardFocus = ((ribbon.SelectedTab != null)
 					&& (ribbon.SelectedTab.IsKeyboardFocused));
 
 				ribbon.SelectedTab = this;
 
-				if ((setCurrentCurrentTab) && (e.Reason == ExecuteReason.Keyboard))
+				if ((selectedTabHadKeyboardFocus) && (e.Reason == ExecuteReason.Keyboard))
 					Ribbon.SetFocusTo(this, false);
 			}
 

@@ -14,7 +14,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
   /// </summary>
   public class RibbonControlCustomizationCategory : DependencyObject {
 
-    private UIElement visualContainer;
+    private UIElement sourceLocation;
 
     /// <summary>
     /// Identifies the <see cref="Label"/> property.
@@ -27,14 +27,14 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
     /// <param name="sourceLocation">The UI element that represents a location in the ribbon.</param>
     public RibbonControlCustomizationCategory(UIElement sourceLocation) {
       // Store the element for recursing
-      this.visualContainer = sourceLocation;
+      this.sourceLocation = sourceLocation;
 
       Tab tab = sourceLocation as Tab;
       if (tab != null) {
         string tabLabelPrefix = string.Empty;
-        ContextualTabGroup visualParentTabGroup = tab.Parent as ContextualTabGroup;
-        if (visualParentTabGroup != null)
-          tabLabelPrefix = visualParentTabGroup.Label + SR.BullCharString + " ";
+        ContextualTabGroup contextualTabGroup = tab.Parent as ContextualTabGroup;
+        if (contextualTabGroup != null)
+          tabLabelPrefix = contextualTabGroup.Label + SR.BullCharString + " ";
 
         this.Label = tabLabelPrefix + tab.Label + " " + SR.GetString(SRName.UICustomizeQatTabText);
       }
@@ -145,8 +145,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization {
       clonableDescendants.Add(new RibbonControlReference(new Separator()));
 
       // Find clonable dependents of the source element
-      if (this.visualContainer != null)
-        FindClonableDescendants(visualContainer, clonableDescendants, new StringCollection());
+      if (this.sourceLocation != null)
+        FindClonableDescendants(sourceLocation, clonableDescendants, new StringCollection());
 
       // Sort descendants
       clonableDescendants.Sort();

@@ -18,12 +18,12 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Customization
         /// <summary>
         /// Loads the collection from the string.
         /// </summary>
-        /// <param name="str">The string.</param>
-        internal void LoadFromString(string str)
+        /// <param name="xml">The string.</param>
+        internal void LoadFromString(string xml)
         {
             this.Clear();
             
-            RibbonControlPathList list = new QuaneniaSoftware.Windows.Serialization.XamlSerializer().LoadFromString(str) as RibbonControlPathList;
+            RibbonControlPathList list = new QuaneniaSoftware.Windows.Serialization.XamlSerializer().LoadFromString(xml) as RibbonControlPathList;
             
             if (list != null)
                 this.AddRange(list);

@@ -130,7 +130,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
     /// <param name="commandSource">The command source.</param>
     /// <returns><c>true</c> if the command can execute; otherwise, <c>false</c>.</returns>
     internal static bool CanExecuteCommandSource(ICommandSource commandSource) {
-      return CanExecuteCommandSource(commandSource, (IInputElement)null);
+      return CanExecuteCommandSource(commandSource, null);
     }
 
     /// <summary>

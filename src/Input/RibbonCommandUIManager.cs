@@ -60,7 +60,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Input {
 			RoutedUICommand routedUICommand = (command as RoutedUICommand);
 			if ((routedUICommand != null) &&
 					(uiProvider as RibbonCommandUIProvider != null) &&
-					(((IRibbonCommandUIProvider)uiProvider).Label == null)) {
+					(uiProvider.Label == null)) {
 				((RibbonCommandUIProvider)uiProvider).Label = routedUICommand.Text;
 			}
 			LinkData[command] = uiProvider;

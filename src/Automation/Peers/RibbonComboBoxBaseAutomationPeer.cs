@@ -106,9 +106,9 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Automation.Peers
 			var command = (Owner as ICommandSource) != null ? ((ICommandSource)Owner).Command as RoutedUICommand : null;
 			if (command != null)
 			{
-				var commandName = command.Text;
-				if (!String.IsNullOrEmpty(commandName))
-					return commandName;
+				var commandText = command.Text;
+				if (!String.IsNullOrEmpty(commandText))
+					return commandText;
 			}
 
 			return automationName;
