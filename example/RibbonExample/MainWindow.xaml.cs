@@ -103,16 +103,16 @@ namespace RibbonExample {
 		/// Shows the command's label, and the value that a combo box, text box or gallery passes with it.
 		/// </summary>
 		private void OnCommand(object sender, ExecutedRoutedEventArgs e) {
-			IValueCommandParameter value = e.Parameter as IValueCommandParameter;
-			Status.Text = ((RibbonCommand)e.Command).Label + (value != null ? ": " + value.Value : "");
+			IValueCommandParameter parameter = e.Parameter as IValueCommandParameter;
+			Status.Text = ((RibbonCommand)e.Command).Label + (parameter != null ? ": " + parameter.Value : "");
 		}
 
 		/// <summary>
 		/// Highlights the status line with the colour chosen in the gallery, or yellow.
 		/// </summary>
 		private void OnHighlight(object sender, ExecutedRoutedEventArgs e) {
-			IValueCommandParameter value = e.Parameter as IValueCommandParameter;
-			Status.Background = (value != null ? value.Value as Brush : null) ?? Brushes.Yellow;
+			IValueCommandParameter parameter = e.Parameter as IValueCommandParameter;
+			Status.Background = (parameter != null ? parameter.Value as Brush : null) ?? Brushes.Yellow;
 		}
 
 		/// <summary>

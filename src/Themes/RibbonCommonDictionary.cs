@@ -314,8 +314,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		private static ComponentResourceKey _scrollBarTrackHorizontalBackgroundBrushKey;
 		private static ComponentResourceKey _scrollBarTrackVerticalBackgroundBrushKey;
 		private static ComponentResourceKey _isClassicSystemThemeKey;
-		private static ComponentResourceKey _WindowTitleBarFontWeightKey;
-		private static ComponentResourceKey _WindowTitleBarUsesSystemFontKey;
+		private static ComponentResourceKey _windowTitleBarFontWeightKey;
+		private static ComponentResourceKey _windowTitleBarUsesSystemFontKey;
 		private static ComponentResourceKey _windowTitleBarButtonStyleKey;
 		private static ComponentResourceKey _windowTitleBarButtonAlternateStyleKey;
 
@@ -636,8 +636,8 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Themes
 		public static ResourceKey ScrollBarTrackHorizontalBackgroundBrushKey { get { if (_scrollBarTrackHorizontalBackgroundBrushKey == null) _scrollBarTrackHorizontalBackgroundBrushKey = new ComponentResourceKey(typeof(Ribbon), @"ScrollBar.TrackHorizontalBackground"); return _scrollBarTrackHorizontalBackgroundBrushKey; } }
 		public static ResourceKey ScrollBarTrackVerticalBackgroundBrushKey { get { if (_scrollBarTrackVerticalBackgroundBrushKey == null) _scrollBarTrackVerticalBackgroundBrushKey = new ComponentResourceKey(typeof(Ribbon), @"ScrollBar.TrackVerticalBackground"); return _scrollBarTrackVerticalBackgroundBrushKey; } }
 		public static ResourceKey IsClassicSystemThemeKey { get { if (_isClassicSystemThemeKey == null) _isClassicSystemThemeKey = new ComponentResourceKey(typeof(Ribbon), @"IsClassicSystemTheme"); return _isClassicSystemThemeKey; } }
-		public static ResourceKey WindowTitleBarFontWeightKey { get { if (_WindowTitleBarFontWeightKey == null) _WindowTitleBarFontWeightKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarFontWeight"); return _WindowTitleBarFontWeightKey; } }
-		public static ResourceKey WindowTitleBarUsesSystemFontKey { get { if (_WindowTitleBarUsesSystemFontKey == null) _WindowTitleBarUsesSystemFontKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarUsesSystemFont"); return _WindowTitleBarUsesSystemFontKey; } }
+		public static ResourceKey WindowTitleBarFontWeightKey { get { if (_windowTitleBarFontWeightKey == null) _windowTitleBarFontWeightKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarFontWeight"); return _windowTitleBarFontWeightKey; } }
+		public static ResourceKey WindowTitleBarUsesSystemFontKey { get { if (_windowTitleBarUsesSystemFontKey == null) _windowTitleBarUsesSystemFontKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarUsesSystemFont"); return _windowTitleBarUsesSystemFontKey; } }
 		public static ResourceKey WindowTitleBarButtonStyleKey { get { if (_windowTitleBarButtonStyleKey == null) _windowTitleBarButtonStyleKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarButtonStyle"); return _windowTitleBarButtonStyleKey; } }
 		public static ResourceKey WindowTitleBarButtonAlternateStyleKey { get { if (_windowTitleBarButtonAlternateStyleKey == null) _windowTitleBarButtonAlternateStyleKey = new ComponentResourceKey(typeof(Ribbon), @"WindowTitleBarButtonAlternateStyle"); return _windowTitleBarButtonAlternateStyleKey; } }
 		public static System.Windows.Media.Color ContextualTabGroupStockColorCyan { get { return System.Windows.Media.Color.FromRgb(114, 169, 184); } }
