@@ -150,7 +150,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 		//=============================================================
 
 		//=============================================================
-		#region Automation
+		#region ILogicalParent
 		//=============================================================
 
 		void ILogicalParent.AddLogicalChild(object child) {
@@ -162,7 +162,7 @@ namespace QuaneniaSoftware.Windows.Controls.Ribbon.Controls.Primitives {
 			RemoveLogicalChild(child);
 		}
 
-		#endregion  // Automation
+		#endregion  // ILogicalParent
 		//=============================================================
 
 		//=============================================================
